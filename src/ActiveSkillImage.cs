@@ -1,0 +1,20 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+using DG.Tweening;
+
+/// <summary>
+/// Empty component.
+/// </summary>
+public class ActiveSkillImage : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}

@@ -1,0 +1,13 @@
+using Assets.Scripts.Utils;
+
+namespace Assets.Scripts.Manager.Skill
+{
+    /// <summary>
+    /// Empty placeholder class.
+    /// </summary>
+    class NewSkillManager
+    {
+    }
+
+
+}

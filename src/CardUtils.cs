@@ -1,0 +1,12 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no members.
+/// </summary>
+public class CardUtils
+{
+    public CardUtils()
+    {
+
+    }
+}

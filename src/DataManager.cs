@@ -1,0 +1,9 @@
+using System.Security.Cryptography;
+using LitJson;
+using UnityEngine;
+
+/// <summary>
+/// Holds no members.
+/// </summary>
+public class DataManager{
+}

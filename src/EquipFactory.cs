@@ -1,0 +1,6 @@
+/// <summary>
+/// Has no members; nothing is built through it.
+/// </summary>
+public class EquipFactory
+{
+}

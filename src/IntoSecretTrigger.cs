@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class IntoSecretTrigger : BaseTrigger
+{
+    /// <summary>
+    /// Called once from the base Start; this override currently does nothing.
+    /// </summary>
+    public override void Use() {
+    }
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// Has no fields.
+/// </summary>
+[System.Serializable]
+public class MapVO {
+
+
+}

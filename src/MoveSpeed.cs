@@ -1,0 +1,21 @@
+public class MoveSpeed : DecrementPropertyVO
+{
+    public bool invariable;
+
+    public override float value
+    {
+        get
+        {
+            // invariable ignores every modifier.
+            if (this.invariable)
+                return this.basics;
+            float num = this.basics * (1f - (this.equipRate * this.buffRate * this.skillRate - 1f));
+            // Values from -500 to 0 become the floor 0.4, while values below -500 become 0.
+            if ((double)num <= 0.0 && (double)num > -500.0)
+                num = 0.4f;
+            if ((double)num < -500.0)
+                num = 0.0f;
+            return num;
+        }
+    }
+}

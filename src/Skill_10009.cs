@@ -1,0 +1,100 @@
+using System;
+using System.Numerics;
+using UnityEngine;
+
+
+public class Skill_10009 : BallSkill
+{
+	public static string Name
+	{
+		get
+		{
+			return "冰球";
+		}
+	}
+
+	public override string simpleTips
+	{
+		get
+		{
+			return "触碰到破碎出多个碎片,当球破碎时有一定几率分裂出多个球";
+		}
+	}
+
+	public override string valueTips
+	{
+		get
+		{
+			return "攻击造成寒冷Debuff" + S(K("DurationTimeBuff").value) + "秒，" + S(K("MoveSpeedBuff").value.P(100)) + "移动速度，每次碰撞" + S(K("K_BallHitPR").value.P(100)) + "分裂出," + S(K("SpliteTriggerCount").value) + "个小球,结束时" + S(K("K_BallDeadPR").value.P(100)) + "分裂出," + S(K("SpliteDeadCount").value) + "个小球,造成" + S(K("SmallBallAttackAdd").value.P(100)) + "的伤害";
+		}
+	}
+
+	/// <summary>
+	/// Slow is -10% per level, held to no lower than -70%. Small balls deal 0.4 plus 0.1 per level.
+	/// </summary>
+	protected override void PropertyHandle()
+	{
+		effectURL = "Stage/Missile/Ball/Skill3003BallPreb";
+		K("SpliteTriggerCount").baseValue = 2;
+		K("SpliteDeadCount").baseValue = 3;
+		K("SmallBallLife").baseValue = 1;
+		K("SmallBallAttackAdd").baseValue = 0.4f + this.level * 0.1f;
+		K("DurationTimeBuff").baseValue = 3f;
+		K("MoveSpeedBuff").baseValue = (-level * 0.1f);
+		K("MoveSpeedBuff").baseValueMin = -0.7f;
+		K("K_BallShootPR").baseValue = 1;
+		K("K_BallHitPR").baseValue = 0.05f;
+		K("K_BallDeadPR").baseValue = 0.2f;
+	}
+
+	/// <summary>
+	/// Every part collision applies the frost slow, keyed by one buff id per skill instance.
+	/// </summary>
+	protected override void CollisionPartHandle(BallCollision bc)
+	{
+		base.CollisionPartHandle(bc);
+		Buff buff = new Buff(this, this.K("DurationTimeBuff").value);
+		buff.id = this.uniqueID + "_" + this.id;
+		buff.SetFrost(this.K("MoveSpeedBuff").value);
+		bc.part.body.buffController.AddBuff(buff);
+	}
+
+	/// <summary>
+	/// Each hit spawns small balls given a random impulse of up to ±50 on each axis.
+	/// </summary>
+	protected override void BallHit(Body body, Ball ball)
+	{
+		for (int i = 0; i < this.K("SpliteTriggerCount").value; i++)
+		{
+			this.GetSmallBall(BallType.SKILL2001, ball.role, ball.rectTransform.anchoredPosition3D).AddForce(new Vector2((float)UnityEngine.Random.Range(-50, 50), (float)UnityEngine.Random.Range(-50, 50)), ForceMode2D.Impulse);
+		}
+	}
+
+	/// <summary>
+	/// More small balls are spawned when the parent ball dies.
+	/// </summary>
+	protected override void BallDead(Ball ball)
+	{
+		for (int i = 0; i < this.K("SpliteDeadCount").value; i++)
+		{
+			this.GetSmallBall(BallType.SKILL2001, ball.role, ball.rectTransform.anchoredPosition3D).AddForce(new Vector2((float)UnityEngine.Random.Range(-50, 50), (float)UnityEngine.Random.Range(-50, 50)), ForceMode2D.Impulse);
+		}
+	}
+
+	/// <summary>
+	/// Small balls are shown at 0.3 scale and take the role's attack cast to int, times the rate,
+	/// plus 1.
+	/// </summary>
+	private Ball GetSmallBall(string type, Role role, Vector3 v)
+	{
+		Ball ball = ProjectileFactory.CreateBall(type, role, v);
+		ball.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
+		ball.attack = BigIntegerUtils.Multiply((BigInteger)(int)role.property.attack.value, this.K("SmallBallAttackAdd").value);
+		ball.attack += 1;
+		// These keys are never set in PropertyHandle, so they add only their default value.
+		ball.criticalChance += this.K("SmallBallCriticalChanceAdd").value;
+		ball.criticalDamage += this.K("SmallBallCriticalDamageAdd").value;
+		ball.life = (int)this.K("SmallBallLife").value;
+		return ball;
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Holds the label of one group button.
+/// </summary>
+public class TreasureGroupBtn : MonoBehaviour
+{
+    public Text text;
+}

@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class VectorUtils {
+
+
+    /// <summary>
+    /// Reads "x,y" with float.Parse, so the result depends on the current culture's decimal
+    /// separator; fewer than two parts throw.
+    /// </summary>
+    public static Vector2 Parse2(string value)
+    {
+        var fs = value.Split(',');
+        return new Vector2(float.Parse(fs[0]), float.Parse(fs[1]));
+    }
+
+    /// <summary>
+    /// Output goes through the same current culture, so strings written here parse back only under
+    /// the same culture.
+    /// </summary>
+    public static string Parse2(Vector2 value)
+    {
+        return string.Format("{0},{1}", value.x, value.y);
+    }
+
+    public static Vector3 Parse3(string value)
+    {
+        var fs = value.Split(',');
+        return new Vector3(float.Parse(fs[0]), float.Parse(fs[1]), float.Parse(fs[2]));
+    }
+
+    public static string Parse3(Vector3 value)
+    {
+        return string.Format("{0},{1},{2}", value.x, value.y, value.z);
+    }
+
+}
