@@ -3,6 +3,8 @@ using UnityEngine;
 using UnityEngine.Events;
 
 using System.Numerics;
+using Quaternion = UnityEngine.Quaternion;
+using Vector3 = UnityEngine.Vector3;
 
 /// <summary>
 /// A timed container that attaches BuffEffects from one skill to a suffering role or body.

@@ -1,7 +1,6 @@
 /** E1020-E1099 捕获
  *
  **/
-using EnumEx;
 using System.Collections.Generic;
 using DG.Tweening;
 using System;

@@ -9,6 +9,18 @@ public class Equip : Item
     public const int PARTS3 = 3;
     public const int PARTS4 = 4;
     public const int PARTS5 = 5;
+
+    /// <summary>
+    /// Equipment grade as stored in Equip.grade, 1 to 5.
+    /// </summary>
+    public enum EquipGrade
+    {
+        White = 1,
+        Green = 2,
+        Blue = 3,
+        Purple = 4,
+        Orange = 5
+    }
     public string attribute = "";
 	public List<string> inevitableList;
 	public int parts;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using yb;
 
 public class EquipTips : MonoBehaviour
 {

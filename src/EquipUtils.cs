@@ -1,3 +1,4 @@
+using Assets.Scripts.Utils;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -629,19 +630,19 @@ public class EquipUtils
       }
       result += "\n";
     }
-    if (equip.parts == Equip.EquipParts.parts1)
+    if (equip.parts == Equip.PARTS1)
     {
       // Throws KeyNotFoundException if the guaranteed key is missing from propertyDictionary.
       result += S(equip.propertyDictionary["attack"], "攻击力");
       equip.inevitableList = new List<string> { "attack" };
     }
-    else if (equip.parts == Equip.EquipParts.parts2)
+    else if (equip.parts == Equip.PARTS2)
     {
       result += S(equip.propertyDictionary["maxHP"], "最大生命值");
       equip.inevitableList = new List<string> { "maxHP" };
 
     }
-    else if (equip.parts == Equip.EquipParts.parts3)
+    else if (equip.parts == Equip.PARTS3)
     {
       result += S(equip.propertyDictionary["maxMP"], "最大魔法值");
       equip.inevitableList = new List<string> { "maxMP" };
@@ -690,15 +691,15 @@ public class EquipUtils
         p += "\n";
       }
     }
-    if (equip.parts != Equip.EquipParts.parts1)
+    if (equip.parts != Equip.PARTS1)
     {
       SetP("attack", "攻击力", false);
     }
-    if (equip.parts != Equip.EquipParts.parts2)
+    if (equip.parts != Equip.PARTS2)
     {
       SetP("maxHP", "最大生命值", false);
     }
-    if (equip.parts != Equip.EquipParts.parts3)
+    if (equip.parts != Equip.PARTS3)
     {
       SetP("maxMP", "最大魔法值", false);
     }

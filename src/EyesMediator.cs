@@ -31,7 +31,7 @@ public class EyesMediator : Mediator
                     {
                         for (int i = 0; i < petCount; i++)
                         {
-                            Singleton<PlayerManager>.Instance.RemovePet(Singleton<PlayerManager>.Instance.petList[UnityEngine.Random.Range(0,Singleton<PlayerManager>.Instance.petList.Count)]);
+                            Singleton<PlayerManager>.Instance.RemovePet(new Pet[] { Singleton<PlayerManager>.Instance.petList[UnityEngine.Random.Range(0,Singleton<PlayerManager>.Instance.petList.Count)] });
                         }
                     }
                     else

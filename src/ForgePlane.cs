@@ -3,6 +3,8 @@ using UnityEngine.UI;
 using System.Numerics;
 using UnityEngine.Events;
 using DG.Tweening;
+using Vector2 = UnityEngine.Vector2;
+using Vector3 = UnityEngine.Vector3;
 
 /// <summary>
 /// Picks a grade (2 to 5) and a slot (1 to 3), shows needed materials and gold, and raises onForge

@@ -1,13 +1,3 @@
-using Assets.Scripts.Data;
-using Assets.Scripts.Data.ArtifactFactory;
-using Assets.Scripts.Mission.Defs;
-using Assets.Scripts.Scene.Battle;
-using Assets.Scripts.UI;
-using Assets.Scripts.UI.MainUI.EquipPanel;
-using Assets.Scripts.UI.MainUI.Pet;
-using Assets.Scripts.UI.MainUI.PetPanel;
-using Assets.Scripts.UI.MainUI.PoolSkillPanel;
-using Assets.Scripts.UI.MainUI.TodoSkillPanel;
 using Assets.Scripts.Utils;
 using System;
 using System.Collections.Generic;
@@ -558,7 +548,7 @@ public class GameManager
 					}
 					else
 					{
-						Equip equip = Assets.Scripts.Data.Equips.EquipUtils.MakeEquip(equipCode);
+						Equip equip = EquipUtils.MakeEquip(equipCode);
 						// Only slots 1 to 3 are marked as worn. Slots 4 and 5 are never restored.
 						if ((equip.id == equipId1) || (equip.id == equipId2) || (equip.id == equipId3))
 						{

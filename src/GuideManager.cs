@@ -1,4 +1,3 @@
-using Assets.Scripts.UI.Battle;
 using UnityEngine;
 using UnityEngine.Events;
 

@@ -1,7 +1,6 @@
 using BigInteger = System.Numerics.BigInteger;
 using System.Collections.Generic;
 using UnityEngine;
-using Game;
 using System;
 
 /// <summary>
@@ -68,7 +67,7 @@ public class HeroMediator : Mediator
         um.heroPanel.equipPlane.parts3Data.onMouseClick.AddListener(EquipChangeClickHandle);
         //出售装备队列处理事件
         um.heroPanel.equipPlane.onSell.AddListener(equip => {
-            pm.DecomposeEquip(equip);
+            pm.DecomposeEquip(new Equip[] { equip });
         });
         //装备升级事件处理
         um.heroPanel.equipPlane.onUpgrade.AddListener(equip => {
@@ -213,8 +212,7 @@ public class HeroMediator : Mediator
             // The result is taken before both sources are removed; the slot shows a fresh level 1
             // creature of the composed id.
             var pet = PetManager.Compose(p, p1);
-            pm.RemovePet(p);
-            pm.RemovePet(p1);
+            pm.RemovePet(new Pet[] { p, p1 });
             um.heroPanel.petPlane.composeBox.petImage1.pet = null;
             um.heroPanel.petPlane.composeBox.petImage2.pet = null;
             um.heroPanel.petPlane.composeBox.petImageCompose.pet = pm.AddPet(pet.id, 1);
@@ -243,16 +241,16 @@ public class HeroMediator : Mediator
         });
         //一鍵分解按鈕
         um.heroPanel.altarPlane.decomposeBtn1.onClick.AddListener(() => {
-            DecomposePet(pm.GetPetList(1));
+            DecomposePet(pm.GetPetList(1, true));
         });
         um.heroPanel.altarPlane.decomposeBtn2.onClick.AddListener(() => {
-            DecomposePet(pm.GetPetList(2));
+            DecomposePet(pm.GetPetList(2, true));
         });
         um.heroPanel.altarPlane.decomposeBtn3.onClick.AddListener(() => {
-            DecomposePet(pm.GetPetList(3));
+            DecomposePet(pm.GetPetList(3, true));
         });
         um.heroPanel.altarPlane.decomposeBtn4.onClick.AddListener(() => {
-            DecomposePet(pm.GetPetList(4));
+            DecomposePet(pm.GetPetList(4, true));
         });
         //購買神獸
         um.heroPanel.altarPlane.storeBox.onBuy.AddListener((pet) => {
@@ -409,7 +407,7 @@ public class HeroMediator : Mediator
     }
     void DecomposePet(Pet value)
     {
-        pm.DecomposePet(value);
+        pm.DecomposePet(new Pet[] { value });
     }
     /// <summary>
     /// Creatures marked as fighting are never broken down in bulk.
@@ -497,7 +495,7 @@ public class HeroMediator : Mediator
 
     //装备选择处理
     void EquipChangeClickHandle(GameImage gameImage) {
-        um.equipTipsPanel.SetEquipTips((gameImage as EquipImage).equip);
+        um.equipTipsPanel.SetEquipTips((gameImage as EquipImage).equip, false);
     }
 
     #region 装备提示面板处理
@@ -517,7 +515,7 @@ public class HeroMediator : Mediator
         }
         equip.isEquip = false;
 
-        pm.DecomposeEquip(equip);
+        pm.DecomposeEquip(new Equip[] { equip });
     }
 
     void OnDressEquipHandle(Equip equip) {

@@ -85,7 +85,7 @@ public class InheritMediator : Mediator
                 }
                 if (!b)
                 {
-                    pm.RemovePet(pet);
+                    pm.RemovePet(new Pet[] { pet });
                     i--;
                 }
                 else

@@ -51,7 +51,7 @@ public class MainMediator : Mediator
         {
             // With no mission under way the button starts a new run; otherwise it resumes the
             // current one.
-            if (mm.phase==MissionManager.Mission.None)
+            if (mm.phase==MissionManager.PhaseType.None)
             {
                 um.mainPanel.ClosePanel();
                 mm.Phase_New();

@@ -39,7 +39,7 @@ public class MainPanel : BasePanel
 
         // The start/continue label and the settle button follow the mission phase each time the
         // panel becomes visible.
-        if (mm.phase == MissionManager.Mission.None)
+        if (mm.phase == MissionManager.PhaseType.None)
         {
             um.mainPanel.intoText.text = "开始";
             agBtn.gameObject.SetActive(false);

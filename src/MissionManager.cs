@@ -3,6 +3,8 @@ using UnityEngine.Events;
 using System.Numerics;
 using System.Collections.Generic;
 using System;
+using Vector2 = UnityEngine.Vector2;
+using Vector3 = UnityEngine.Vector3;
 
 public class MissionManager : MonoSingleton<MissionManager>
 {

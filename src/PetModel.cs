@@ -186,7 +186,7 @@ public class PetModel : BaseRoleModel {
         SkillData skillData = SkillManager.skillDictionary[pieceID];
         // A skill with a prerequisite can only roll once its prerequisite is owned.
         if (skillData.prepose != "") {
-            Skill skill = this.skillController.GetSkills(skillData.prepose);
+            Skill skill = this.skillController.GetSkillById(skillData.prepose);
             if (skill == null) {
                 this.randomSkillId = "";
                 return false;

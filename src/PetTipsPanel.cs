@@ -1,10 +1,7 @@
-using DM;
-using Hot;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 
-using yb;
 
 public class PetTipsPanel : BasePanel
 {

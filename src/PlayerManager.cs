@@ -1,3 +1,4 @@
+using Assets.Scripts.Utils;
 using System;
 using UnityEngine;
 using UnityEngine.Events;
@@ -205,7 +206,7 @@ public class PlayerManager : Singleton<PlayerManager>
 	//重置
 	public void Rest() {
 		player.mpController.mp = player.mpController.mpMax;
-		player.mainBody.SetHP(player.mainBody.hpMax * 1.0f);
+		player.mainBody.SetHP(player.mainBody.hpMax.Multiply(1.0f));
 		player.deviceRole.exp = 0;
 		player.deviceRole.level = 1;
 	}
@@ -651,7 +652,7 @@ public class PlayerManager : Singleton<PlayerManager>
 			skillTalentController.AddSkill(talent.id, 1, -1);
 		}
 		else if (skill != null && skill.levelOriginal < talent.maxLevel) {
-			skillTalentController.AddSkillLevel(skill.uniqueID);
+			skillTalentController.AddSkillLevel(skill.uniqueID, 1);
 		}
 		onTalentChange.Invoke();
 	}

@@ -1,4 +1,3 @@
-using BuffSystem;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.Events;

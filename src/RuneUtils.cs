@@ -1,3 +1,4 @@
+using Assets.Scripts.Utils;
 using System;
 using System.Collections.Generic;
 using System.Linq;

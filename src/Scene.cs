@@ -142,7 +142,7 @@ public class Scene : MonoBehaviour
         sceneMonsterData = data;
         sceneType = type;
 
-        if (sceneType == SceneType.Battle)
+        if (sceneType == SceneType.BATTLE)
         {
             sceneController = gameObject.AddComponent<BattleSceneController>();
         }
@@ -161,7 +161,7 @@ public class Scene : MonoBehaviour
     }
     public void StartScene()
     {
-        if (sceneType == SceneType.Battle)
+        if (sceneType == SceneType.BATTLE)
         {
             onBattle.Invoke();
         }

@@ -5,6 +5,7 @@ using System.Numerics;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityEngine.UI;
+using Vector2 = UnityEngine.Vector2;
 
 public class SceneManager : MonoSingleton<SceneManager>
 {

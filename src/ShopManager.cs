@@ -27,7 +27,7 @@ public class ShopManager : Singleton<ShopManager>
         }
         for (int i = 0; i < 9; i++)
         {
-            if (type == ShopType.Pet)
+            if (type == ShopType.PET)
             {
                 currentShopItem[i] = CreatePetShopVO();
             }

@@ -1,4 +1,3 @@
-using cfg.global;
 using DG.Tweening;
 using System.Collections.Generic;
 using UnityEngine;

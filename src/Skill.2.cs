@@ -1,3 +1,4 @@
+using Assets.Scripts.Utils;
 using System.Collections.Generic;
 using UnityEngine;
 using System.Numerics;

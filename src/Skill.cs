@@ -627,7 +627,7 @@ public class Skill_P299_1 : MeleeSkill
     {
         if (K("Pr").value.R())
         {
-            GameObject go = Instantiate(Resources.Load(Effect.Hit2), MonoSingleton<SceneManager>.Instance.effectBox) as GameObject;
+            GameObject go = GameObject.Instantiate(Resources.Load(Effect.Hit2), MonoSingleton<SceneManager>.Instance.effectBox) as GameObject;
             go.transform.localPosition = data.attackRole.mainBody.effectPoint;
             go.transform.localScale = new Vector3(1, 1, 1);
             Hurt(data.attackRole.mainBody, K("attack").value, K("criticalChance").value, K("criticalDamage").value);

@@ -1,3 +1,4 @@
+using Assets.Scripts.Utils;
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -66,10 +67,10 @@ public class SkillManager {
         
         ObjectProp.LoadObject("Effect/Skill/Boom/BigBoom1/Explosion");
 
-        ObjectProp.LoadObject(Constant.Effect.FireBoom1);
+        ObjectProp.LoadObject(Effect.FireBoom1);
         ObjectProp.LoadObject("Effect/Ball/Fire/FireEffect1");
-        ObjectProp.LoadObject(Constant.Effect.IceBuff1);
-        ObjectProp.LoadObject(Constant.Effect.ThunderCircle1);
+        ObjectProp.LoadObject(Effect.IceBuff1);
+        ObjectProp.LoadObject(Effect.ThunderCircle1);
 
         // skillIdList is static and is only filled by Init, so the catalogue is built once for all
         // instances. The prefab loads above still run on every construction.

@@ -1,5 +1,6 @@
 using System.Numerics;
 using UnityEngine;
+using Vector3 = UnityEngine.Vector3;
 
 
 public class Skill_10001 : BallSkill

@@ -1,5 +1,7 @@
 using System.Numerics;
 using UnityEngine;
+using Vector2 = UnityEngine.Vector2;
+using Vector3 = UnityEngine.Vector3;
 
 
 public class Skill_10008 : BallProduceSkill

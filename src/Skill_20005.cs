@@ -1,6 +1,8 @@
 using System;
 using System.Numerics;
 using UnityEngine;
+using Vector3 = UnityEngine.Vector3;
+using Vector2 = UnityEngine.Vector2;
 
 
 public class Skill_20005 : BallSkill

@@ -1,3 +1,4 @@
+using Assets.Scripts.Utils;
 public class Skill_20015 : BallSkill {
     public static string Name {
         get {

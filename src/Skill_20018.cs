@@ -1,6 +1,8 @@
 using System.Numerics;
 using UnityEngine;
 using UnityEngine.Events;
+using Vector2 = UnityEngine.Vector2;
+using Vector3 = UnityEngine.Vector3;
 
 public class Skill_20018 : BallProduceSkill {
     protected string effectBall;

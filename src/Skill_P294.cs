@@ -1,5 +1,3 @@
-using Assets.Scripts.Body.Role;
-using Assets.Scripts.Effect;
 using Assets.Scripts.Manager.Skill.Effector;
 using UnityEngine;
 using UnityEngine.UI;

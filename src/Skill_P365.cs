@@ -1,4 +1,3 @@
-using Assets.Scripts.Effect;
 using Assets.Scripts.Manager.Skill.Effector;
 using UnityEngine;
 
@@ -32,7 +31,7 @@ public class Skill_P365_1 : MeleeSkill
 	{
 		// Marks this skill as ice-element, so hurtElement in the tooltip reads as ice.
 		this.ice = 1;
-		this.K(Skill.K_AttackHitPR).baseValue = 1f;
+		this.K(K_AttackHitPR).baseValue = 1f;
 		this.K("attact").baseValue = (float)this.level * 1f + 1f;
 		this.K("amount").baseValue = 3f;
 		this.SE.boom.Init(5f, (float)this.level, 0f, 0f);
@@ -50,7 +49,7 @@ public class Skill_P365_1 : MeleeSkill
 		// the next hit.
 		if (this.amount >= this.K("amount").value)
 		{
-			this.SE.boom.Use(data.sufferBody.effectPoint, null);
+			this.SE.boom.Use(data.sufferBody.effectPoint);
 			this.amount = 0;
 		}
 	}
@@ -164,11 +163,11 @@ public class Skill_P365_4 : Skill
 		{
 			this.SE.shield.Init(this.role.mainBody.hpMax.M(this.K("rate").value), 10f);
 			this.SE.shield.effectObject = Effect.IceShield1;
-			this.SE.shield.Use(null);
+			this.SE.shield.Use();
 		}
 		if (this.SE.shield.HasBuff() && (this.K("hitpr").value).R())
 		{
-			this.SE.iceBlast.Use(data.attackRole.mainBody, null);
+			this.SE.iceBlast.Use(data.attackRole.mainBody);
 		}
 	}
 }

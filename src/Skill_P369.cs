@@ -1,5 +1,3 @@
-using Assets.Scripts.Body.Role;
-using Assets.Scripts.Effect;
 using Assets.Scripts.Manager.Skill.Effector;
 using UnityEngine;
 
@@ -17,14 +15,14 @@ public class Skill_P369_1 : BallSkill
 	{
 		get
 		{
-			return "攻击有" + this.S(this.K(Skill.K_BallHitPR).value.P().T()) + this.SE.stun.tip;
+			return "攻击有" + this.S(this.K(K_BallHitPR).value.P().T()) + this.SE.stun.tip;
 		}
 	}
 
 	protected override void PropertyHandle()
 	{
 		// Per-level hit chances, from 70% up to 100%.
-		this.K(Skill.K_BallHitPR).baseValueLevelList.Adds(new float[]
+		this.K(K_BallHitPR).baseValueLevelList.Adds(new float[]
 		{
 			0.7f,
 			0.8f,

@@ -1,4 +1,3 @@
-using Assets.Scripts.Effect;
 using UnityEngine;
 
 public class Skill_P373_1 : MeleeSkill
@@ -22,9 +21,9 @@ public class Skill_P373_1 : MeleeSkill
 	protected override void PropertyHandle()
 	{
 		this.dark = 1;
-		this.K(Skill.K_AttackHitPR).baseValue = 0.6f;
-		this.K(Skill.K_MonsterDeadPR).baseValue = 1f;
-		this.K(Skill.K_Cooldown).baseValue = 1f;
+		this.K(K_AttackHitPR).baseValue = 0.6f;
+		this.K(K_MonsterDeadPR).baseValue = 1f;
+		this.K(K_Cooldown).baseValue = 1f;
 		this.SE.drawSword.Init((float)this.level * 0.3f + 0.5f, 0.4f);
 	}
 
@@ -44,7 +43,7 @@ public class Skill_P373_1 : MeleeSkill
 		// local space, so the slash is placed in the skill layer's coordinates.
 		this.wv = this.role.rectTransform.parent.TransformPoint(this.dv);
 		this.dv = this.skillRect.transform.InverseTransformPoint(this.wv);
-		this.SE.drawSword.Use(this.dv, null);
+		this.SE.drawSword.Use(this.dv);
 	}
 
 	private Vector2 wv;
@@ -73,7 +72,7 @@ public class Skill_P373_2 : Skill
 	{
 		this.dark = 1;
 		this.autoUse = true;
-		this.K(Skill.K_Cooldown).baseValue = 5f;
+		this.K(K_Cooldown).baseValue = 5f;
 		this.SE.suckingHpBuff.Init(0.3f + (float)this.level * 0.1f, 5f, (float)this.level * 0.2f, this.player);
 		this.SE.suckingHpBuff.effectObject = "Effect/Skill/Dark/Bat";
 	}
@@ -125,7 +124,7 @@ public class Skill_P373_3 : HaloSkill
 
 	protected override void UpdateBuff(BuffController buffController)
 	{
-		this.haloBuff = new Buff(this, this.delTime, null, false);
+		this.haloBuff = new Buff(this, this.delTime);
 		this.haloBuff.id = this.uniqueID + "_" + this.id;
 		this.haloBuff.SetProperty("suckHP", this.K("suckHP").value, true);
 		buffController.AddBuff(this.haloBuff);

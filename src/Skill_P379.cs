@@ -1,4 +1,3 @@
-using Assets.Scripts.Effect;
 using Assets.Scripts.Manager.Skill.Effector;
 using UnityEngine;
 
@@ -27,7 +26,7 @@ public class Skill_P379_1 : Skill
 	{
 		this.thunder = 1;
 		this.K("time").baseValue = 5f;
-		this.SE.split.Init(4 + this.level, 0.5f + (float)this.level * 0.2f, 0f, 0f, (float)this.level);
+		this.SE.split.Init(4 + this.level, 0.5f + (float)this.level * 0.2f, 0f, 0f, this.level);
 		this.SE.split.effectObject = BallType.SKILL2001;
 		// cycleTime copies the key value once, so later changes to "time" do not alter the loop
 		// period until this runs again.
@@ -139,6 +138,6 @@ public class Skill_P379_4 : Skill
 
 	protected override void OnSelfDying(HurtData data)
 	{
-		this.SE.boom.Use(this.role.mainBody.effectPoint, null);
+		this.SE.boom.Use(this.role.mainBody.effectPoint);
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using Assets.Scripts.Effect;
 using Assets.Scripts.Manager.Skill.Effector;
 using UnityEngine;
 
@@ -25,8 +24,8 @@ public class Skill_P380_1 : BallSkill
 	{
 		this.fire = 1;
 		this.effectURL = "Stage/Missile/Ball/Skill3002BallPreb";
-		this.K(Skill.K_BallShootPR).baseValue = 1f;
-		this.K(Skill.K_BallHitPR).baseValue = 1f;
+		this.K(K_BallShootPR).baseValue = 1f;
+		this.K(K_BallHitPR).baseValue = 1f;
 		// Every shot is a fire ball and every hit applies the fire blast; damage is 1.25 at level
 		// 1.
 		this.SE.fireBlast.Init((float)this.level * 0.25f + 1f, 3f, 0.5f, 0.5f);
@@ -68,7 +67,7 @@ public class Skill_P380_2 : HaloSkill
 	{
 		// Rebuilds the halo buff on each update. The fixed id, made of uniqueID and id, ties it to
 		// this skill instance.
-		this.haloBuff = new Buff(this, this.delTime, null, false);
+		this.haloBuff = new Buff(this, this.delTime);
 		this.haloBuff.id = this.uniqueID + "_" + this.id;
 		this.haloBuff.SetProperty("attack", this.K("all_attack").value, true);
 		this.haloBuff.SetProperty("attack", this.K("fireAttack").value, true);
@@ -122,7 +121,7 @@ public class Skill_P380_4 : Skill
 	{
 		this.fire = 1;
 		this.autoUse = true;
-		this.K(Skill.K_Cooldown).baseValueLevelList.Adds(new float[]
+		this.K(K_Cooldown).baseValueLevelList.Adds(new float[]
 		{
 			10f,
 			9f,
@@ -175,7 +174,7 @@ public class Skill_P380_4 : Skill
 
 		private void OnDestroy()
 		{
-			this.boom.Use(this.body.effectPoint, null);
+			this.boom.Use(this.body.effectPoint);
 		}
 
 		private Body body;

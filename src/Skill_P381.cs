@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Assets.Scripts.Effect;
 using Assets.Scripts.Manager.Skill.Effector;
 using UnityEngine;
 
@@ -26,9 +25,9 @@ public class Skill_P381_1 : BallSkill
 	{
 		this.ice = 1;
 		this.effectURL = "Stage/Missile/Ball/Skill3003BallPreb";
-		this.K(Skill.K_BallShootPR).baseValue = 1f;
-		this.K(Skill.K_BallHitPR).baseValue = 1f;
-		this.K(Skill.K_BallDeadPR).baseValue = 1f;
+		this.K(K_BallShootPR).baseValue = 1f;
+		this.K(K_BallHitPR).baseValue = 1f;
+		this.K(K_BallDeadPR).baseValue = 1f;
 		// Slow is negative and scales with level (-0.5 per level); the freeze chance is 20%.
 		this.SE.iceBlast.Init((float)this.level * 0.2f, 3f, (float)(-(float)this.level) * 0.5f);
 		this.SE.iceBlast.SetFrozen(0.2f);
@@ -68,7 +67,7 @@ public class Skill_P381_2 : HaloSkill
 
 	protected override void UpdateBuff(BuffController buffController)
 	{
-		this.haloBuff = new Buff(this, this.delTime, null, false);
+		this.haloBuff = new Buff(this, this.delTime);
 		this.haloBuff.id = this.uniqueID + "_" + this.id;
 		// Defense is added as a flat value and ice resistance as a rate, matching the tooltip's
 		// plain number versus percent.
@@ -123,7 +122,7 @@ public class Skill_P381_4 : BallSkill
 			return string.Concat(new string[]
 			{
 				"攻击有",
-				this.K(Skill.K_BallShootPR).value.P().T(),
+				this.K(K_BallShootPR).value.P().T(),
 				"的概率对随机敌人用冰霜冲击，",
 				this.SE.boom.tip,
 				"，",
@@ -137,8 +136,8 @@ public class Skill_P381_4 : BallSkill
 	protected override void PropertyHandle()
 	{
 		this.ice = 1;
-		this.K(Skill.K_BallShootPR).baseValue = 0.3f;
-		this.K(Skill.K_Cooldown).baseValueLevelList.Adds(new float[]
+		this.K(K_BallShootPR).baseValue = 0.3f;
+		this.K(K_Cooldown).baseValueLevelList.Adds(new float[]
 		{
 			10f,
 			9f,
@@ -208,7 +207,7 @@ public class Skill_P381_4 : BallSkill
 
 		private void OnDestroy()
 		{
-			this.boom.Use(this.body.effectPoint, null);
+			this.boom.Use(this.body.effectPoint);
 		}
 
 		private Body body;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Assets.Scripts.Effect;
 using UnityEngine;
 
 public class Skill_P392_1 : MeleeSkill
@@ -20,7 +19,7 @@ public class Skill_P392_1 : MeleeSkill
 			return string.Concat(new string[]
 			{
 				"攻击有",
-				this.K(Skill.K_AttackHitPR).value.P().T(),
+				this.K(K_AttackHitPR).value.P().T(),
 				"的概率对目标打出强力一拳，",
 				this.SE.boom.tip,
 				"，同时大幅度击退敌人并",
@@ -35,7 +34,7 @@ public class Skill_P392_1 : MeleeSkill
 	{
 		this.fire = 1;
 		// Proc chance per hit rises from 35% to 50% over the levels.
-		this.K(Skill.K_AttackHitPR).baseValueLevelList.Adds(new float[]
+		this.K(K_AttackHitPR).baseValueLevelList.Adds(new float[]
 		{
 			0.35f,
 			0.4f,
@@ -59,7 +58,7 @@ public class Skill_P392_1 : MeleeSkill
 		{
 			foreach (Body body in list)
 			{
-				this.SE.repelBlast.Use(body, null);
+				this.SE.repelBlast.Use(body);
 				if ((this.K("firepr").value).R())
 				{
 					this.SE.fireBlast.Use(body);
@@ -70,7 +69,7 @@ public class Skill_P392_1 : MeleeSkill
 
 	protected override void AttackHit(HurtData data)
 	{
-		this.SE.boom.Use(data.sufferBody.effectPoint, null);
+		this.SE.boom.Use(data.sufferBody.effectPoint);
 	}
 }
 public class Skill_P392_2 : Skill
@@ -152,7 +151,7 @@ public class Skill_P392_4 : MeleeSkill
 			return string.Concat(new string[]
 			{
 				"攻击有",
-				this.K(Skill.K_AttackHitPR).value.P().T(),
+				this.K(K_AttackHitPR).value.P().T(),
 				"的快速出",
 				this.K("amount").value.T(),
 				"拳打击随机目标，",
@@ -164,7 +163,7 @@ public class Skill_P392_4 : MeleeSkill
 	protected override void PropertyHandle()
 	{
 		this.fire = 1;
-		this.K(Skill.K_Cooldown).baseValueLevelList.Adds(new float[]
+		this.K(K_Cooldown).baseValueLevelList.Adds(new float[]
 		{
 			12f,
 			12f,
@@ -173,7 +172,7 @@ public class Skill_P392_4 : MeleeSkill
 			9f,
 			8f
 		});
-		this.K(Skill.K_AttackHitPR).baseValue = 0.4f;
+		this.K(K_AttackHitPR).baseValue = 0.4f;
 		this.K("amount").baseValue = 9f + (float)this.level;
 		// The loop count is amount plus 3 per level; at level 1 that is 10+3 = 13 punches, one
 		// every 0.2 s.
@@ -187,7 +186,7 @@ public class Skill_P392_4 : MeleeSkill
 		{
 			foreach (Body body in list)
 			{
-				this.SE.repelBlast.Use(body, null);
+				this.SE.repelBlast.Use(body);
 			}
 		};
 	}
@@ -210,7 +209,7 @@ public class Skill_P392_4 : MeleeSkill
 		// A tick with no enemies is skipped, but it still counts toward the cycle.
 		if (this.bodyList.Count > 0)
 		{
-			this.SE.boom.Use(this.bodyList[UnityEngine.Random.Range(0, this.bodyList.Count)].effectPoint, null);
+			this.SE.boom.Use(this.bodyList[UnityEngine.Random.Range(0, this.bodyList.Count)].effectPoint);
 		}
 	}
 }

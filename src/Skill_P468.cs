@@ -1,5 +1,4 @@
 using System;
-using Assets.Scripts.Effect;
 using Assets.Scripts.Manager.Skill.Effector;
 using UnityEngine;
 
@@ -17,7 +16,7 @@ public class Skill_P468_1 : BallSkill
 	{
 		get
 		{
-			return "撞到敌人时有" + this.K(Skill.K_BallHitPR).value.P().T() + "的概率" + this.SE.thunderBlast.tip;
+			return "撞到敌人时有" + this.K(K_BallHitPR).value.P().T() + "的概率" + this.SE.thunderBlast.tip;
 		}
 	}
 
@@ -25,9 +24,9 @@ public class Skill_P468_1 : BallSkill
 	{
 		this.thunder = 1;
 		this.effectURL = "Stage/Missile/Ball/Skill3001BallPreb";
-		this.K(Skill.K_BallShootPR).baseValue = 1f;
+		this.K(K_BallShootPR).baseValue = 1f;
 		// Hit chance is 50% plus 5% per level.
-		this.K(Skill.K_BallHitPR).baseValue = 0.5f + (float)this.level * 0.05f;
+		this.K(K_BallHitPR).baseValue = 0.5f + (float)this.level * 0.05f;
 		this.SE.thunderBlast.Init(0.5f + (float)this.level * 0.2f, 3f);
 	}
 
@@ -53,7 +52,7 @@ public class Skill_P468_2 : BallSkill
 			return string.Concat(new string[]
 			{
 				"在场景中形成一条闪电，触碰的敌人被麻痹，持续",
-				this.K(Skill.K_Cooldown).value.P().T(),
+				this.K(K_Cooldown).value.P().T(),
 				"秒，",
 				this.cooldownTip
 			});
@@ -64,8 +63,8 @@ public class Skill_P468_2 : BallSkill
 	{
 		this.thunder = 1;
 		// Shot chance is 5% plus 2% per level, under a level-based cooldown.
-		this.K(Skill.K_BallShootPR).baseValue = 0.05f + (float)this.level * 0.02f;
-		this.K(Skill.K_Cooldown).baseValueLevelList.Adds(new float[]
+		this.K(K_BallShootPR).baseValue = 0.05f + (float)this.level * 0.02f;
+		this.K(K_Cooldown).baseValueLevelList.Adds(new float[]
 		{
 			15f,
 			15f,
@@ -151,7 +150,7 @@ public class Skill_P468_4 : BallSkill
 			return string.Concat(new string[]
 			{
 				"攻击有",
-				this.K(Skill.K_BallShootPR).value.P().T(),
+				this.K(K_BallShootPR).value.P().T(),
 				"的概率释放闪电冲击，",
 				this.SE.circle.tip,
 				"，",
@@ -163,8 +162,8 @@ public class Skill_P468_4 : BallSkill
 	protected override void PropertyHandle()
 	{
 		this.thunder = 1;
-		this.K(Skill.K_BallShootPR).baseValue = (float)this.level * 0.05f + 0.5f;
-		this.K(Skill.K_Cooldown).baseValue = 5f;
+		this.K(K_BallShootPR).baseValue = (float)this.level * 0.05f + 0.5f;
+		this.K(K_Cooldown).baseValue = 5f;
 		this.K("pr").baseValue = 0.05f * (float)this.level;
 		this.SE.thunderBlast.Init(0.2f, 3f);
 		// Lowers resistance by 0.3 plus 0.1 per level.

@@ -12,7 +12,7 @@ public class Skill_S1100003 : Skill
     {
         get
 		{
-			return "对被身上带有" + this.Buff.E(BuffEffectType.Frost) + "的敌人造成" + this.hurtElement.E + "伤害提高" + this.S(this.K("Rate").value.P(100f));
+			return "对被身上带有" + Buff.E(BuffEffectType.Frost) + "的敌人造成" + this.hurtElement.E + "伤害提高" + this.S(this.K("Rate").value.P(100f));
         }
     }
 

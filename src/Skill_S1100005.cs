@@ -12,7 +12,7 @@ public class Skill_S1100005 : Skill
     {
         get
 		{
-			return "对被" + this.Buff.E(BuffEffectType.Palsy) + "的敌人造成额外" + this.S(this.K("Rate").value.P(100f)) + "的" + this.hurtElement.E + "伤害";
+			return "对被" + Buff.E(BuffEffectType.Palsy) + "的敌人造成额外" + this.S(this.K("Rate").value.P(100f)) + "的" + this.hurtElement.E + "伤害";
         }
     }
 

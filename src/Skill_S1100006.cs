@@ -12,7 +12,7 @@ public class Skill_S1100006 : Skill
     {
         get
 		{
-			return "当球撞击被" + this.Buff.E(BuffEffectType.Froze) + "的敌人时将其冰凿碎同时造成" + this.S(this.K("AttactRate").value.P(100f)) + this.hurtElement.E + "伤害";
+			return "当球撞击被" + Buff.E(BuffEffectType.Froze) + "的敌人时将其冰凿碎同时造成" + this.S(this.K("AttactRate").value.P(100f)) + this.hurtElement.E + "伤害";
         }
     }
 

@@ -14,7 +14,7 @@ public class Skill_S1100007 : BallSkill
     {
         get
 		{
-			return "当球撞击被" + this.Buff.E(BuffEffectType.Burning) + "的敌人时，吞噬掉其" + this.Buff.E(BuffEffectType.Burning) + "效果并造成剩余时间的" + this.K("AttactRate").value.P(100f).T() + this.hurtElement.E + "伤害";
+			return "当球撞击被" + Buff.E(BuffEffectType.Burning) + "的敌人时，吞噬掉其" + Buff.E(BuffEffectType.Burning) + "效果并造成剩余时间的" + this.K("AttactRate").value.P(100f).T() + this.hurtElement.E + "伤害";
         }
     }
 

@@ -16,7 +16,7 @@ public class Skill_S1100008 : BallSkill
     {
         get
 		{
-			return "当球撞击时有概率吸收周围怪物身上" + this.Buff.E(BuffEffectType.Palsy) + "效果并造成爆炸，每吸收一个就会对周围造成" + this.S(this.K("AttactRate").value.P(100f)) + this.hurtElement.E + "伤害";
+			return "当球撞击时有概率吸收周围怪物身上" + Buff.E(BuffEffectType.Palsy) + "效果并造成爆炸，每吸收一个就会对周围造成" + this.S(this.K("AttactRate").value.P(100f)) + this.hurtElement.E + "伤害";
         }
     }
 

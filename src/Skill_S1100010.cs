@@ -12,7 +12,7 @@ public class Skill_S1100010 : Skill
     {
         get
 		{
-			return "所有攻击都有" + this.S(this.K("Pr").value.P(100f)) + "的概率触发" + this.Buff.E(BuffEffectType.Frost) + "，持续" + this.S(this.K("Time").value) + "秒";
+			return "所有攻击都有" + this.S(this.K("Pr").value.P(100f)) + "的概率触发" + Buff.E(BuffEffectType.Frost) + "，持续" + this.S(this.K("Time").value) + "秒";
         }
     }
 

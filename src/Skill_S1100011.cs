@@ -12,7 +12,7 @@ public class Skill_S1100011 : Skill
     {
         get
 		{
-			return "所有攻击都有" + this.S(this.K("Pr").value.P(100f)) + "的概率触发" + this.S(this.K("Time").value) + "秒的" + this.Buff.E(BuffEffectType.Palsy);
+			return "所有攻击都有" + this.S(this.K("Pr").value.P(100f)) + "的概率触发" + this.S(this.K("Time").value) + "秒的" + Buff.E(BuffEffectType.Palsy);
         }
     }
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using cfg.global;
 using UnityEngine.Events;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using cfg.global;
 using System;
 
 /// <summary>

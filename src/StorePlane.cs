@@ -1,16 +1,12 @@
 using System;
 using System.Collections.Generic;
-using Core;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using DM;
-using Hot;
 using UnityEngine.Advertisements;
 using Random = UnityEngine.Random;
 
-using SPacket;
 
 /// <summary>
 /// Store panel: shows the soul stone balance, the lucky draw box, the purchase picker and the

@@ -2,13 +2,9 @@ using System.Numerics;
 using UnityEngine;
 using UnityEngine.Events;
 
-using yb;
 
 using System;
 using System.Collections.Generic;
-using DM;
-using Hot;
-using SPacket;
 using Object = UnityEngine.Object;
 
 /// <summary>

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using UnityEngine;
 using UnityEngine.UI;
-using yb;
 
 /// <summary>
 /// 宠物合成

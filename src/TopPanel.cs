@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-using yb;
 
 /// <summary>
 /// 顶部信息

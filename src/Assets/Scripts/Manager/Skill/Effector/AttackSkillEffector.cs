@@ -29,11 +29,11 @@ namespace Assets.Scripts.Manager.Skill.Effector
             this.criticalDamage = criticalDamage;
         }
 
-        public void Use(Scene.Body.Role role)
+        public void Use(Role role)
         {
             // A zero duration skips the effect completely, with no buff and no visual.
             if (time == 0) { return; }
-            var buff = new Scene.Buff.Buff(skill, time);
+            var buff = new Buff(skill, time);
             // The id is uniqueID alone, with no skill id, unlike the blast effectors.
             buff.id = skill.uniqueID;
             buff.SetAttack(value);
@@ -79,9 +79,9 @@ namespace Assets.Scripts.Manager.Skill.Effector
             this.value = value;
         }
 
-        public void Use(Scene.Body.Role role)
+        public void Use(Role role)
         {
-            var buff = new Scene.Buff.Buff(skill, time);
+            var buff = new Buff(skill, time);
             buff.id = skill.uniqueID;
             buff.SetAttackSpeed(value);
             role.buffController.AddBuff(buff);
@@ -115,10 +115,10 @@ namespace Assets.Scripts.Manager.Skill.Effector
             this.value = value;
         }
 
-        public void Use(Scene.Body.Role role)
+        public void Use(Role role)
         {
             if (time == 0) { return; }
-            var buff = new Scene.Buff.Buff(skill, time);
+            var buff = new Buff(skill, time);
             buff.id = skill.uniqueID;
             buff.SetDefense(value);
             role.buffController.AddBuff(buff);

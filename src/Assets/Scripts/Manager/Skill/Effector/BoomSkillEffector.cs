@@ -1,6 +1,4 @@
-using Assets.Scripts.Scene.Body.Monster;
 using Assets.Scripts.Scene.Buff;
-using Assets.Scripts.Scene.Skill.Trigger;
 using UnityEngine;
 
 namespace Assets.Scripts.Manager.Skill.Effector

@@ -42,7 +42,7 @@ namespace Assets.Scripts.Manager.Skill.Effector
             this.resistance = resistance;
         }
 
-        public void Use(Scene.Body.Body body)
+        public void Use(Body body)
         {
             if (effectObject != "")
             {
@@ -50,7 +50,7 @@ namespace Assets.Scripts.Manager.Skill.Effector
                 effect.transform.localPosition = body.effectPoint;
                 effect.AddComponent<ParticleAutoDestruction>();
             }
-            var buff = new Scene.Buff.Buff(skill, time);
+            var buff = new Buff(skill, time);
             // The buff id combines the skill instance and skill id, so repeated hits from the same
             // skill share one id in the buff controller.
             buff.id = skill.uniqueID + "_" + skill.id;

@@ -44,7 +44,7 @@ namespace Assets.Scripts.Manager.Skill.Effector
             this.frozen = frozen;
         }
 
-        public void Use(Scene.Body.Body body)
+        public void Use(Body body)
         {
             if (!string.IsNullOrWhiteSpace(effectObject))
             {
@@ -52,7 +52,7 @@ namespace Assets.Scripts.Manager.Skill.Effector
                 effect.transform.localPosition = body.effectPoint;
                 effect.AddComponent<ParticleAutoDestruction>();
             }
-            var buff = new Scene.Buff.Buff(skill, time);
+            var buff = new Buff(skill, time);
             buff.id = skill.uniqueID + "_" + skill.id;
             buff.SetFrost(frost);
             buff.SetIceResistance(resistance);

@@ -45,15 +45,15 @@ namespace Assets.Scripts.Manager.Skill.Effector
         /// Applies a stun by itself; the "_Stun" suffix keeps its id apart from the main buff
         /// applied by Use.
         /// </summary>
-        public void UseStun(Scene.Body.Body body)
+        public void UseStun(Body body)
         {
-            var buff = new Scene.Buff.Buff(skill, time);
+            var buff = new Buff(skill, time);
             buff.id = skill.uniqueID + "_" + skill.id + "_Stun";
             buff.SetStun();
             body.buffController.AddBuff(buff);
         }
 
-        public void Use(Scene.Body.Body body)
+        public void Use(Body body)
         {
             if (effectObject != "")
             {
@@ -61,7 +61,7 @@ namespace Assets.Scripts.Manager.Skill.Effector
                 effect.transform.localPosition = body.effectPoint;
                 effect.AddComponent<ParticleAutoDestruction>();
             }
-            var buff = new Scene.Buff.Buff(skill, time);
+            var buff = new Buff(skill, time);
             buff.id = skill.uniqueID + "_" + skill.id;
             buff.SetRepel(repel);
             buff.SetPhysicalResistance(resistance);
@@ -75,7 +75,7 @@ namespace Assets.Scripts.Manager.Skill.Effector
             if (attack != 0)
             {
                 // The damage uses a fixed HurtElement that replaces the skill's own element.
-                skill.Hurt(body, attack, hurtElement: new Logic.Scene.Map.HurtElement(1, 0, 0, 0, 0, 0));
+                skill.Hurt(body, attack, he: new HurtElement(1, 0, 0, 0, 0, 0));
             }
 
             onHitBody?.Invoke(body);

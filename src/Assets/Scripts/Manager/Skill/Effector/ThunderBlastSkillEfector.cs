@@ -32,7 +32,7 @@ namespace Assets.Scripts.Manager.Skill.Effector
             this.resistance = resistance;
         }
 
-        public void Use(Scene.Body.Body body)
+        public void Use(Body body)
         {
             if (effectObject != "")
             {
@@ -40,7 +40,7 @@ namespace Assets.Scripts.Manager.Skill.Effector
                 effect.transform.localPosition = body.effectPoint;
                 effect.AddComponent<ParticleAutoDestruction>();
             }
-            var buff = new Scene.Buff.Buff(skill, time);
+            var buff = new Buff(skill, time);
             buff.id = skill.uniqueID + "_" + skill.id;
             buff.SetPalsy();
             buff.SetThunderResistance(resistance);

@@ -1,4 +1,3 @@
-using Assets.Scripts.Scene.Body.Monster;
 using UnityEngine;
 using UnityEngine.UI;
 

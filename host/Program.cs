@@ -1,0 +1,147 @@
+// The host: plays the engine's part. It builds the scene as the engine would load it, runs frames of
+// 1/60 s and reads one command a line from standard input: click NAME, key K, wait SECONDS, show, quit.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+public static class Host
+{
+    private static readonly List<GameObject> roots = new List<GameObject>();
+
+    public static void Main()
+    {
+        Console.OutputEncoding = Encoding.UTF8;
+        Start();
+        string line;
+        while ((line = Console.ReadLine()) != null && Command(line))
+        {
+        }
+    }
+
+    /// <summary>Builds the scene and runs the first frame, in which SceneManager wakes.</summary>
+    public static void Start()
+    {
+        // UIManager with each panel that its fields name, the panels inactive until opened.
+        GameObject ui = Placeholder.Make("UIManager");
+        ui.SetActive(false);
+        UIManager um = ui.AddComponent<UIManager>();
+        foreach (var field in typeof(UIManager).GetFields().Where(f => typeof(BasePanel).IsAssignableFrom(f.FieldType)))
+        {
+            GameObject panel = Placeholder.Make(field.Name);
+            panel.SetActive(false);
+            panel.transform.SetParent(ui.transform, false);
+            Component component = panel.AddComponent(field.FieldType);
+            Placeholder.Fill(component);
+            field.SetValue(um, component);
+        }
+        Placeholder.Fill(um);
+        // SceneManager and the objects its serialized fields point at.
+        GameObject scene = Placeholder.Make("SceneManager");
+        scene.SetActive(false);
+        Placeholder.Fill(scene.AddComponent<SceneManager>());
+        roots.Add(ui);
+        roots.Add(scene);
+        ui.SetActive(true);
+        scene.SetActive(true);
+        Engine.Frame();
+    }
+
+    /// <summary>Runs one command; false on quit.</summary>
+    public static bool Command(string line)
+    {
+        string[] parts = line.Trim().Split(' ', 2);
+        string arg = parts.Length > 1 ? parts[1].Trim() : "";
+        switch (parts[0])
+        {
+            case "click":
+                Click(arg);
+                break;
+            case "key":
+                Input.SetKey(Enum.Parse<KeyCode>(arg, true));
+                Engine.Frame();
+                break;
+            case "wait":
+                for (int i = (int)Math.Round(float.Parse(arg) * 60); i > 0; i--)
+                {
+                    Engine.Frame();
+                }
+                break;
+            case "show":
+                Console.Write(Show());
+                break;
+            case "quit":
+                return false;
+            case "":
+                break;
+            default:
+                Console.WriteLine("? " + line);
+                break;
+        }
+        return true;
+    }
+
+    /// <summary>Presses the active Button, Toggle or pointer target whose object path ends with the name, then runs a frame.</summary>
+    public static void Click(string name)
+    {
+        foreach (GameObject root in roots)
+        {
+            foreach (Transform t in root.GetComponentsInChildren<Transform>())
+            {
+                var handlers = t.GetComponentsInChildren<MonoBehaviour>().Where(c => c.transform == t && (c is IPointerClickHandler || c is IPointerDownHandler)).ToList();
+                if (handlers.Count == 0 || !Path(t).EndsWith(name) || handlers.OfType<Selectable>().Any(s => !s.interactable))
+                {
+                    continue;
+                }
+                var data = new PointerEventData();
+                handlers.OfType<IPointerDownHandler>().ToList().ForEach(h => h.OnPointerDown(data));
+                handlers.OfType<IPointerUpHandler>().ToList().ForEach(h => h.OnPointerUp(data));
+                handlers.OfType<IPointerClickHandler>().ToList().ForEach(h => h.OnPointerClick(data));
+                Engine.Frame();
+                return;
+            }
+        }
+        Console.WriteLine("no active button " + name);
+    }
+
+    /// <summary>What the screen shows: each active panel with its active texts, buttons and toggles.</summary>
+    public static string Show()
+    {
+        var sb = new StringBuilder();
+        foreach (GameObject root in roots)
+        {
+            foreach (BasePanel panel in root.GetComponentsInChildren<BasePanel>())
+            {
+                sb.AppendLine("[" + panel.GetType().Name + "]");
+                foreach (Transform t in panel.GetComponentsInChildren<Transform>())
+                {
+                    string path = Path(t).Substring(Path(panel.transform).Length).TrimStart('/');
+                    Text text = t.GetComponent<Text>();
+                    if (text != null && !string.IsNullOrEmpty(text.text))
+                    {
+                        sb.AppendLine("  " + path + ": " + text.text);
+                    }
+                    Button button = t.GetComponent<Button>();
+                    if (button != null)
+                    {
+                        sb.AppendLine("  (" + path + ")" + (button.interactable ? "" : " off"));
+                    }
+                    Toggle toggle = t.GetComponent<Toggle>();
+                    if (toggle != null)
+                    {
+                        sb.AppendLine("  [" + (toggle.isOn ? "x" : " ") + "] " + path);
+                    }
+                }
+            }
+        }
+        return sb.ToString();
+    }
+
+    private static string Path(Transform t)
+    {
+        return t.parent == null ? t.name : Path(t.parent) + "/" + t.name;
+    }
+}

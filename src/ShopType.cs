@@ -1,0 +1,8 @@
+/// <summary>
+/// What a shop sells: skills or pets.
+/// </summary>
+public enum ShopType
+{
+    SKILL,
+    PET
+}
