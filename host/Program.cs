@@ -39,6 +39,26 @@ public static class Host
             field.SetValue(um, component);
         }
         Placeholder.Fill(um);
+        // What the editor's scene held closed: the other panels, the alert box and the guides until shown.
+        foreach (var field in typeof(UIManager).GetFields().Where(f => f.Name.EndsWith("Panel") || f.Name == "skillTip"))
+        {
+            ((Component)field.GetValue(um)).gameObject.SetActive(field.Name == "topPanel" || field.Name == "alertPanel" || field.Name == "guidePanel");
+        }
+        um.alertPanel.box.SetActive(false);
+        um.guidePanel.battleGuide.SetActive(false);
+        um.guidePanel.skillSpoilsGuide.SetActive(false);
+        // The formation grid: three rows of five cells, named by PetBattleRow.Awake.
+        foreach (PetBattleRow row in ui.GetComponentsInChildren<PetBattleRow>(true))
+        {
+            for (int i = 0; i < 5; i++)
+            {
+                GameObject cell = Placeholder.Make("cell");
+                cell.SetActive(false);
+                Placeholder.Fill(cell.AddComponent<PetShowImage>());
+                cell.transform.SetParent(row.transform, false);
+                cell.SetActive(true);
+            }
+        }
         // SceneManager and the objects its serialized fields point at.
         GameObject scene = Placeholder.Make("SceneManager");
         scene.SetActive(false);
@@ -99,7 +119,15 @@ public static class Host
                 var data = new PointerEventData();
                 handlers.OfType<IPointerDownHandler>().ToList().ForEach(h => h.OnPointerDown(data));
                 handlers.OfType<IPointerUpHandler>().ToList().ForEach(h => h.OnPointerUp(data));
-                handlers.OfType<IPointerClickHandler>().ToList().ForEach(h => h.OnPointerClick(data));
+                try
+                {
+                    handlers.OfType<IPointerClickHandler>().ToList().ForEach(h => h.OnPointerClick(data));
+                }
+                catch (Exception e)
+                {
+                    // As the engine's event system does: the exception is logged and the game goes on.
+                    Debug.LogError(e.ToString());
+                }
                 Engine.Frame();
                 return;
             }
@@ -111,26 +139,28 @@ public static class Host
     public static string Show()
     {
         var sb = new StringBuilder();
-        foreach (GameObject root in roots)
+        UIManager um = roots[0].GetComponent<UIManager>();
+        foreach (var field in typeof(UIManager).GetFields())
         {
-            foreach (BasePanel panel in root.GetComponentsInChildren<BasePanel>())
+            MonoBehaviour panel = field.GetValue(um) as MonoBehaviour;
+            if (panel != null && panel.gameObject.activeInHierarchy)
             {
                 sb.AppendLine("[" + panel.GetType().Name + "]");
+                var texts = panel.GetComponentsInChildren<Text>().ToDictionary(c => c.transform);
+                var buttons = panel.GetComponentsInChildren<Button>().ToDictionary(c => c.transform);
+                var toggles = panel.GetComponentsInChildren<Toggle>().ToDictionary(c => c.transform);
                 foreach (Transform t in panel.GetComponentsInChildren<Transform>())
                 {
                     string path = Path(t).Substring(Path(panel.transform).Length).TrimStart('/');
-                    Text text = t.GetComponent<Text>();
-                    if (text != null && !string.IsNullOrEmpty(text.text))
+                    if (texts.TryGetValue(t, out Text text) && text.text != "")
                     {
                         sb.AppendLine("  " + path + ": " + text.text);
                     }
-                    Button button = t.GetComponent<Button>();
-                    if (button != null)
+                    if (buttons.TryGetValue(t, out Button button))
                     {
                         sb.AppendLine("  (" + path + ")" + (button.interactable ? "" : " off"));
                     }
-                    Toggle toggle = t.GetComponent<Toggle>();
-                    if (toggle != null)
+                    if (toggles.TryGetValue(t, out Toggle toggle))
                     {
                         sb.AppendLine("  [" + (toggle.isOn ? "x" : " ") + "] " + path);
                     }

@@ -64,6 +64,13 @@ namespace UnityEngine
             {
                 return Child(parent, name).m_GameObject;
             }
+            if (type == typeof(Object))
+            {
+                // A field typed Object holds a prefab: a template outside the scene, as Resources gives.
+                GameObject prefab = Make(name);
+                prefab.m_Asset = true;
+                return prefab;
+            }
             if (typeof(Transform).IsAssignableFrom(type))
             {
                 return Child(parent, name);

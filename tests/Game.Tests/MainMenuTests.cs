@@ -1,0 +1,43 @@
+using Xunit;
+
+/// <summary>The main menu's jobs, run from the start in the host as a player runs them.</summary>
+public class MainMenuTests
+{
+    [Fact]
+    public void StartOpensTheMainPanelWithTheTopBar()
+    {
+        string screen = new HostSession().Run("show");
+        Assert.Contains("[MainPanel]", screen);
+        Assert.Contains("intoText: 开始", screen);
+        Assert.Contains("levelText: 最高到达1层", screen);
+        Assert.Contains("versionText: 1.2.4", screen);
+        Assert.Contains("soulText: 0", screen);
+    }
+
+    [Fact]
+    public void DeveloperKeysGrantResourcesThatASecondRunResumes()
+    {
+        var session = new HostSession();
+        string first = session.Run("key S", "key G", "show");
+        Assert.Contains("soulText: 99999", first);
+        Assert.Contains("goldText: 9.99e6", first);
+        string second = session.Run("show");
+        Assert.Contains("soulText: 99999", second);
+        Assert.Contains("goldText: 9.99e6", second);
+    }
+
+    [Fact]
+    public void KeyPWipesTheSave()
+    {
+        var session = new HostSession();
+        session.Run("key S", "key P");
+        Assert.Contains("soulText: 0", session.Run("show"));
+    }
+
+    [Fact]
+    public void BrowsingFloorsStaysWithinTheHighestFloor()
+    {
+        string screen = new HostSession().Run("click rightBtn", "click leftBtn", "show");
+        Assert.Contains("selectLevelText: 1", screen);
+    }
+}
