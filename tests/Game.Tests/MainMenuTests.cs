@@ -27,6 +27,28 @@ public class MainMenuTests
     }
 
     [Fact]
+    public void AStartedRunIsOfferedToContinueOnTheNextStart()
+    {
+        var session = new HostSession();
+        session.Run("click intoBtn");
+        string screen = session.Run("show");
+        Assert.Contains("intoText: 继续", screen);
+        Assert.Contains("(agBtn)", screen);
+    }
+
+    [Fact]
+    public void AbandoningTheRunSettlesItThenStartsANewOne()
+    {
+        var session = new HostSession();
+        session.Run("click intoBtn");
+        string screen = session.Run("click agBtn", "show", "click settlePanel/exitBtn", "wait 1", "show");
+        Assert.Contains("[SettlePanel]", screen);
+        Assert.Contains("missionText: 抵御了1天", screen);
+        Assert.Contains("soulStoneText: 0", screen);
+        Assert.Contains("[InheritPetPanel]", screen.Substring(screen.LastIndexOf("[AlertPanel]")));
+    }
+
+    [Fact]
     public void KeyPWipesTheSave()
     {
         var session = new HostSession();
