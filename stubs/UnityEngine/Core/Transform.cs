@@ -34,6 +34,15 @@ namespace UnityEngine
             {
                 return;
             }
+            for (Transform t = p; (object)t != null; t = t.m_Parent)
+            {
+                if ((object)t == (object)this)
+                {
+                    // As the engine does: an object can't be put under itself or its own children.
+                    Debug.LogError("Cannot set " + m_GameObject.m_Name + " as a parent of itself or of its children");
+                    return;
+                }
+            }
             Vector3 pos = position;
             Quaternion rot = rotation;
             Vector3 scale = lossyScale;
