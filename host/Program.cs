@@ -47,6 +47,28 @@ public static class Host
         um.alertPanel.box.SetActive(false);
         um.guidePanel.battleGuide.SetActive(false);
         um.guidePanel.skillSpoilsGuide.SetActive(false);
+        // The hero panel's tabs: in one group, their planes closed until a tab is chosen.
+        foreach (var field in typeof(HeroPanel).GetFields())
+        {
+            object value = field.GetValue(um.heroPanel);
+            if (value is Toggle tab && field.Name.EndsWith("Btn"))
+            {
+                tab.group = um.heroPanel.toggleGroup;
+            }
+            else if (value is Component && field.Name.EndsWith("Plane"))
+            {
+                ((Component)value).gameObject.SetActive(false);
+            }
+        }
+        um.heroPanel.toggleGroup.allowSwitchOff = true;
+        um.heroPanel.bgBox.SetActive(false);
+        um.heroPanel.exitBtn.gameObject.SetActive(false);
+        // Fields that hold the pets the game builds itself were empty in the scene.
+        foreach (Role role in ui.GetComponentsInChildren<Role>(true))
+        {
+            role.gameObject.SetActive(false);
+            UnityEngine.Object.Destroy(role.gameObject);
+        }
         // The formation grid: three rows of five cells, named by PetBattleRow.Awake.
         foreach (PetBattleRow row in ui.GetComponentsInChildren<PetBattleRow>(true))
         {
@@ -62,7 +84,13 @@ public static class Host
         // SceneManager and the objects its serialized fields point at.
         GameObject scene = Placeholder.Make("SceneManager");
         scene.SetActive(false);
-        Placeholder.Fill(scene.AddComponent<SceneManager>());
+        SceneManager sm = scene.AddComponent<SceneManager>();
+        Placeholder.Fill(sm);
+        // The pets stand in these boxes, which the scene holds inside petBox, shown only in battle.
+        foreach (RectTransform box in new[] { sm.petRandomBox, sm.petUpBox, sm.petTopRect, sm.petMiddleRect, sm.petBottomRect })
+        {
+            box.SetParent(sm.petBox, false);
+        }
         roots.Add(ui);
         roots.Add(scene);
         ui.SetActive(true);

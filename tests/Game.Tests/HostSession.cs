@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Text.Json;
 
 /// <summary>
 /// Starts the game in the host as a player does, in a process of its own with its own save folder,
@@ -9,6 +10,22 @@ using System.IO;
 public sealed class HostSession
 {
     public string SaveFolder { get; } = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+
+    /// <summary>A value of the save (PlayerPrefs), as text; null when the key is not saved.</summary>
+    public string Saved(string key)
+    {
+        using (JsonDocument save = JsonDocument.Parse(File.ReadAllText(Path.Combine(SaveFolder, "PlayerPrefs.json"))))
+        {
+            foreach (JsonProperty kind in save.RootElement.EnumerateObject())
+            {
+                if (kind.Value.TryGetProperty(key, out JsonElement value))
+                {
+                    return value.ToString();
+                }
+            }
+        }
+        return null;
+    }
 
     /// <summary>Runs the commands, then quit, and returns all that the host printed.</summary>
     public string Run(params string[] commands)

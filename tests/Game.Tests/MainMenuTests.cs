@@ -1,3 +1,4 @@
+using System.IO;
 using Xunit;
 
 /// <summary>The main menu's jobs, run from the start in the host as a player runs them.</summary>
@@ -30,7 +31,9 @@ public class MainMenuTests
     public void AStartedRunIsOfferedToContinueOnTheNextStart()
     {
         var session = new HostSession();
-        session.Run("click intoBtn");
+        string first = session.Run("click intoBtn", "wait 1", "show");
+        Assert.DoesNotContain("Error", first);
+        Assert.Contains("battlePetCountText: 3/5", first);
         string screen = session.Run("show");
         Assert.Contains("intoText: 继续", screen);
         Assert.Contains("(agBtn)", screen);
@@ -46,6 +49,19 @@ public class MainMenuTests
         Assert.Contains("missionText: 抵御了1天", screen);
         Assert.Contains("soulStoneText: 0", screen);
         Assert.Contains("[InheritPetPanel]", screen.Substring(screen.LastIndexOf("[AlertPanel]")));
+    }
+
+    [Fact]
+    public void DeveloperKeysGrantLevelsPetsEquipmentAbilityAndScreenshot()
+    {
+        var session = new HostSession();
+        string screen = session.Run("key T", "key J", "key K", "key E", "key L", "key D", "show");
+        Assert.Contains("[DpsPanel]", screen);
+        Assert.DoesNotContain("\"level\":1,", session.Saved("Hero1"));
+        Assert.True(session.Saved("PetIndex").Split(',', System.StringSplitOptions.RemoveEmptyEntries).Length >= 3);
+        Assert.Equal(3, session.Saved("EquipIndex").Split(',', System.StringSplitOptions.RemoveEmptyEntries).Length);
+        Assert.Contains("A10003", session.Saved("AbilitySkill"));
+        Assert.True(File.Exists(Path.Combine(session.SaveFolder, "Screenshot1.png")));
     }
 
     [Fact]
