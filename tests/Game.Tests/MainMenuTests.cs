@@ -28,15 +28,16 @@ public class MainMenuTests
     }
 
     [Fact]
-    public void AStartedRunIsOfferedToContinueOnTheNextStart()
+    public void AStartedRunContinuesOnTheNextStart()
     {
         var session = new HostSession();
         string first = session.Run("click intoBtn", "wait 1", "show");
         Assert.DoesNotContain("Error", first);
         Assert.Contains("battlePetCountText: 3/5", first);
-        string screen = session.Run("show");
+        string screen = session.Run("show", "click intoBtn", "show");
         Assert.Contains("intoText: 继续", screen);
         Assert.Contains("(agBtn)", screen);
+        Assert.Contains("[PetBattlePanel]", screen.Substring(screen.LastIndexOf("[HeroPanel]")));
     }
 
     [Fact]
