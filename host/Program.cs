@@ -81,6 +81,15 @@ public static class Host
                 cell.SetActive(true);
             }
         }
+        // The skill bags' slots, read by SkillSpoilsBox, and the battle bar's: as many as a run starts with (Constant).
+        foreach (SkillSpoilsBox bag in ui.GetComponentsInChildren<SkillSpoilsBox>(true))
+        {
+            Slots<SkillSelectImage>(bag.passiveBox.transform, Constant.skillPassiveSpoilsCount);
+            Slots<SkillSelectImage>(bag.activeBox.transform, Constant.skillActiveSpoilsCount);
+        }
+        // The combine plane's bag stands beside the plane, not in it: the bag is read while the plane is still hidden.
+        um.skillSynthesisPanel.synthesisPlane.skillBagBox.transform.SetParent(um.skillSynthesisPanel.transform, false);
+        um.battleUIPanel.skillImageList = Slots<PlayerSkillImage>(um.battleUIPanel.transform, Constant.skillActiveSpoilsCount);
         // SceneManager and the objects its serialized fields point at.
         GameObject scene = Placeholder.Make("SceneManager");
         scene.SetActive(false);
@@ -96,6 +105,21 @@ public static class Host
         ui.SetActive(true);
         scene.SetActive(true);
         Engine.Frame();
+    }
+
+    /// <summary>Placeholder slots holding T, added under the row.</summary>
+    private static T[] Slots<T>(Transform row, int count) where T : Component
+    {
+        var slots = new T[count];
+        for (int i = 0; i < count; i++)
+        {
+            GameObject slot = Placeholder.Make("slot");
+            slot.SetActive(false);
+            Placeholder.Fill(slots[i] = slot.AddComponent<T>());
+            slot.transform.SetParent(row, false);
+            slot.SetActive(true);
+        }
+        return slots;
     }
 
     /// <summary>Runs one command; false on quit.</summary>
@@ -132,15 +156,23 @@ public static class Host
         return true;
     }
 
-    /// <summary>Presses the active Button, Toggle or pointer target whose object path ends with the name, then runs a frame.</summary>
+    /// <summary>Presses the active Button, Toggle or pointer target whose object path ends with the name (the Nth of them
+    /// for "NAME N"), then runs a frame.</summary>
     public static void Click(string name)
     {
+        string[] pick = name.Split(' ');
+        int skip = pick.Length > 1 ? int.Parse(pick[1]) - 1 : 0;
+        name = pick[0];
         foreach (GameObject root in roots)
         {
             foreach (Transform t in root.GetComponentsInChildren<Transform>())
             {
                 var handlers = t.GetComponentsInChildren<MonoBehaviour>().Where(c => c.transform == t && (c is IPointerClickHandler || c is IPointerDownHandler)).ToList();
                 if (handlers.Count == 0 || !Path(t).EndsWith(name) || handlers.OfType<Selectable>().Any(s => !s.interactable))
+                {
+                    continue;
+                }
+                if (skip-- > 0)
                 {
                     continue;
                 }
