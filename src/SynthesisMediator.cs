@@ -52,7 +52,8 @@ public class SynthesisMediator : Mediator
             (List<Skill>  list , Skill skill)=>
             {
                 // Experience of every consumed skill is summed first, then granted to the result
-                // in one call.
+                // in one call, a new one each time (the formula's own skill stays at level 1).
+                skill = SkillManager.GetSkill(skill.id);
                 BigInteger exp = 0;
                 foreach (var VARIABLE in list)
                 {
