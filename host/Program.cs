@@ -81,6 +81,21 @@ public static class Host
                 cell.SetActive(true);
             }
         }
+        // The skill bags: a slot for each passive and active card skill that the bag holds.
+        foreach (SkillSpoilsBox bag in ui.GetComponentsInChildren<SkillSpoilsBox>(true))
+        {
+            foreach ((GameObject box, int count) in new[] { (bag.passiveBox, Constant.skillPassiveSpoilsCount), (bag.activeBox, Constant.skillActiveSpoilsCount) })
+            {
+                for (int i = 0; i < count; i++)
+                {
+                    GameObject slot = Placeholder.Make("slot");
+                    slot.SetActive(false);
+                    Placeholder.Fill(slot.AddComponent<SkillSelectImage>());
+                    slot.transform.SetParent(box.transform, false);
+                    slot.SetActive(true);
+                }
+            }
+        }
         // SceneManager and the objects its serialized fields point at.
         GameObject scene = Placeholder.Make("SceneManager");
         scene.SetActive(false);
@@ -107,6 +122,9 @@ public static class Host
         {
             case "click":
                 Click(arg);
+                break;
+            case "drag":
+                Drag(arg.Split(' ')[0], arg.Split(' ').Last());
                 break;
             case "key":
                 Input.SetKey(Enum.Parse<KeyCode>(arg, true));
@@ -135,32 +153,70 @@ public static class Host
     /// <summary>Presses the active Button, Toggle or pointer target whose object path ends with the name, then runs a frame.</summary>
     public static void Click(string name)
     {
+        var handlers = Target(name);
+        if (handlers == null)
+        {
+            return;
+        }
+        var data = new PointerEventData();
+        handlers.OfType<IPointerDownHandler>().ToList().ForEach(h => h.OnPointerDown(data));
+        handlers.OfType<IPointerUpHandler>().ToList().ForEach(h => h.OnPointerUp(data));
+        Try(() => handlers.OfType<IPointerClickHandler>().ToList().ForEach(h => h.OnPointerClick(data)));
+        Engine.Frame();
+    }
+
+    /// <summary>Drags with the left button from one pointer target onto another: down on the first, enter the second, release.</summary>
+    public static void Drag(string from, string to)
+    {
+        var source = Target(from);
+        var target = Target(to);
+        if (source == null || target == null)
+        {
+            return;
+        }
+        var data = new PointerEventData();
+        Try(() => source.OfType<IPointerDownHandler>().ToList().ForEach(h => h.OnPointerDown(data)));
+        Engine.Frame();
+        Try(() => source.OfType<IPointerExitHandler>().ToList().ForEach(h => h.OnPointerExit(data)));
+        Try(() => target.OfType<IPointerEnterHandler>().ToList().ForEach(h => h.OnPointerEnter(data)));
+        Engine.Frame();
+        Input.SetMouseButton(0);
+        Try(() => source.OfType<IPointerUpHandler>().ToList().ForEach(h => h.OnPointerUp(data)));
+        Engine.Frame();
+    }
+
+    /// <summary>As the engine's event system does: an exception in a handler is logged and the game goes on.</summary>
+    private static void Try(Action action)
+    {
+        try
+        {
+            action();
+        }
+        catch (Exception e)
+        {
+            Debug.LogError(e.ToString());
+        }
+    }
+
+    /// <summary>The pointer handlers of the first active target whose object path ends with the name (the n-th with "NAME#n").</summary>
+    private static List<MonoBehaviour> Target(string name)
+    {
+        string[] parts = name.Split('#');
+        int skip = parts.Length > 1 ? int.Parse(parts[1]) - 1 : 0;
         foreach (GameObject root in roots)
         {
             foreach (Transform t in root.GetComponentsInChildren<Transform>())
             {
                 var handlers = t.GetComponentsInChildren<MonoBehaviour>().Where(c => c.transform == t && (c is IPointerClickHandler || c is IPointerDownHandler)).ToList();
-                if (handlers.Count == 0 || !Path(t).EndsWith(name) || handlers.OfType<Selectable>().Any(s => !s.interactable))
+                if (handlers.Count == 0 || !Path(t).EndsWith(parts[0]) || handlers.OfType<Selectable>().Any(s => !s.interactable) || skip-- > 0)
                 {
                     continue;
                 }
-                var data = new PointerEventData();
-                handlers.OfType<IPointerDownHandler>().ToList().ForEach(h => h.OnPointerDown(data));
-                handlers.OfType<IPointerUpHandler>().ToList().ForEach(h => h.OnPointerUp(data));
-                try
-                {
-                    handlers.OfType<IPointerClickHandler>().ToList().ForEach(h => h.OnPointerClick(data));
-                }
-                catch (Exception e)
-                {
-                    // As the engine's event system does: the exception is logged and the game goes on.
-                    Debug.LogError(e.ToString());
-                }
-                Engine.Frame();
-                return;
+                return handlers;
             }
         }
         Console.WriteLine("no active button " + name);
+        return null;
     }
 
     /// <summary>What the screen shows: each active panel with its active texts, buttons and toggles.</summary>
