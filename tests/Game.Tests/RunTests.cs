@@ -1,0 +1,145 @@
+using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
+using Xunit;
+
+/// <summary>A run from the main panel to the map and its encounters, in the host as a player plays it.</summary>
+public class RunTests
+{
+    /// <summary>Sets values of the save as an earlier run left them (a new save if there is none).</summary>
+    private static HostSession Saving(HostSession session, params (string key, string value)[] values)
+    {
+        string file = Path.Combine(session.SaveFolder, "PlayerPrefs.json");
+        JsonNode save = JsonNode.Parse(File.Exists(file) ? File.ReadAllText(file) : "{\"ints\":{\"version_1.2.1\":1,\"version_1.2.3\":1,\"MissionLevel\":1},\"floats\":{},\"strings\":{}}");
+        foreach ((string key, string value) in values)
+        {
+            save["strings"][key] = value;
+        }
+        Directory.CreateDirectory(session.SaveFolder);
+        File.WriteAllText(file, save.ToJsonString());
+        return session;
+    }
+
+    /// <summary>A run stopped on the map with these slots; with pets, started from the main panel first (the gift pets).</summary>
+    private static HostSession AtMap(string slots, bool pets = false)
+    {
+        var session = new HostSession();
+        if (pets)
+        {
+            session.Run("click intoBtn", "click petBattlePanel/exitBtn");
+        }
+        return Saving(session, ("PhaseType", "Map"), ("PrewarMap", slots));
+    }
+
+    private static int Count(string list)
+    {
+        return list.Split(',', System.StringSplitOptions.RemoveEmptyEntries).Length;
+    }
+
+    [Fact]
+    public void SkillsAndPetsCarryOverIntoTheNextRunAndEachStepResumes()
+    {
+        var session = new HostSession();
+        session.Run("click intoBtn");
+        string skill = "{{\\\"id\\\":\\\"{0}\\\",\\\"level\\\":{1},\\\"exp\\\":\\\"0\\\",\\\"index\\\":{2},\\\"isLock\\\":false}}";
+        Saving(session, ("CardSkill", "{\"list\":[\"" + string.Format(skill, "C018102", 1, 0) + "\",\"" + string.Format(skill, "C517002", 2, 1) + "\"]}"));
+        Assert.Contains("expText: 你可以保留1个已解锁的技能", session.Run("click agBtn", "click settlePanel/exitBtn", "wait 1", "show"));
+        string locked = session.Run("click intoBtn", "click passive", "show");
+        Assert.Contains("(未解锁)", locked);
+        Assert.Contains("selectText: 0 / 1", locked);
+        session.Run("click intoBtn", "click passive#2", "click inheritSkillPanel/exitBtn", "wait 1");
+        Assert.Contains("C517002", session.Saved("CardSkill"));
+        Assert.DoesNotContain("C018102", session.Saved("CardSkill"));
+        Assert.Equal("InheritPet", session.Saved("PhaseType"));
+        string pets = session.Run("click intoBtn", "click PetImageFrame(Clone)", "show", "click inheritPetPanel/exitBtn", "wait 1", "show");
+        Assert.Contains("selectText: 1 / 1", pets);
+        Assert.Contains("battlePetCountText: 3/5", pets);
+        Assert.Equal(4, Count(session.Saved("PetIndex")));
+    }
+
+    [Fact]
+    public void FormationFillsUpToTheLimitThenTheMapResumesAndStartsAnEncounter()
+    {
+        var session = new HostSession();
+        string screen = session.Run("click intoBtn", "key J", "drag petBox/PetImageFrame(Clone) petBattleRow1/1", "drag petBox/PetImageFrame(Clone) petBattleRow1/2", "show",
+            "drag petBox/PetImageFrame(Clone) petBattleRow1/4", "drag petBattleRow3/3 scrollRect", "show", "click petBattlePanel/exitBtn", "show");
+        Assert.Contains("battlePetCountText: 5/5", screen);
+        Assert.Contains("出战宠物已满", screen);
+        Assert.Contains("battlePetCountText: 4/5", screen);
+        string map = screen.Substring(screen.LastIndexOf("[MapPanel]"));
+        Assert.Contains("currentMapLevelText: 第1关", map);
+        string[] slots = map.Split('\n').Where(l => l.StartsWith("  (box/")).ToArray();
+        Assert.Equal(6, slots.Length);
+        string resumed = session.Run("click intoBtn", "show", "click battleSceneBtn(Clone)");
+        Assert.Equal(slots, resumed.Split('\n').Where(l => l.StartsWith("  (box/")).ToArray());
+        Assert.Equal("CommonBattle", session.Saved("PhaseType"));
+        Assert.Equal("CommonBattle", session.Saved("LastMapPhaseType"));
+    }
+
+    [Fact]
+    public void MapDrawsSixSlotsAndABossAloneOnEveryTenthFloor()
+    {
+        MonoSingleton<MissionManager>.Instance.missionProgress = 20;
+        Assert.Equal("BossScene", MonoSingleton<MapManager>.Instance.GetSelectMission());
+        MonoSingleton<MissionManager>.Instance.missionProgress = 7;
+        for (int i = 0; i < 50; i++)
+        {
+            var slots = MonoSingleton<MapManager>.Instance.DecodeSelectMission(MonoSingleton<MapManager>.Instance.GetSelectMission());
+            Assert.Equal(6, slots.Length);
+            Assert.Contains(MapManager.MissionType.BattleScene, slots);
+            Assert.DoesNotContain(MapManager.MissionType.BossScene, slots);
+            Assert.Equal(slots.Count(s => s != MapManager.MissionType.BattleScene), slots.Where(s => s != MapManager.MissionType.BattleScene).Distinct().Count());
+        }
+    }
+
+    [Fact]
+    public void OracleResumesThenAPickPaysAddsItsEyeSkillAndGoesOn()
+    {
+        var session = AtMap("Eyes", true);
+        Assert.Contains("<color=#FF000D>支付", session.Run("click intoBtn", "click eyesBtn(Clone)", "show"));
+        string screen = session.Run("click intoBtn", "show", "key G", "click btnObject(Clone)#2", "show", "click eyesPanel/exitBtn", "wait 1", "show");
+        Assert.Contains("(exitBtn)", screen.Substring(screen.LastIndexOf("[EyesPanel]")));
+        // The second option's skill stays as an eye skill in the altar and stone events; the others' are used at once.
+        Assert.Equal(screen.Contains("元素祭坛") || screen.Contains("石碑"), session.Saved("EyeSkill").Contains("E1"));
+        Assert.True(session.Saved("Gold") != "9999990" || Count(session.Saved("PetIndex")) == 2);
+        // The wishing well's pick leaves card skills to take first.
+        Assert.Contains(session.Saved("PhaseType"), new[] { "Embattle", "SkillSpoilsTode" });
+        Assert.Equal("2", session.Saved("MissionLevel"));
+    }
+
+    [Fact]
+    public void ShopsSellForGoldMarkTheItemSoldAndResume()
+    {
+        var session = AtMap("SkillShop");
+        string poor = session.Run("click intoBtn", "click skillShopBtn(Clone)", "click buyBtn", "show", "key G", "click buyBtn", "click shopPlane/enterBtn");
+        Assert.Contains("shopPlane/goldText: 花费", poor);
+        Assert.DoesNotContain("(shopPlane/enterBtn)", poor);
+        Assert.Contains("\\\"sell\\\":true", session.Saved("ShopItemCode"));
+        string todo = session.Saved("TodoSkillSpoils");
+        Assert.NotEmpty(todo);
+        Assert.NotEqual("9999990", session.Saved("Gold"));
+        string resumed = session.Run("click intoBtn", "show", "click shopPanel/exitBtn", "wait 1", "show");
+        Assert.Equal(9, resumed.Split("itemGold").Length - 1);
+        Assert.Contains("[SkillSpoilsPanel]", resumed);
+        Assert.Equal(todo, session.Saved("TodoSkillSpoils"));
+
+        var pets = AtMap("PetShop");
+        pets.Run("click intoBtn", "key G", "click petShopBtn(Clone)", "click buyBtn", "click shopPlane/enterBtn", "click shopPanel/exitBtn");
+        Assert.Equal(1, Count(pets.Saved("PetIndex")));
+        Assert.Equal("2", pets.Saved("MissionLevel"));
+    }
+
+    [Fact]
+    public void PetAltarResumesAndMergesThreePetsOfAGradeIntoOneOfTheNext()
+    {
+        var session = AtMap("PetSynthesis", true);
+        session.Run("click intoBtn", "click petBtn(Clone)");
+        string screen = session.Run("click intoBtn", "click selectBtn", "show", "click synthesisEnterBtn", "click petSynthesisPanel/exitBtn", "wait 1", "show");
+        Assert.Contains("synthesisText: 3 / 3", screen);
+        Assert.Contains("[PetBattlePanel]", screen.Substring(screen.LastIndexOf("[HeroPanel]")));
+        string[] index = session.Saved("PetIndex").Split(',', System.StringSplitOptions.RemoveEmptyEntries);
+        Assert.Single(index);
+        Assert.Matches("\"petId\":\"(409|365|299)\"", session.Saved(index[0]));
+        Assert.Equal("2", session.Saved("MissionLevel"));
+    }
+}
