@@ -79,6 +79,8 @@ public class RunTests
     [Fact]
     public void MapDrawsSixSlotsAndABossAloneOnEveryTenthFloor()
     {
+        // Disabled, so that no frame of another test in this process starts a mission with it.
+        MonoSingleton<MissionManager>.Instance.enabled = false;
         MonoSingleton<MissionManager>.Instance.missionProgress = 20;
         Assert.Equal("BossScene", MonoSingleton<MapManager>.Instance.GetSelectMission());
         MonoSingleton<MissionManager>.Instance.missionProgress = 7;
