@@ -95,7 +95,7 @@ public class PostwarTests
     public void AnArtifactIsChosenAfterAnEliteFloor()
     {
         var session = SavedAt(("PhaseType", "SelectArtifactCard"), ("SceneLevel", "ELITE"));
-        string screen = session.Run("click intoBtn", "show", "click itemObject(Clone)/selectBtn 2", "click selectTreasurePlane/enterBtn");
+        string screen = session.Run("click intoBtn", "show", "click itemObject(Clone)/selectBtn#2", "click selectTreasurePlane/enterBtn");
         Assert.Contains("titleText: 选择一个神器", screen);
         Assert.Contains("expText: 解锁神器，战斗中将会出现", screen);
         string second = session.Saved("ArtifactSkillReward").Split("&SkillSaveData&")[1].Split(',')[0];
