@@ -47,6 +47,29 @@ public static class Host
         um.alertPanel.box.SetActive(false);
         um.guidePanel.battleGuide.SetActive(false);
         um.guidePanel.skillSpoilsGuide.SetActive(false);
+        foreach (Component part in new Component[] { um.alertPanel.enterBtn, um.alertPanel.cancelBtn, um.alertPanel.text })
+        {
+            part.transform.SetParent(um.alertPanel.box.transform, false);
+        }
+        // The store planes: the picker and the contents closed until a box is opened or seen, the box's confirm and cancel until it is chosen.
+        foreach (StorePlane store in ui.GetComponentsInChildren<StorePlane>(true))
+        {
+            store.handbookBox.transform.SetParent(store.handbookPlane.transform, false);
+            store.handbookExitBtn.transform.SetParent(store.handbookPlane.transform, false);
+            foreach (GameObject part in new[] { store.buyTreasurePlane.gameObject, store.handbookPlane, store.treasurePlane.gameObject, store.box1.enterBtn.gameObject, store.box1.cancelBtn.gameObject })
+            {
+                part.SetActive(false);
+            }
+        }
+        // The handbooks' tabs: in one group.
+        foreach (HandbookBox book in ui.GetComponentsInChildren<HandbookBox>(true))
+        {
+            ToggleGroup group = book.gameObject.AddComponent<ToggleGroup>();
+            foreach (Toggle tab in new[] { book.toggleAbility, book.toggleArtifact, book.toggleEyes, book.toggleCard, book.togglePet })
+            {
+                tab.group = group;
+            }
+        }
         // The hero panel's tabs: in one group, their planes closed until a tab is chosen.
         foreach (var field in typeof(HeroPanel).GetFields())
         {
@@ -163,10 +186,10 @@ public static class Host
         Console.WriteLine("no active button " + name);
     }
 
-    /// <summary>What the screen shows: each active panel with its active texts, buttons and toggles.</summary>
+    /// <summary>What the screen shows: (paused) while game time stands still, then each active panel with its active texts, buttons and toggles.</summary>
     public static string Show()
     {
-        var sb = new StringBuilder();
+        var sb = new StringBuilder(Time.timeScale == 0 ? "(paused)\n" : "");
         UIManager um = roots[0].GetComponent<UIManager>();
         foreach (var field in typeof(UIManager).GetFields())
         {

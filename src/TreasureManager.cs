@@ -176,13 +176,13 @@ public class TreasureManager : Singleton<TreasureManager>
     }
 
     /// <summary>
-    /// Still obtainable while not unlocked or below the max level of its level-1 skill data.
+    /// Still obtainable while not unlocked or below its chest level, the count GetCountMax adds up.
     /// </summary>
     public bool CanGetSkillId(string id)
     {
         if (!Singleton<AccountManager>.Instance.HasUnlockSkill(id))
             return true;
-        return Singleton<AccountManager>.Instance.GetUnlockSkillLevel(id) < SkillManager.GetSkill(id, 1).maxLevel;
+        return Singleton<AccountManager>.Instance.GetUnlockSkillLevel(id) < this.GetSkillMaxCount(id);
     }
 
     public bool CanGetPetId(string id)
