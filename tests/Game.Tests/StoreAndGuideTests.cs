@@ -119,6 +119,8 @@ public class StoreAndGuideTests
         Assert.Contains("(paused)", game.Run("click intoBtn", "wait 1", "click petBattlePanel/exitBtn", "wait 1", "click battleSceneBtn(Clone)", "wait 1", "show"));
         Assert.Equal("1", game.Saved("BattleGuide"));
         Assert.Null(game.Saved("SkillSpoilsGuide"));
+        // The novice guide goes no further than its flags, which the first start saves as 0.
+        Assert.Equal("0", game.Saved("openHero"));
         // The battle again, from 继续: no guide.
         Assert.DoesNotContain("(paused)", game.Run("click intoBtn", "wait 1", "show"));
         Resave(game, "\"PhaseType\":\"CommonBattle\"", "\"PhaseType\":\"SkillSpoilsPool\"");
