@@ -43,7 +43,8 @@ namespace UnityEngine
                         bool hidden = f.IsDefined(typeof(HideInInspector)) || f.IsDefined(typeof(NonSerializedAttribute));
                         if (!f.IsInitOnly && !hidden && f.GetValue(c) == null)
                         {
-                            object v = Blank(f.FieldType, f.Name, c.transform);
+                            // A component that the script requires stands on its own object, where the editor links it.
+                            object v = Requires(c.GetType(), f.FieldType) ? c.gameObject.FindComponent(f.FieldType) : Blank(f.FieldType, f.Name, c.transform);
                             if (v != null)
                             {
                                 f.SetValue(c, v);
@@ -56,6 +57,18 @@ namespace UnityEngine
             {
                 filling.RemoveAt(filling.Count - 1);
             }
+        }
+
+        private static bool Requires(Type script, Type part)
+        {
+            foreach (RequireComponent r in script.GetCustomAttributes(typeof(RequireComponent), true))
+            {
+                if (r.m_Type0 == part)
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         private static object Blank(Type type, string name, Transform parent)
