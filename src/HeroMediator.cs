@@ -348,17 +348,19 @@ public class HeroMediator : Mediator
     void PetCompose(int value)
     {
         // Creatures of grade value-1 that are neither locked nor fighting are merged in groups of
-        // five; a leftover group under five is left untouched. For example, 12 eligible creatures
-        // give two merges and 2 stay.
+        // Constant.synthesisPetCount; a leftover group under that is left untouched. For example,
+        // 10 eligible creatures give three merges and 1 stays. Each merge changes pm.petList, so
+        // the loop walks a copy.
         Pet pet;
         var list = new List<Pet>();
-        for (int i = 0; i < pm.petList.Count; i++)
+        var pets = pm.petList.ToArray();
+        for (int i = 0; i < pets.Length; i++)
         {
-            pet = pm.petList[i];
+            pet = pets[i];
             if (pet.grade == (value-1) && !pet.isLock && !pet.isFight)
             {
                 list.Add(pet);
-                if (list.Count == 5)
+                if (list.Count == Constant.synthesisPetCount)
                 {
                     pm.SynthesisPet(list.ToArray());
                     list.Clear();

@@ -227,8 +227,7 @@ public class PlayerManager : Singleton<PlayerManager>
 	/// 升级
 	/// </summary>
 	public void PlayerUpgrade() {
-		if (gold >= player.needExp) {
-			SubGold(player.needExp);
+		if (SubGold(player.needExp)) {
 			AddExp(player.needExp);
 		}
 	}
@@ -652,7 +651,7 @@ public class PlayerManager : Singleton<PlayerManager>
 			skillTalentController.AddSkill(talent.id, 1, -1);
 		}
 		else if (skill != null && skill.levelOriginal < talent.maxLevel) {
-			skillTalentController.AddSkillLevel(skill.uniqueID, 1);
+			skillTalentController.AddSkillLevel(skill.id, 1);
 		}
 		onTalentChange.Invoke();
 	}

@@ -266,8 +266,7 @@ public class Role : GameProp, IExperience, ILimit
         }
     }
     /// <summary>
-    /// Setting the level refreshes every body and recomputes needExp. Subscribers to onLevelChange
-    /// still see the old needExp.
+    /// Setting the level refreshes every body and recomputes needExp before onLevelChange.
     /// </summary>
     public virtual int level
     {
@@ -281,8 +280,8 @@ public class Role : GameProp, IExperience, ILimit
                 item.Refresh();
             }
 
-            onLevelChange.Invoke();
             needExp = model.GetNeedExp(level);
+            onLevelChange.Invoke();
         }
     }
     protected int m_Level=1;

@@ -346,6 +346,13 @@ public class SkillManager {
                         equipList.Add(id);
                     }
 
+                    // Talent skills have ids of digits, with none of the kind letters above.
+                    if (id != "" && skillData == null) {
+                        skillData = new SkillData();
+                        skillData.id = id;
+                        skillData.chestLevel = skillData.skill.maxLevel;
+                    }
+
                     // Only ids that matched at least one kind reach the combined tables. Each type
                     // is added once here even when several branches matched.
                     if (skillData != null) {
