@@ -61,6 +61,12 @@ public static class Host
             }
         }
         um.heroPanel.toggleGroup.allowSwitchOff = true;
+        // The forge's grade and part toggles stand in its two button groups.
+        ForgePlane forge = um.heroPanel.forgePlane;
+        foreach (Toggle tab in new[] { forge.grade2Btn, forge.grade3Btn, forge.grade4Btn, forge.grade5Btn, forge.wuqiBtn, forge.yifuBtn, forge.shipinBtn })
+        {
+            tab.transform.SetParent((tab.name.StartsWith("grade") ? forge.gradeGroup : forge.equipGroup).transform, false);
+        }
         um.heroPanel.bgBox.SetActive(false);
         um.heroPanel.exitBtn.gameObject.SetActive(false);
         // Fields that hold the pets the game builds itself were empty in the scene.

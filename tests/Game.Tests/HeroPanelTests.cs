@@ -1,0 +1,100 @@
+using System.Linq;
+using System.Text.Json;
+using Xunit;
+
+/// <summary>The hero panel's tabs, run in the host from the start as a player runs them.</summary>
+public class HeroPanelTests
+{
+    [Fact]
+    public void StatsSkillTipAndLevelUpWithGold()
+    {
+        var session = new HostSession();
+        string screen = session.Run("key K", "click intoBtn", "wait 1", "click propertyPlaneBtn", "click tipBtn",
+            "click upgradeBtn", "show", "key G", "click upgradeBtn", "show");
+        Assert.Contains("等级: <color=#FAFFAA>1</color>", screen);
+        Assert.Contains("skillTip/nameText: 金币获取 (Lv. 7)", screen);
+        Assert.Contains("金币不足", screen);
+        string after = screen.Substring(screen.LastIndexOf("[HeroPanel]"));
+        Assert.Contains("等级: <color=#FAFFAA>2</color>", after);
+        Assert.Contains("needGoldText: 228", after);
+        Assert.Contains("\"level\":2", session.Saved("Hero1"));
+        Assert.Equal("9999866", session.Saved("Gold"));
+    }
+
+    [Fact]
+    public void WornEquipmentTipsAndBreakingDownTheRest()
+    {
+        var session = new HostSession();
+        string screen = session.Run("click intoBtn", "wait 1", "key E", "key E", "click equipPlaneBtn", "click parts1Box/equipPlaneData(Clone)/btn",
+            "show", "click returnBtn", "wait 0.2", "click parts1Box/equipPlaneData(Clone)/sellBtn", "show");
+        Assert.Contains("equipTips/nameText: 橙鸡喙", screen);
+        Assert.DoesNotContain("(equipBtn)", screen);
+        Assert.DoesNotContain("Error", screen);
+        Assert.Equal(1, screen.Substring(screen.LastIndexOf("[HeroPanel]")).Split("parts1Box/equipPlaneData(Clone)/text").Length - 1);
+        Assert.Equal(5, session.Saved("EquipIndex").Split(',', System.StringSplitOptions.RemoveEmptyEntries).Length);
+        Assert.Equal("32", session.Saved("EquipStuff4"));
+        Assert.Contains(session.Saved("PlayerEquip_1"), session.Saved("EquipIndex"));
+    }
+
+    [Fact]
+    public void ForgeByGradeAndPartThenSalvageAfterConfirming()
+    {
+        var session = new HostSession();
+        string screen = session.Run("click intoBtn", "wait 1", "click forgePlaneBtn", "show", "key S", "click grade4Btn", "click yifuBtn",
+            "click forgeBtn", "wait 1.5", "show", "key E", "click decompose5Btn", "show", "click alertPanel/enterBtn", "show");
+        Assert.Contains("needStuff4Text: <color=#FF0000>0 / 45</color>", screen);
+        Assert.Contains("needStuff4Text: 99927 / 72", screen);
+        Assert.Contains(session.Saved("EquipIndex").Split(',').Select(session.Saved), e => e != null && e.Contains("\"parts\":2,\"grade\":4"));
+        Assert.Contains("text: 确认分解", screen);
+        Assert.Equal(3, session.Saved("EquipIndex").Split(',', System.StringSplitOptions.RemoveEmptyEntries).Length);
+    }
+
+    [Fact]
+    public void PetStatsLockAndMergeByStar()
+    {
+        var session = new HostSession();
+        string screen = session.Run("click intoBtn", "wait 1", "click petPlaneBtn", "click PetImageFrame(Clone)", "show",
+            "click propertyBox/lockBtn", "key J", "key J", "click starBtn2");
+        Assert.Contains("petPlane/propertyBox/petNameText: 小狐狸", screen);
+        string[] pets = session.Saved("PetIndex").Split(',', System.StringSplitOptions.RemoveEmptyEntries);
+        var saved = pets.Select(id => JsonDocument.Parse(session.Saved(id)).RootElement).ToList();
+        // 3 gift pets fight and 10 grade-1 pets merge by three: 39 pets become 33.
+        Assert.Equal(33, pets.Length);
+        Assert.Equal(1, saved.Count(p => p.GetProperty("isLock").GetInt32() == 1));
+    }
+
+    [Fact]
+    public void TalentsLockedBelowLevel15AndSettingsKeptInTheSave()
+    {
+        var session = new HostSession();
+        string screen = session.Run("click intoBtn", "wait 1", "click talentLockBtn", "show", "key T", "click talentPlaneBtn", "show",
+            "click setupBtn", "click toggleSound", "click mainBtn", "show");
+        Assert.Contains("15级解锁", screen);
+        Assert.Contains("talentPlane/talentCountText: 49", screen);
+        Assert.Contains("\"isOpen\":false", session.Saved("Audio"));
+        string after = screen.Substring(screen.LastIndexOf("[MainPanel]"));
+        Assert.Contains("intoText: 继续", after);
+        Assert.DoesNotContain("[HeroPanel]", after);
+    }
+
+    [Fact]
+    public void EquipmentByGradeAndPartAndItsForgeAndSalvageCosts()
+    {
+        BigIntegerUtils.InitScientificCountingMarking();
+        string[] mainStat = { "", "attack", "maxHP", "maxMP" };
+        int[] attributes = { 0, 1, 2, 3, 5, 7 };
+        for (int grade = 1; grade <= 5; grade++)
+        {
+            for (int parts = 1; parts <= 3; parts++)
+            {
+                Equip equip = EquipUtils.CreateEquip(grade, parts, 10);
+                Assert.Equal((grade, parts), (equip.grade, equip.parts));
+                Assert.True(equip.propertyDictionary.ContainsKey(mainStat[parts]));
+                Assert.InRange(equip.propertyDictionary.Count, 1, attributes[grade]);
+                Assert.Equal(2 << (grade - 1), EquipUtils.GetEquipStuff(equip).stuff4);
+            }
+        }
+        Assert.Equal(new[] { 7, 6, 5, 45, 36, 30, 180, 144, 120 },
+            new[] { 1, 3, 5 }.SelectMany(g => new[] { 1, 2, 3 }.Select(p => EquipUtils.GetEquipNeedStuff(g, p).stuff4)));
+    }
+}
