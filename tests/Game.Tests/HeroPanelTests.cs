@@ -37,16 +37,19 @@ public class HeroPanelTests
     }
 
     [Fact]
-    public void ForgeByGradeAndPartThenSalvageAfterConfirming()
+    public void ForgeByGradeAndPartThenSalvageAndSellAfterConfirming()
     {
         var session = new HostSession();
-        string screen = session.Run("click intoBtn", "wait 1", "click forgePlaneBtn", "show", "key S", "click grade4Btn", "click yifuBtn",
-            "click forgeBtn", "wait 1.5", "show", "key E", "click decompose5Btn", "show", "click alertPanel/enterBtn", "show");
+        string screen = session.Run("click intoBtn", "wait 1", "click forgePlaneBtn", "show", "key E", "key E", "key S", "click grade4Btn", "click yifuBtn",
+            "click forgeBtn", "wait 1.5", "show", "click decompose5Btn", "show", "click alertPanel/enterBtn",
+            "click equipPlaneBtn", "click sellBtn4", "show", "click alertPanel/enterBtn");
         Assert.Contains("needStuff4Text: <color=#FF0000>0 / 45</color>", screen);
         Assert.Contains("needStuff4Text: 99927 / 72", screen);
-        Assert.Contains(session.Saved("EquipIndex").Split(',').Select(session.Saved), e => e != null && e.Contains("\"parts\":2,\"grade\":4"));
         Assert.Contains("text: 确认分解", screen);
+        Assert.Contains("text: 确认出售", screen);
+        // Three worn pieces stay; three grade-5 pieces salvaged (32 each) and the forged grade-4 one sold (16).
         Assert.Equal(3, session.Saved("EquipIndex").Split(',', System.StringSplitOptions.RemoveEmptyEntries).Length);
+        Assert.Equal("100039", session.Saved("EquipStuff4"));
     }
 
     [Fact]
