@@ -41,8 +41,8 @@ public class HeroPanelTests
     {
         var session = new HostSession();
         string screen = session.Run("click intoBtn", "wait 1", "click forgePlaneBtn", "show", "key E", "key E", "key S", "click grade4Btn", "click yifuBtn",
-            "click forgeBtn", "wait 1.5", "show", "click decompose5Btn", "show", "click alertPanel/enterBtn",
-            "click equipPlaneBtn", "click sellBtn4", "show", "click alertPanel/enterBtn");
+            "click forgeBtn", "wait 1.5", "show", "click decompose5Btn", "show", "click alertPanel/box/enterBtn",
+            "click equipPlaneBtn", "click sellBtn4", "show", "click alertPanel/box/enterBtn");
         Assert.Contains("needStuff4Text: <color=#FF0000>0 / 45</color>", screen);
         Assert.Contains("needStuff4Text: 99927 / 72", screen);
         Assert.Contains("text: 确认分解", screen);

@@ -81,9 +81,9 @@ public class PostwarTests
         string slots = "skillSynthesisPanel/skillBagBox/";
         string screen = session.Run("click intoBtn", "click skillSpoilsPanel/formulaBtn", "click canDoToggle",
             "click SkillFormulaUI(Clone)/formulaBtn", "click " + slots + "activeBox/active", "click " + slots + "passiveBox/passive",
-            "click " + slots + "passiveBox/passive 2", "click synthesisPlane/enterBtn",
-            "click skillSpoilsPanel/formulaBtn", "click SkillFormulaUI(Clone)/formulaBtn", "click " + slots + "activeBox/active 2",
-            "click " + slots + "passiveBox/passive 3", "click " + slots + "passiveBox/passive 4", "click synthesisPlane/enterBtn",
+            "click " + slots + "passiveBox/passive#2", "click synthesisPlane/enterBtn",
+            "click skillSpoilsPanel/formulaBtn", "click SkillFormulaUI(Clone)/formulaBtn", "click " + slots + "activeBox/active#2",
+            "click " + slots + "passiveBox/passive#3", "click " + slots + "passiveBox/passive#4", "click synthesisPlane/enterBtn",
             "click skillSpoilsPanel/formulaBtn", "click canDoToggle", "click SkillFormulaUI(Clone)/formulaBtn",
             "click " + slots + "activeBox/active", "show");
         Assert.DoesNotContain("no active", screen);

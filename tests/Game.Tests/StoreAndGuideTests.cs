@@ -134,20 +134,20 @@ public class StoreAndGuideTests
     public void ToastsRiseAndGoAndTheConfirmBoxActsOnYesOnly()
     {
         var game = new HostSession();
-        string[] toast = Parts(game, "click intoBtn", "wait 1", "key E", "click talentLockBtn", "show", "next", "wait 1.1", "show");
+        string[] toast = Parts(game, "click intoBtn", "wait 1", "key E", "key E", "click talentLockBtn", "show", "next", "wait 1.1", "show");
         Assert.Contains("alertText(Clone)/text: 15级解锁", toast[0]);
         Assert.DoesNotContain("15级解锁", toast[1]);
-        // The three grade 5 equips of key E as grade 4, which the bulk sale asks about.
+        // The grade 5 equips of key E (the first three worn) as grade 4, which the bulk sale asks about.
         Resave(game, "\\\"grade\\\":5", "\\\"grade\\\":4");
         string[] parts = Parts(game, "click intoBtn", "wait 1", "click equipPlaneBtn", "click sellBtn4", "show", "next", "click alertPanel/box/cancelBtn", "show", "next",
             "click sellBtn4", "click alertPanel/box/enterBtn", "show");
         Assert.Contains("box/text: 确认出售", parts[0]);
         Assert.Contains("(box/cancelBtn)", parts[0]);
         Assert.DoesNotContain("确认出售", parts[1]);
-        Assert.Equal(3, parts[1].Split("equipPlaneData(Clone)/text").Length - 1);
+        Assert.Equal(6, parts[1].Split("equipPlaneData(Clone)/text").Length - 1);
         Assert.DoesNotContain("确认出售", parts[2]);
-        Assert.DoesNotContain("equipPlaneData(Clone)/text", parts[2]);
-        Assert.Equal("", game.Saved("EquipIndex"));
+        Assert.Equal(3, parts[2].Split("equipPlaneData(Clone)/text").Length - 1);
+        Assert.Equal(3, game.Saved("EquipIndex").Split(',', System.StringSplitOptions.RemoveEmptyEntries).Length);
     }
 
     [Fact]
