@@ -119,6 +119,14 @@ public static class Host
         // The combine plane's bag stands beside the plane, not in it: the bag is read while the plane is still hidden.
         um.skillSynthesisPanel.synthesisPlane.skillBagBox.transform.SetParent(um.skillSynthesisPanel.transform, false);
         um.battleUIPanel.skillImageList = Slots<PlayerSkillImage>(um.battleUIPanel.transform, Constant.skillActiveSpoilsCount);
+        // A pet's skill icons: as many as the pet of Config/Pet with the most skills holds.
+        var pets = new System.Xml.XmlDocument();
+        pets.LoadXml(Resources.Load<TextAsset>("Config/Pet").text);
+        int petSkills = pets.SelectNodes("//Pet").Cast<System.Xml.XmlNode>().Max(pet => pet.SelectNodes(".//Skill").Count);
+        foreach (PetPropertyBox box in ui.GetComponentsInChildren<PetPropertyBox>(true))
+        {
+            box.petSkillImageList = Slots<PetSkillImage>(box.transform, petSkills).ToList();
+        }
         // SceneManager and the objects its serialized fields point at.
         GameObject scene = Placeholder.Make("SceneManager");
         scene.SetActive(false);

@@ -59,6 +59,7 @@ public class HeroPanelTests
         string screen = session.Run("click intoBtn", "wait 1", "click petPlaneBtn", "click PetImageFrame(Clone)", "show",
             "click propertyBox/lockBtn", "key J", "key J", "click starBtn2");
         Assert.Contains("petPlane/propertyBox/petNameText: 小狐狸", screen);
+        Assert.DoesNotContain("Error", screen);
         string[] pets = session.Saved("PetIndex").Split(',', System.StringSplitOptions.RemoveEmptyEntries);
         var saved = pets.Select(id => JsonDocument.Parse(session.Saved(id)).RootElement).ToList();
         // 3 gift pets fight and 10 grade-1 pets merge by three: 39 pets become 33.
