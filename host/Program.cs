@@ -98,16 +98,13 @@ public static class Host
             role.gameObject.SetActive(false);
             UnityEngine.Object.Destroy(role.gameObject);
         }
-        // The formation grid: three rows of five cells, named by PetBattleRow.Awake.
+        // The formation grid: three rows of five cells, held in the row's list and named by number as PetBattleRow.Awake names them.
         foreach (PetBattleRow row in ui.GetComponentsInChildren<PetBattleRow>(true))
         {
-            for (int i = 0; i < 5; i++)
+            row.list = Slots<PetShowImage>(row.transform, 5);
+            for (int i = 0; i < row.list.Length; i++)
             {
-                GameObject cell = Placeholder.Make("cell");
-                cell.SetActive(false);
-                Placeholder.Fill(cell.AddComponent<PetShowImage>());
-                cell.transform.SetParent(row.transform, false);
-                cell.SetActive(true);
+                row.list[i].name = (i + 1).ToString();
             }
         }
         // The skill bags' slots, read by SkillSpoilsBox, and the battle bar's: as many as a run starts with (Constant).
