@@ -42,7 +42,7 @@ public static class Host
         // What the editor's scene held closed: the other panels, the alert box and the guides until shown.
         foreach (var field in typeof(UIManager).GetFields().Where(f => f.Name.EndsWith("Panel") || f.Name == "skillTip"))
         {
-            ((Component)field.GetValue(um)).gameObject.SetActive(field.Name == "topPanel" || field.Name == "alertPanel" || field.Name == "guidePanel");
+            ((Component)field.GetValue(um)).gameObject.SetActive(field.Name == "topPanel" || field.Name == "battleUIPanel" || field.Name == "alertPanel" || field.Name == "guidePanel");
         }
         um.alertPanel.box.SetActive(false);
         um.guidePanel.battleGuide.SetActive(false);
@@ -194,6 +194,11 @@ public static class Host
                     }
                 }
             }
+        }
+        // The scene's own texts that show: the floor banner, the hurt numbers.
+        foreach (Text text in roots[1].GetComponentsInChildren<Text>().Where(c => c.text != ""))
+        {
+            sb.AppendLine("  " + Path(text.transform) + ": " + text.text);
         }
         return sb.ToString();
     }

@@ -378,8 +378,8 @@ public class Role : GameProp, IExperience, ILimit
         if (exp >= needExp)
         {
             BigInteger n = exp - needExp;
+            exp = 0;
             level++;
-            m_Exp = 0;
             AddExp(n);
             LevelUp();
         }

@@ -232,8 +232,8 @@ public class SceneController : MonoBehaviour
     protected virtual void OnMonsterDeadHandle(GameProp m)
     {
         OnMonsterKillHandle(m);
-        scene.onMonsterDead.Invoke(m as Monster);
         killCount++;
+        scene.onMonsterDead.Invoke(m as Monster);
         
     }
 

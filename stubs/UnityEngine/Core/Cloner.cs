@@ -181,6 +181,30 @@ namespace UnityEngine
             return false;
         }
 
+        /// <summary>As the engine's serializer makes a new script: its public arrays, lists and serializable objects are empty, never null.</summary>
+        internal static void Defaults(Component c)
+        {
+            for (Type t = c.GetType(); t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+            {
+                foreach (FieldInfo f in t.GetFields(Declared))
+                {
+                    Type ft = f.FieldType;
+                    if (!f.IsPublic || f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute)) || f.GetValue(c) != null)
+                    {
+                        continue;
+                    }
+                    if (ft.IsArray)
+                    {
+                        f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+                    }
+                    else if ((ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) || Serializable(ft))
+                    {
+                        f.SetValue(c, Activator.CreateInstance(ft, true));
+                    }
+                }
+            }
+        }
+
         /// <summary>A class of the game or the engine marked serializable, that can be made new.</summary>
         internal static bool Serializable(Type type)
         {

@@ -121,6 +121,10 @@ namespace UnityEngine
             {
                 Placeholder.Fill(c);
             }
+            else
+            {
+                Cloner.Defaults(c);
+            }
             if (b != null)
             {
                 Engine.Refresh(b);
