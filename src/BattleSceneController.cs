@@ -51,7 +51,7 @@ public class BattleSceneController : BossSceneController
         {
             ProgressHandle();
         }
-        else
+        if (!canAddMonster)
         {
             SceneCompleteHandle();
         }

@@ -1,3 +1,9 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Numerics;
+using System.Xml;
+using UnityEngine;
 using Xunit;
 
 /// <summary>The battle, started from the map in the host as a player starts it.</summary>
@@ -17,5 +23,177 @@ public class BattleTests
         Assert.All(new[] { "levelText: 2", "expText: 0/228", "levelupNeedText: 228", "countdownText: 18" }, text => Assert.Contains(text, battle));
         Assert.Equal("9999866", session.Saved("Gold"));
         Assert.Contains("\"level\":2,\"exp\":\"0\"", session.Saved("Hero1"));
+    }
+}
+
+/// <summary>
+/// The rules that battle rests on and the mission's two ends, run in this process through the game's
+/// classes on the host's scene. The monster prefabs get here the content that the editor gives them
+/// (a MonsterMoveController, the main body).
+/// </summary>
+[Collection("Game in this process")]
+public class BattleRuleTests
+{
+    static BattleRuleTests()
+    {
+        Environment.SetEnvironmentVariable("GAME_DATA", Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N")));
+        var config = new XmlDocument();
+        config.LoadXml(Resources.Load<TextAsset>("Config/Monster").text);
+        foreach (XmlElement e in config.DocumentElement.ChildNodes.OfType<XmlElement>())
+        {
+            string id = e.GetAttribute("id");
+            foreach (string kind in new[] { "Common", "Boss" })
+            {
+                Monster monster = ((GameObject)Resources.Load("Stage/Role/Monster/" + kind + "/" + id + "/" + id)).GetComponent<Monster>();
+                monster.moveController = monster.gameObject.AddComponent<MonsterMoveController>();
+                monster.mainBody.main = true;
+            }
+        }
+        Host.Start();
+    }
+
+    private static PlayerManager pm => Singleton<PlayerManager>.Instance;
+
+    /// <summary>A role of 1000 HP with one body, outside the scene.</summary>
+    private static Body Target(Action<Property> set)
+    {
+        var g = new GameObject("target");
+        g.SetActive(false);
+        Role role = g.AddComponent<Role>();
+        role.property.maxHP.baseValue = 1000;
+        set(role.property);
+        Body body = g.AddComponent<Body>();
+        body.role = role;
+        body.SetHP(body.hpMax);
+        return body;
+    }
+
+    [Fact]
+    public void HurtWeighsCritElementsAndDefenceAndStopsAtDodgeOrShield()
+    {
+        Body armoured = Target(p => p.defense.baseValue = 100);
+        HurtData crit = armoured.Hurt(1000, 1f, 0.5f, null, null, null);
+        Assert.True(crit.crit);
+        Assert.Equal(new BigInteger(750), crit.attack);
+        Assert.Equal(new BigInteger(250), armoured.hp);
+
+        // Half physical, half fire: the attacker doubles its fire half, the target resists half of it.
+        Role attacker = Target(p => p.fireAttack.baseValue = 1f).role;
+        Body fireproof = Target(p => p.fireResistance.baseValue = 0.5f);
+        HurtData mixed = fireproof.Hurt(600, 0f, 0f, new HurtElement(1, 1), null, attacker);
+        Assert.False(mixed.crit);
+        Assert.Equal(new BigInteger(675), mixed.attack);
+        Assert.False(mixed.dead);
+        Assert.True(fireproof.Hurt(400, 0f, 0f, null, null, null).dead);
+        Assert.True(fireproof.isDead);
+
+        Body nimble = Target(p => p.dodge.baseValue = 1f);
+        bool dodged = false;
+        nimble.onDodge.AddListener(d => dodged = true);
+        nimble.Hurt(500, 1f, 1f, null, null, null);
+        Body shielded = Target(p => { });
+        shielded.shield = 1;
+        shielded.Hurt(500, 0f, 0f, null, null, null);
+        Assert.True(dodged);
+        Assert.Equal(new BigInteger(1000), nimble.hp);
+        Assert.Equal(0, shielded.shield);
+        Assert.Equal(new BigInteger(1000), shielded.hp);
+        Assert.Equal(new BigInteger(500), shielded.Hurt(500, 0f, 0f, null, null, null).attack);
+    }
+
+    [Fact]
+    public void BuffsActWhileTheyLastThenEnd()
+    {
+        GameObject g = Placeholder.Make("monster");
+        Role role = g.AddComponent<Role>();
+        g.AddComponent<Body>().main = true;
+        role.SetModel(MonsterManager.CreateMonsterModel("252"));
+        role.Init();
+        BigInteger hp = role.mainBody.hp;
+        float speed = role.property.moveSpeed.value;
+        var buff = new Buff(SkillManager.GetSkill("M100001"), 1.25f);
+        buff.SetBurning(10);
+        buff.SetFrost();
+        buff.SetStun();
+        bool ended = false;
+        buff.onEnd.AddListener(() => ended = true);
+        role.buffController.AddBuff(buff);
+
+        Host.Command("wait 0.8");
+        Assert.Equal(hp - 10, role.mainBody.hp);
+        Assert.Equal(speed / 2, role.property.moveSpeed.value, 3);
+        Assert.False(role.moveController.canMove);
+        Host.Command("wait 0.6");
+        Assert.True(ended);
+        Assert.Empty(role.buffController.buffList);
+        Assert.Equal(hp - 20, role.mainBody.hp);
+        Assert.Equal(speed, role.property.moveSpeed.value, 3);
+        Assert.True(role.moveController.canMove);
+        UnityEngine.Object.Destroy(g);
+    }
+
+    [Fact]
+    public void ExpCarriesOverALevelAndAPetStopsShortOfTheHerosNextLevel()
+    {
+        Player hero = pm.player;
+        int level = hero.level;
+        hero.exp = 0;
+        BigInteger seen = -1;
+        UnityEngine.Events.UnityAction check = () => seen = hero.exp;
+        hero.onLevelChange.AddListener(check);
+        BigInteger need = hero.needExp;
+        BigInteger gained = BigIntegerUtils.Multiply(need + 10, 1 + hero.property.gainExp.value);
+        hero.AddExp(need + 10);
+        hero.onLevelChange.RemoveListener(check);
+        Assert.Equal(level + 1, hero.level);
+        Assert.Equal(BigInteger.Zero, seen);
+        Assert.Equal(gained - need, hero.exp);
+
+        Pet pet = RoleFactory.GetPet("324", 1);
+        pet.AddExp(BigInteger.Pow(10, 9));
+        Assert.Equal(hero.level, pet.level);
+        Assert.Equal(pet.needExp - 1, pet.exp);
+        UnityEngine.Object.Destroy(pet.gameObject);
+    }
+
+    [Fact]
+    public void AMissionEndsOnItsLastKillWithItsDropsOrFailsOnTheHerosDeath()
+    {
+        foreach (string command in new[] { "click intoBtn", "wait 1", "click petBattlePanel/exitBtn", "wait 1" })
+        {
+            Host.Command(command);
+        }
+        SceneManager.Test = true;
+        pm.player.property.gainEquip.baseValue = 1e5f;
+        Host.Command("click battleSceneBtn(Clone)");
+        UIManager.Instance.guidePanel.ClickExit();
+        MissionManager mm = MissionManager.Instance;
+        // Each monster dies as soon as it shows, the first one alone (split ones bring more).
+        int kills = 0;
+        for (int i = 0; i < 20 && mm.currentMission != null; i++)
+        {
+            Host.Command(i == 0 ? "wait 0.02" : "wait 0.5");
+            foreach (Role monster in mm.currentMission?.monsterList.ToArray() ?? new Role[0])
+            {
+                Assert.True(monster.mainBody.Hurt(BigInteger.Pow(10, 20), 0f, 0f, null, null, pm.player).dead);
+                kills++;
+            }
+        }
+        Assert.Equal(kills.ToString(), UIManager.Instance.battleUIPanel.killText.text);
+        Assert.True(pm.player.exp >= kills);
+        Assert.True(UIManager.Instance.postwarPanel.gameObject.activeSelf);
+        Assert.Equal("Postwar", PlayerPrefs.GetString("PhaseType"));
+        Assert.Equal(2, PlayerPrefs.GetInt("MissionLevel"));
+        Assert.Equal(1, PlayerPrefs.GetInt("HighestProgress"));
+        Assert.Equal(kills, PlayerPrefs.GetString("EquipIndex").Split(',', StringSplitOptions.RemoveEmptyEntries).Length);
+
+        mm.Phase_MissionStart(MapManager.MissionType.BattleScene);
+        SceneManager.Instance.player.mainBody.main = true;
+        Host.Command("key H");
+        Assert.True(UIManager.Instance.failPanel.gameObject.activeSelf);
+        Host.Command("wait 2.5");
+        Assert.True(UIManager.Instance.settlePanel.gameObject.activeSelf);
+        Assert.Equal("dead", PlayerPrefs.GetString("WarSettle"));
+        Assert.Null(mm.currentMission);
     }
 }
