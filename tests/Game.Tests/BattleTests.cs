@@ -157,7 +157,7 @@ public class BattleRuleTests
     }
 
     [Fact]
-    public void AMissionEndsOnItsLastKillWithItsDropsOrFailsOnTheHerosDeath()
+    public void AMissionCastsSkillsEndsOnItsLastKillWithItsDropsOrFailsOnTheHerosDeath()
     {
         foreach (string command in new[] { "click intoBtn", "wait 1", "click petBattlePanel/exitBtn", "wait 1" })
         {
@@ -167,6 +167,29 @@ public class BattleRuleTests
         pm.player.property.gainEquip.baseValue = 1e5f;
         Host.Command("click battleSceneBtn(Clone)");
         UIManager.Instance.guidePanel.ClickExit();
+
+        // An active card skill in the battle panel's slots (which the scene holds) wants MP, casts, then cools.
+        BattleUIPanel panel = UIManager.Instance.battleUIPanel;
+        panel.skillImageList = Enumerable.Range(0, 6).Select(i =>
+        {
+            GameObject g = Placeholder.Make("slot");
+            g.SetActive(false);
+            PlayerSkillImage slot = g.AddComponent<PlayerSkillImage>();
+            Placeholder.Fill(slot);
+            return slot;
+        }).ToArray();
+        Skill skill = pm.player.skillCardController.AddSkill("C512001");
+        Assert.Same(skill, panel.skillImageList[0].skill);
+        MpController mp = pm.player.mpController;
+        mp.mp = 0;
+        panel.onUseSkill.Invoke(panel.skillImageList[0]);
+        mp.mp = mp.mpMax;
+        panel.onUseSkill.Invoke(panel.skillImageList[0]);
+        Assert.Equal(mp.mpMax - skill.expendMp, mp.mp, 3);
+        panel.onUseSkill.Invoke(panel.skillImageList[0]);
+        var toasts = UIManager.Instance.alertPanel.GetComponentsInChildren<AlertText>().Select(a => a.text.text).ToList();
+        Assert.Contains("魔法值不够", toasts);
+        Assert.Contains("技能冷却中", toasts);
         MissionManager mm = MissionManager.Instance;
         // Each monster dies as soon as it shows, the first one alone (split ones bring more).
         int kills = 0;
