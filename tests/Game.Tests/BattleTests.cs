@@ -196,11 +196,13 @@ public class BattleRuleTests
         for (int i = 0; i < 20 && mm.currentMission != null; i++)
         {
             Host.Command(i == 0 ? "wait 0.02" : "wait 0.5");
+            int before = kills;
             foreach (Role monster in mm.currentMission?.monsterList.ToArray() ?? new Role[0])
             {
                 Assert.True(monster.mainBody.Hurt(BigInteger.Pow(10, 20), 0f, 0f, null, null, pm.player).dead);
                 kills++;
             }
+            Assert.True(kills == before || Host.Show().Contains("hpBox/Effect/Hp/HPPreb/text: 1e20"));
         }
         Assert.Equal(kills.ToString(), UIManager.Instance.battleUIPanel.killText.text);
         Assert.True(pm.player.exp >= kills);
