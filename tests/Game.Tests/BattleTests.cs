@@ -212,6 +212,17 @@ public class BattleRuleTests
         Assert.Equal(1, PlayerPrefs.GetInt("HighestProgress"));
         Assert.Equal(kills, PlayerPrefs.GetString("EquipIndex").Split(',', StringSplitOptions.RemoveEmptyEntries).Length);
 
+        // A boss floor: its boss alone, whose death ends the mission.
+        mm.missionProgress = 10;
+        mm.Phase_MissionStart(MapManager.MissionType.BossScene);
+        Role boss = Assert.Single(mm.currentMission.monsterList);
+        Assert.Equal("b1001", boss.modelId);
+        Assert.True(boss.mainBody.Hurt(BigInteger.Pow(10, 20), 0f, 0f, null, null, pm.player).dead);
+        Host.Command("wait 1.5");
+        Assert.Equal(11, PlayerPrefs.GetInt("MissionLevel"));
+        Assert.Equal(10, PlayerPrefs.GetInt("HighestProgress"));
+        Assert.Equal("BossBattle", PlayerPrefs.GetString("LastMapPhaseType"));
+
         mm.Phase_MissionStart(MapManager.MissionType.BattleScene);
         SceneManager.Instance.player.mainBody.main = true;
         Host.Command("key H");
