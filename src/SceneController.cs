@@ -204,7 +204,7 @@ public class SceneController : MonoBehaviour
     }
 
     /// <summary>
-    /// Places a monster at a given point. CreateMonsterHandle and Fight are not called here.
+    /// Places a monster at a given point. CreateMonsterHandle is not called here.
     /// </summary>
     public Monster AddMonster(string id, Vector3 point)
     {
@@ -223,6 +223,7 @@ public class SceneController : MonoBehaviour
             point.x = scene.monsterRange.rect.max.x + 10;
         }
         monsterList.Add(m);
+        m.Fight(true);
         return m;
     }
 

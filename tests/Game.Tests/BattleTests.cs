@@ -212,13 +212,18 @@ public class BattleRuleTests
         Assert.Equal(1, PlayerPrefs.GetInt("HighestProgress"));
         Assert.Equal(kills, PlayerPrefs.GetString("EquipIndex").Split(',', StringSplitOptions.RemoveEmptyEntries).Length);
 
-        // A boss floor: its boss alone, whose death ends the mission.
+        // A boss floor: its boss alone, and a monster it summons that fights too; the last death ends the mission.
         mm.missionProgress = 10;
         mm.Phase_MissionStart(MapManager.MissionType.BossScene);
         Role boss = Assert.Single(mm.currentMission.monsterList);
         Assert.Equal("b1001", boss.modelId);
-        Assert.True(boss.mainBody.Hurt(BigInteger.Pow(10, 20), 0f, 0f, null, null, pm.player).dead);
-        Host.Command("wait 1.5");
+        Monster summoned = mm.currentMission.sceneController.AddMonster("252_2", UnityEngine.Vector3.zero);
+        Assert.True(summoned.isFight);
+        foreach (Role monster in new[] { boss, summoned })
+        {
+            monster.mainBody.Hurt(BigInteger.Pow(10, 20), 0f, 0f, null, null, pm.player);
+            Host.Command("wait 1.5");
+        }
         Assert.Equal(11, PlayerPrefs.GetInt("MissionLevel"));
         Assert.Equal(10, PlayerPrefs.GetInt("HighestProgress"));
         Assert.Equal("BossBattle", PlayerPrefs.GetString("LastMapPhaseType"));
