@@ -219,6 +219,8 @@ public class BattleRuleTests
         Assert.Equal("b1001", boss.modelId);
         Monster summoned = mm.currentMission.sceneController.AddMonster("252_2", UnityEngine.Vector3.zero);
         Assert.True(summoned.isFight);
+        pm.player.property.bossDropChancePet.baseValue = 1f;
+        int pets = pm.petList.Count;
         foreach (Role monster in new[] { boss, summoned })
         {
             monster.mainBody.Hurt(BigInteger.Pow(10, 20), 0f, 0f, null, null, pm.player);
@@ -227,6 +229,7 @@ public class BattleRuleTests
         Assert.Equal(11, PlayerPrefs.GetInt("MissionLevel"));
         Assert.Equal(10, PlayerPrefs.GetInt("HighestProgress"));
         Assert.Equal("BossBattle", PlayerPrefs.GetString("LastMapPhaseType"));
+        Assert.Equal(pets + 1, pm.petList.Count);
 
         mm.Phase_MissionStart(MapManager.MissionType.BattleScene);
         SceneManager.Instance.player.mainBody.main = true;
