@@ -206,6 +206,7 @@ public class BattleRuleTests
         }
         Assert.Equal(kills.ToString(), UIManager.Instance.battleUIPanel.killText.text);
         Assert.True(pm.player.exp >= kills);
+        Assert.All(pm.battlePetList, pet => Assert.True(pet.exp > 0));
         Assert.True(UIManager.Instance.postwarPanel.gameObject.activeSelf);
         Assert.Equal("Postwar", PlayerPrefs.GetString("PhaseType"));
         Assert.Equal(2, PlayerPrefs.GetInt("MissionLevel"));
@@ -233,7 +234,11 @@ public class BattleRuleTests
 
         mm.Phase_MissionStart(MapManager.MissionType.BattleScene);
         SceneManager.Instance.player.mainBody.main = true;
-        Host.Command("key H");
+        // The developer key's blow, again while the dropped equipment's dodge or shield takes it.
+        for (int i = 0; i < 20 && !UIManager.Instance.failPanel.gameObject.activeSelf; i++)
+        {
+            Host.Command("key H");
+        }
         Assert.True(UIManager.Instance.failPanel.gameObject.activeSelf);
         Host.Command("wait 2.5");
         Assert.True(UIManager.Instance.settlePanel.gameObject.activeSelf);
