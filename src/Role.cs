@@ -377,8 +377,8 @@ public class Role : GameProp, IExperience, ILimit
         if (exp >= needExp)
         {
             BigInteger n = exp - needExp;
+            exp = 0;
             level++;
-            m_Exp = 0;
             AddExp(n);
             LevelUp();
         }

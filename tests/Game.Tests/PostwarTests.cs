@@ -51,7 +51,7 @@ public class PostwarTests
     public void PoolCardsGoIntoAnEmptySlotFeedAHeldOneAndReplaceItForGold()
     {
         var session = SavedAt(("PhaseType", "SkillSpoilsPool"), ("PoolSkillSpoils", "C001001,1;C002001,1;C003001,1"), ("Gold", "100"));
-        string screen = session.Run("click intoBtn", "click useBtn", "click poolSkillBox/SkillSelectImage(Clone)", "click levelupBtn", "show",
+        string screen = session.Run("click intoBtn", "click useBtn", "click poolSkillBox/SkillSelectImage(Clone)", "click skillSpoilsPanel/levelupBtn", "show",
             "click poolSkillBox/SkillSelectImage(Clone)", "click replaceBtn");
         Assert.DoesNotContain("Error", screen);
         Assert.Contains("skillRectBoxLeft/expText: Lv.2 Exp.0.00", screen);
@@ -121,13 +121,9 @@ public class PostwarTests
 }
 
 /// <summary>The rules of the card draft and the formulas: draw odds by device level, formula matching, levels by fed exp.</summary>
+[Collection("Game in this process")]
 public class PostwarRulesTests
 {
-    static PostwarRulesTests()
-    {
-        new SkillManager();
-    }
-
     [Fact]
     public void TheDeviceLevelOpensHigherGradesAndThePoolDrawsFromThem()
     {

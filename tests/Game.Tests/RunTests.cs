@@ -77,24 +77,6 @@ public class RunTests
     }
 
     [Fact]
-    public void MapDrawsSixSlotsAndABossAloneOnEveryTenthFloor()
-    {
-        // Disabled, so that no frame of another test in this process starts a mission with it.
-        MonoSingleton<MissionManager>.Instance.enabled = false;
-        MonoSingleton<MissionManager>.Instance.missionProgress = 20;
-        Assert.Equal("BossScene", MonoSingleton<MapManager>.Instance.GetSelectMission());
-        MonoSingleton<MissionManager>.Instance.missionProgress = 7;
-        for (int i = 0; i < 50; i++)
-        {
-            var slots = MonoSingleton<MapManager>.Instance.DecodeSelectMission(MonoSingleton<MapManager>.Instance.GetSelectMission());
-            Assert.Equal(6, slots.Length);
-            Assert.Contains(MapManager.MissionType.BattleScene, slots);
-            Assert.DoesNotContain(MapManager.MissionType.BossScene, slots);
-            Assert.Equal(slots.Count(s => s != MapManager.MissionType.BattleScene), slots.Where(s => s != MapManager.MissionType.BattleScene).Distinct().Count());
-        }
-    }
-
-    [Fact]
     public void OracleResumesThenAPickPaysAddsItsEyeSkillAndGoesOn()
     {
         var session = AtMap("Eyes", true);
@@ -143,5 +125,28 @@ public class RunTests
         Assert.Single(index);
         Assert.Matches("\"petId\":\"(409|365|299)\"", session.Saved(index[0]));
         Assert.Equal("2", session.Saved("MissionLevel"));
+    }
+}
+
+/// <summary>The map's slots per floor, drawn by the game's MapManager in this process.</summary>
+[Collection("Game in this process")]
+public class MapRuleTests
+{
+    [Fact]
+    public void MapDrawsSixSlotsAndABossAloneOnEveryTenthFloor()
+    {
+        int progress = MonoSingleton<MissionManager>.Instance.missionProgress;
+        MonoSingleton<MissionManager>.Instance.missionProgress = 20;
+        Assert.Equal("BossScene", MonoSingleton<MapManager>.Instance.GetSelectMission());
+        MonoSingleton<MissionManager>.Instance.missionProgress = 7;
+        for (int i = 0; i < 50; i++)
+        {
+            var slots = MonoSingleton<MapManager>.Instance.DecodeSelectMission(MonoSingleton<MapManager>.Instance.GetSelectMission());
+            Assert.Equal(6, slots.Length);
+            Assert.Contains(MapManager.MissionType.BattleScene, slots);
+            Assert.DoesNotContain(MapManager.MissionType.BossScene, slots);
+            Assert.Equal(slots.Count(s => s != MapManager.MissionType.BattleScene), slots.Where(s => s != MapManager.MissionType.BattleScene).Distinct().Count());
+        }
+        MonoSingleton<MissionManager>.Instance.missionProgress = progress;
     }
 }

@@ -6,74 +6,6 @@ using Xunit;
 /// <summary>The soul-stone store's rules, the handbook, the first-time guides, the alerts, the damage meter and the language table.</summary>
 public class StoreAndGuideTests
 {
-    private static readonly object catalogue = new object();
-
-    /// <summary>The store's box as the config holds it (id "1"), with the skill and pet catalogues and the language table loaded as SceneManager loads them.</summary>
-    private static TreasureManager.TreasureData Box()
-    {
-        lock (catalogue)
-        {
-            if (SkillManager.skillDictionary == null || SkillManager.skillDictionary.Count == 0)
-            {
-                new SkillManager();
-                new PetManager();
-            }
-            if (LanguageManager.E("PropertyPlane1") == "")
-            {
-                LanguageManager.Init();
-            }
-        }
-        return Singleton<TreasureManager>.Instance.GetData("1");
-    }
-
-    [Fact]
-    public void StoreBoxDrawsWhatIsStillToUnlockAndItsPriceGrowsWithWhatIsOwned()
-    {
-        TreasureManager.TreasureData box = Box();
-        TreasureManager tm = Singleton<TreasureManager>.Instance;
-        AccountManager am = Singleton<AccountManager>.Instance;
-        var skills = new Dictionary<string, int>(am.unlockSkillList);
-        var pets = new List<string>(am.unlockPetList);
-        try
-        {
-            string[] skillIds = box.ability.Concat(box.artifact).Concat(box.card).ToArray();
-            foreach (string id in skillIds)
-            {
-                am.unlockSkillList.Remove(id);
-            }
-            am.unlockPetList.RemoveAll(box.pet.Contains);
-            Assert.Equal(5, am.abilityUnlockGold("1"));
-            List<string> drawn = tm.GetBuyData("1");
-            Assert.Equal(3, drawn.Count);
-            Assert.All(drawn, id => Assert.Contains(id, skillIds.Concat(box.pet.Select(p => "PET" + p))));
-            am.AddUnlockSkill(box.ability[0], 3);
-            am.AddUnlockPet(box.pet[0]);
-            Assert.Equal(4, tm.GetCountCurrent(box));
-            Assert.Equal(6, am.abilityUnlockGold("1"));
-            foreach (string id in box.card.Take(40))
-            {
-                am.AddUnlockSkill(id, 1);
-            }
-            Assert.Equal(12, am.abilityUnlockGold("1"));
-            // Every skill unlocked to its chest level (a card or artifact once) and every pet but one: only that pet is left, drawn once.
-            foreach (string id in skillIds)
-            {
-                am.unlockSkillList[id] = SkillManager.skillDictionary[id].chestLevel;
-            }
-            am.unlockPetList.AddRange(box.pet.Skip(1));
-            am.unlockPetList.Remove(box.pet[0]);
-            Assert.Equal(new[] { "PET" + box.pet[0] }, tm.GetBuyData("1"));
-            am.AddUnlockPet(box.pet[0]);
-            Assert.Empty(tm.GetBuyData("1"));
-            Assert.Equal(tm.GetCountMax(box), tm.GetCountCurrent(box));
-        }
-        finally
-        {
-            am.unlockSkillList = skills;
-            am.unlockPetList = pets;
-        }
-    }
-
     /// <summary>Runs the commands; an unknown command ("next") echoes as "? next", which splits the output into the parts between.</summary>
     private static string[] Parts(HostSession game, params string[] commands)
     {
@@ -160,7 +92,64 @@ public class StoreAndGuideTests
         Assert.StartsWith("propertyPlane/text2: 等级: ", stats);
         Assert.Contains("\n冷却缩减: ", stats);
         Assert.DoesNotContain("\n: ", stats);
-        Box();
+    }
+}
+
+/// <summary>The store's box (id "1" of the config) and the skills' texts, through the game's classes in this process.</summary>
+[Collection("Game in this process")]
+public class StoreRuleTests
+{
+    [Fact]
+    public void StoreBoxDrawsWhatIsStillToUnlockAndItsPriceGrowsWithWhatIsOwned()
+    {
+        TreasureManager.TreasureData box = Singleton<TreasureManager>.Instance.GetData("1");
+        TreasureManager tm = Singleton<TreasureManager>.Instance;
+        AccountManager am = Singleton<AccountManager>.Instance;
+        var skills = new Dictionary<string, int>(am.unlockSkillList);
+        var pets = new List<string>(am.unlockPetList);
+        try
+        {
+            string[] skillIds = box.ability.Concat(box.artifact).Concat(box.card).ToArray();
+            foreach (string id in skillIds)
+            {
+                am.unlockSkillList.Remove(id);
+            }
+            am.unlockPetList.RemoveAll(box.pet.Contains);
+            Assert.Equal(5, am.abilityUnlockGold("1"));
+            List<string> drawn = tm.GetBuyData("1");
+            Assert.Equal(3, drawn.Count);
+            Assert.All(drawn, id => Assert.Contains(id, skillIds.Concat(box.pet.Select(p => "PET" + p))));
+            am.AddUnlockSkill(box.ability[0], 3);
+            am.AddUnlockPet(box.pet[0]);
+            Assert.Equal(4, tm.GetCountCurrent(box));
+            Assert.Equal(6, am.abilityUnlockGold("1"));
+            foreach (string id in box.card.Take(40))
+            {
+                am.AddUnlockSkill(id, 1);
+            }
+            Assert.Equal(12, am.abilityUnlockGold("1"));
+            // Every skill unlocked to its chest level (a card or artifact once) and every pet but one: only that pet is left, drawn once.
+            foreach (string id in skillIds)
+            {
+                am.unlockSkillList[id] = SkillManager.skillDictionary[id].chestLevel;
+            }
+            am.unlockPetList.AddRange(box.pet.Skip(1));
+            am.unlockPetList.Remove(box.pet[0]);
+            Assert.Equal(new[] { "PET" + box.pet[0] }, tm.GetBuyData("1"));
+            am.AddUnlockPet(box.pet[0]);
+            Assert.Empty(tm.GetBuyData("1"));
+            Assert.Equal(tm.GetCountMax(box), tm.GetCountCurrent(box));
+        }
+        finally
+        {
+            am.unlockSkillList = skills;
+            am.unlockPetList = pets;
+        }
+    }
+
+    [Fact]
+    public void SkillTipsTakeTheirTextsFromTheLanguageTable()
+    {
         Assert.StartsWith("怪物死亡时有", SkillManager.GetSkill("C002001", 1).valueTips);
         Assert.Contains("对半径", SkillManager.GetSkill("C002002", 1).valueTips);
     }
