@@ -80,11 +80,15 @@ public class HeroPanelTests
         Assert.Contains("intoText: 继续", after);
         Assert.DoesNotContain("[HeroPanel]", after);
     }
+}
 
+/// <summary>Equipment made by grade and part, and its forge and salvage costs, through the game's classes in this process.</summary>
+[Collection("Game in this process")]
+public class EquipmentRuleTests
+{
     [Fact]
     public void EquipmentByGradeAndPartAndItsForgeAndSalvageCosts()
     {
-        BigIntegerUtils.InitScientificCountingMarking();
         string[] mainStat = { "", "attack", "maxHP", "maxMP" };
         int[] attributes = { 0, 1, 2, 3, 5, 7 };
         for (int grade = 1; grade <= 5; grade++)

@@ -4,6 +4,7 @@ using Assets.Scripts.Utils;
 using Xunit;
 
 /// <summary>The number rules that skill tips, damage and the growth tables rest on.</summary>
+[Collection("Game in this process")]
 public class NumberRulesTests
 {
     [Fact]
