@@ -79,9 +79,7 @@ public class EyesPanel : BasePanel
             if (eo.payType == "gold")
             {
                 System.Numerics.BigInteger pay = System.Numerics.BigInteger.Parse(eo.payCount);
-                // Gold is shown in white only when the price is strictly below current gold; a
-                // price equal to the gold is shown in red.
-                if (pay < Singleton<PlayerManager>.Instance.gold)
+                if (pay <= Singleton<PlayerManager>.Instance.gold)
                 {
                     text.text += string.Format("\n<color=#FFFFFF>支付{0}金币</color>", pay);
                 }

@@ -25,8 +25,7 @@ public class ShopMediator : Mediator
 
         um.shopPanel.onBuyItem.AddListener((ShopVO data) =>
         {
-            // The comparison is strict, so a price equal to the gold held cannot be bought.
-            if (data.gold < Singleton<PlayerManager>.Instance.gold)
+            if (data.gold <= Singleton<PlayerManager>.Instance.gold)
             {
                 Singleton<PlayerManager>.Instance.SubGold(data.gold);
                 Singleton<ShopManager>.Instance.SellShopItem(data);

@@ -107,9 +107,13 @@ public class RunTests
         Assert.Contains("[SkillSpoilsPanel]", resumed);
         Assert.Equal(todo, session.Saved("TodoSkillSpoils"));
 
+        // Gold equal to the price buys the pet.
         var pets = AtMap("PetShop");
-        pets.Run("click intoBtn", "key G", "click petShopBtn(Clone)", "click buyBtn", "click shopPlane/enterBtn", "click shopPanel/exitBtn");
+        pets.Run("click intoBtn", "click petShopBtn(Clone)");
+        Saving(pets, ("Gold", System.Text.RegularExpressions.Regex.Match(pets.Saved("ShopItemCode"), "gold\\W+(\\d+)").Groups[1].Value));
+        pets.Run("click intoBtn", "click buyBtn", "click shopPlane/enterBtn", "click shopPanel/exitBtn");
         Assert.Equal(1, Count(pets.Saved("PetIndex")));
+        Assert.Equal("0", pets.Saved("Gold"));
         Assert.Equal("2", pets.Saved("MissionLevel"));
     }
 
