@@ -47,6 +47,7 @@ public static class Host
         um.alertPanel.box.SetActive(false);
         um.guidePanel.battleGuide.SetActive(false);
         um.guidePanel.skillSpoilsGuide.SetActive(false);
+        // The alert's text and its confirm and cancel buttons stand in its box.
         foreach (Component part in new Component[] { um.alertPanel.enterBtn, um.alertPanel.cancelBtn, um.alertPanel.text })
         {
             part.transform.SetParent(um.alertPanel.box.transform, false);
