@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Text.Json;
+using System.Text.Json.Nodes;
 
 /// <summary>
 /// Starts the game in the host as a player does, in a process of its own with its own save folder,
@@ -25,6 +26,20 @@ public sealed class HostSession
             }
         }
         return null;
+    }
+
+    /// <summary>Sets values of the save as a run leaves them (ints as ints, else strings), in a new save if there is none.</summary>
+    public HostSession Save(params (string key, object value)[] values)
+    {
+        string file = Path.Combine(SaveFolder, "PlayerPrefs.json");
+        JsonNode save = JsonNode.Parse(File.Exists(file) ? File.ReadAllText(file) : "{\"ints\":{\"version_1.2.1\":1,\"version_1.2.3\":1,\"MissionLevel\":1},\"floats\":{},\"strings\":{}}");
+        foreach (var (key, value) in values)
+        {
+            save[value is int ? "ints" : "strings"][key] = value is int i ? JsonValue.Create(i) : JsonValue.Create((string)value);
+        }
+        Directory.CreateDirectory(SaveFolder);
+        File.WriteAllText(file, save.ToJsonString());
+        return this;
     }
 
     /// <summary>Runs the commands, then quit, and returns all that the host printed.</summary>

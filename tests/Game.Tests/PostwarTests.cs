@@ -13,14 +13,7 @@ public class PostwarTests
     {
         var session = new HostSession();
         session.Run("click intoBtn");
-        string file = Path.Combine(session.SaveFolder, "PlayerPrefs.json");
-        JsonNode save = JsonNode.Parse(File.ReadAllText(file));
-        foreach (var (key, value) in values)
-        {
-            save[value is int ? "ints" : "strings"][key] = value is int i ? JsonValue.Create(i) : JsonValue.Create((string)value);
-        }
-        File.WriteAllText(file, save.ToJsonString());
-        return session;
+        return session.Save(values);
     }
 
     /// <summary>The CardSkill value of a bag holding these "id:slot" skills at level 1.</summary>

@@ -6,20 +6,6 @@ using Xunit;
 /// <summary>A run from the main panel to the map and its encounters, in the host as a player plays it.</summary>
 public class RunTests
 {
-    /// <summary>Sets values of the save as an earlier run left them (a new save if there is none).</summary>
-    private static HostSession Saving(HostSession session, params (string key, string value)[] values)
-    {
-        string file = Path.Combine(session.SaveFolder, "PlayerPrefs.json");
-        JsonNode save = JsonNode.Parse(File.Exists(file) ? File.ReadAllText(file) : "{\"ints\":{\"version_1.2.1\":1,\"version_1.2.3\":1,\"MissionLevel\":1},\"floats\":{},\"strings\":{}}");
-        foreach ((string key, string value) in values)
-        {
-            save["strings"][key] = value;
-        }
-        Directory.CreateDirectory(session.SaveFolder);
-        File.WriteAllText(file, save.ToJsonString());
-        return session;
-    }
-
     /// <summary>A run stopped on the map with these slots; with pets, started from the main panel first (the gift pets).</summary>
     private static HostSession AtMap(string slots, bool pets = false)
     {
@@ -28,7 +14,7 @@ public class RunTests
         {
             session.Run("click intoBtn", "click petBattlePanel/exitBtn");
         }
-        return Saving(session, ("PhaseType", "Map"), ("PrewarMap", slots));
+        return session.Save(("PhaseType", "Map"), ("PrewarMap", slots));
     }
 
     private static int Count(string list)
@@ -42,7 +28,7 @@ public class RunTests
         var session = new HostSession();
         session.Run("click intoBtn");
         string skill = "{{\\\"id\\\":\\\"{0}\\\",\\\"level\\\":{1},\\\"exp\\\":\\\"0\\\",\\\"index\\\":{2},\\\"isLock\\\":false}}";
-        Saving(session, ("CardSkill", "{\"list\":[\"" + string.Format(skill, "C018102", 1, 0) + "\",\"" + string.Format(skill, "C517002", 2, 1) + "\"]}"));
+        session.Save(("CardSkill", "{\"list\":[\"" + string.Format(skill, "C018102", 1, 0) + "\",\"" + string.Format(skill, "C517002", 2, 1) + "\"]}"));
         Assert.Contains("expText: 你可以保留1个已解锁的技能", session.Run("click agBtn", "click settlePanel/exitBtn", "wait 1", "show"));
         string locked = session.Run("click intoBtn", "click passive", "show");
         Assert.Contains("(未解锁)", locked);
@@ -110,7 +96,7 @@ public class RunTests
         // Gold equal to the price buys the pet.
         var pets = AtMap("PetShop");
         pets.Run("click intoBtn", "click petShopBtn(Clone)");
-        Saving(pets, ("Gold", System.Text.RegularExpressions.Regex.Match(pets.Saved("ShopItemCode"), "gold\\W+(\\d+)").Groups[1].Value));
+        pets.Save(("Gold", System.Text.RegularExpressions.Regex.Match(pets.Saved("ShopItemCode"), "gold\\W+(\\d+)").Groups[1].Value));
         pets.Run("click intoBtn", "click buyBtn", "click shopPlane/enterBtn", "click shopPanel/exitBtn");
         Assert.Equal(1, Count(pets.Saved("PetIndex")));
         Assert.Equal("0", pets.Saved("Gold"));
