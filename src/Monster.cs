@@ -53,6 +53,9 @@ public class Monster : Role {
 
     public override void SetModel(BaseRoleModel model)
     {
+        // A pooled monster drops the skills of its last life.
+        if (this.model != null)
+            skillController.Clear();
         base.SetModel(model);
         MonsterModel monster = model as MonsterModel;
         progressCount = monster.progressCount;
@@ -65,7 +68,6 @@ public class Monster : Role {
         (moveController as MonsterMoveController).moveType = monster.moveData.type;
         transform.localScale = new Vector3(monster.transformData.scale, monster.transformData.scale, monster.transformData.scale);
 
-        // Skills are added again on each call, so repeat calls stack them.
         foreach (var tem in monster.skillList)
         {
             skillController.AddSkill(tem, 1, -1);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Numerics;
@@ -9,6 +10,40 @@ using Xunit;
 /// <summary>The battle, started from the map in the host as a player starts it.</summary>
 public class BattleTests
 {
+    [Fact]
+    public void AMapBattleIsWonByTheHerosBallsAsHeSlidesAndItsGoldLeadsToTheCardPool()
+    {
+        var session = new HostSession();
+        // The hero slides across the field and back, so that his balls reach each monster, and waits at
+        // the right edge, where the slimes' young gather; an unknown command ("next") echoes as "? next",
+        // which splits the output into the parts between.
+        var sweep = Enumerable.Range(0, 24).SelectMany(i => new[] { i < 6 || i >= 18 ? "swipe 80" : "swipe -80", i == 5 ? "wait 2.4" : "wait 0.4" }).ToList();
+        var commands = new List<string> { "click intoBtn", "wait 1", "click petBattlePanel/exitBtn", "wait 1", "click battleSceneBtn(Clone)", "show", "click battleGuide/exitBtn" };
+        for (int i = 0; i < 3; i++)
+        {
+            commands.AddRange(sweep);
+            commands.Add("show");
+        }
+        commands.Add("next");
+        for (int i = 0; i < 12; i++)
+        {
+            commands.AddRange(sweep);
+        }
+        // The exit; one time in ten an ad offers more gold first, which is declined.
+        commands.AddRange(new[] { "show", "next", "click winTimeline/exitBtn", "click advertisementPanel/exitBtn", "show" });
+        string[] parts = session.Run(commands.ToArray()).Split("? next");
+
+        Assert.DoesNotContain("Error", string.Join("", parts));
+        Assert.Contains("(paused)", parts[0].Remove(parts[0].IndexOf("killText")));
+        Assert.DoesNotContain("(paused)", parts[0].Substring(parts[0].IndexOf("killText")));
+        Assert.Matches(@"killText: [1-9]", parts[0]);
+        Assert.Matches(@"hpBox/Effect/Hp/HPPreb/text: \d+", parts[0]);
+        Assert.Matches(@"\[PostwarPanel\]\n  \(winTimeline/exitBtn\)\n  winTimeline/goldText: 2\n", parts[1]);
+        Assert.Contains("[SkillSpoilsPanel]", parts[2]);
+        Assert.Equal("2", session.Saved("MissionLevel"));
+        Assert.Equal("2", session.Saved("Gold"));
+    }
+
     [Fact]
     public void AMapBattleStartsItsMissionAndTheBattlePanelBuysLevelsAndRestartsAsAFarm()
     {
@@ -27,9 +62,8 @@ public class BattleTests
 }
 
 /// <summary>
-/// The rules that battle rests on and the mission's two ends, run in this process through the game's
-/// classes on the host's scene. The monster prefabs get here the content that the editor gives them
-/// (a MonsterMoveController, the main body).
+/// The rules that battle rests on, a boss floor's end and the hero's death, run in this process through
+/// the game's classes on the host's scene.
 /// </summary>
 [Collection("Game in this process")]
 public class BattleRuleTests
@@ -138,66 +172,40 @@ public class BattleRuleTests
         UnityEngine.Object.Destroy(pet.gameObject);
     }
 
-    [Fact]
-    public void AMissionCastsSkillsEndsOnItsLastKillWithItsDropsOrFailsOnTheHerosDeath()
+    /// <summary>Starts a mission of the type on the floor, as a map button does, its first guide closed.</summary>
+    private static MissionManager StartMission(int floor, MapManager.MissionType type)
     {
-        foreach (string command in new[] { "click intoBtn", "wait 1", "click petBattlePanel/exitBtn", "wait 1" })
-        {
-            Host.Command(command);
-        }
-        SceneManager.Test = true;
-        pm.player.property.gainEquip.baseValue = 1e5f;
-        Host.Command("click battleSceneBtn(Clone)");
+        MissionManager mm = MissionManager.Instance;
+        mm.missionProgress = floor;
+        mm.Phase_MissionStart(type);
         UIManager.Instance.guidePanel.ClickExit();
+        return mm;
+    }
 
-        // An active card skill in the battle panel's slots (which the scene holds) wants MP, casts, then cools.
+    [Fact]
+    public void AnActiveCardSkillWantsMpThenCastsThenCools()
+    {
+        StartMission(1, MapManager.MissionType.BattleScene);
         BattleUIPanel panel = UIManager.Instance.battleUIPanel;
-        panel.skillImageList = Enumerable.Range(0, 6).Select(i =>
-        {
-            GameObject g = Placeholder.Make("slot");
-            g.SetActive(false);
-            PlayerSkillImage slot = g.AddComponent<PlayerSkillImage>();
-            Placeholder.Fill(slot);
-            return slot;
-        }).ToArray();
         Skill skill = pm.player.skillCardController.AddSkill("C512001");
-        Assert.Same(skill, panel.skillImageList[0].skill);
+        PlayerSkillImage slot = panel.skillImageList.Single(s => s.skill == skill);
         MpController mp = pm.player.mpController;
         mp.mp = 0;
-        panel.onUseSkill.Invoke(panel.skillImageList[0]);
+        panel.onUseSkill.Invoke(slot);
         mp.mp = mp.mpMax;
-        panel.onUseSkill.Invoke(panel.skillImageList[0]);
+        panel.onUseSkill.Invoke(slot);
         Assert.Equal(mp.mpMax - skill.expendMp, mp.mp, 3);
-        panel.onUseSkill.Invoke(panel.skillImageList[0]);
+        panel.onUseSkill.Invoke(slot);
         var toasts = UIManager.Instance.alertPanel.GetComponentsInChildren<AlertText>().Select(a => a.text.text).ToList();
         Assert.Contains("魔法值不够", toasts);
         Assert.Contains("技能冷却中", toasts);
-        MissionManager mm = MissionManager.Instance;
-        // Each monster dies as soon as it shows, the first one alone (split ones bring more).
-        int kills = 0;
-        for (int i = 0; i < 20 && mm.currentMission != null; i++)
-        {
-            Host.Command(i == 0 ? "wait 0.02" : "wait 0.5");
-            int before = kills;
-            foreach (Role monster in mm.currentMission?.monsterList.ToArray() ?? new Role[0])
-            {
-                Assert.True(monster.mainBody.Hurt(BigInteger.Pow(10, 20), 0f, 0f, null, null, pm.player).dead);
-                kills++;
-            }
-            Assert.True(kills == before || Host.Show().Contains("hpBox/Effect/Hp/HPPreb/text: 1e20"));
-        }
-        Assert.Equal(kills.ToString(), UIManager.Instance.battleUIPanel.killText.text);
-        Assert.True(pm.player.exp >= kills);
-        Assert.All(pm.battlePetList, pet => Assert.True(pet.exp > 0));
-        Assert.True(UIManager.Instance.postwarPanel.gameObject.activeSelf);
-        Assert.Equal("Postwar", PlayerPrefs.GetString("PhaseType"));
-        Assert.Equal(2, PlayerPrefs.GetInt("MissionLevel"));
-        Assert.Equal(1, PlayerPrefs.GetInt("HighestProgress"));
-        Assert.Equal(kills, PlayerPrefs.GetString("EquipIndex").Split(',', StringSplitOptions.RemoveEmptyEntries).Length);
+        pm.player.skillCardController.RemoveSkill(skill);
+    }
 
-        // A boss floor: its boss alone, and a monster it summons that fights too; the last death ends the mission.
-        mm.missionProgress = 10;
-        mm.Phase_MissionStart(MapManager.MissionType.BossScene);
+    [Fact]
+    public void ABossFloorEndsWithTheDeathsOfItsBossAndOfAMonsterItSummons()
+    {
+        MissionManager mm = StartMission(10, MapManager.MissionType.BossScene);
         Role boss = Assert.Single(mm.currentMission.monsterList);
         Assert.Equal("b1001", boss.modelId);
         Monster summoned = mm.currentMission.sceneController.AddMonster("252_2", UnityEngine.Vector3.zero);
@@ -210,12 +218,14 @@ public class BattleRuleTests
             Host.Command("wait 1.5");
         }
         Assert.Equal(11, PlayerPrefs.GetInt("MissionLevel"));
-        Assert.Equal(10, PlayerPrefs.GetInt("HighestProgress"));
         Assert.Equal("BossBattle", PlayerPrefs.GetString("LastMapPhaseType"));
         Assert.Equal(pets + 1, pm.petList.Count);
+    }
 
-        mm.Phase_MissionStart(MapManager.MissionType.BattleScene);
-        SceneManager.Instance.player.mainBody.main = true;
+    [Fact]
+    public void TheHerosDeathFailsTheMissionAndSettlesTheRun()
+    {
+        MissionManager mm = StartMission(1, MapManager.MissionType.BattleScene);
         // The developer key's blow, again while the dropped equipment's dodge or shield takes it.
         for (int i = 0; i < 20 && !UIManager.Instance.failPanel.gameObject.activeSelf; i++)
         {

@@ -77,6 +77,11 @@ namespace UnityEngine
             if (m_ActiveSelf != value)
             {
                 m_ActiveSelf = value;
+                // A body hidden comes back at rest.
+                foreach (Rigidbody2D b in GetComponentsInChildren<Rigidbody2D>(true))
+                {
+                    b.velocity = new Vector2(0f, 0f);
+                }
                 Engine.RefreshTree(this);
             }
         }
@@ -182,7 +187,7 @@ namespace UnityEngine
         public T GetComponentInChildren<T>()
         {
             List<Component> found = new List<Component>();
-            Collect(this, typeof(T), false, found, true);
+            Collect(this, typeof(T), false, found, true, null);
             Component c = found.Count > 0 ? found[0] : null;
             if ((object)c == null && isPlaceholder)
             {
@@ -194,7 +199,8 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             List<Component> found = new List<Component>();
-            Collect(this, typeof(T), includeInactive, found, false);
+            // The object it is called on is searched, active or not.
+            Collect(this, typeof(T), includeInactive, found, false, m_Transform);
             T[] result = new T[found.Count];
             for (int i = 0; i < result.Length; i++)
             {
@@ -246,10 +252,11 @@ namespace UnityEngine
             return AddComponent(type, !Placeholder.filling.Contains(type));
         }
 
-        /// <summary>Depth first: this object's components, then each child's; inactive objects only when asked.</summary>
-        private static void Collect(GameObject g, Type type, bool includeInactive, List<Component> found, bool firstOnly)
+        /// <summary>Depth first: this object's components, then each child's; inactive objects only when asked
+        /// (active counted below top, when it is given).</summary>
+        private static void Collect(GameObject g, Type type, bool includeInactive, List<Component> found, bool firstOnly, Transform top)
         {
-            if (!includeInactive && !g.ActiveInTree())
+            if (!includeInactive && !g.ActiveInTree(top))
             {
                 return;
             }
@@ -266,7 +273,7 @@ namespace UnityEngine
             }
             foreach (Transform child in g.m_Transform.m_Children)
             {
-                Collect(child.m_GameObject, type, includeInactive, found, firstOnly);
+                Collect(child.m_GameObject, type, includeInactive, found, firstOnly, top);
                 if (firstOnly && found.Count > 0)
                 {
                     return;
@@ -274,10 +281,10 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Active itself and under active parents (a Resources template counts too).</summary>
-        private bool ActiveInTree()
+        /// <summary>Active itself and under active parents, up to top (a Resources template counts too).</summary>
+        private bool ActiveInTree(Transform top)
         {
-            for (Transform t = m_Transform; (object)t != null; t = t.m_Parent)
+            for (Transform t = m_Transform; (object)t != null && t != (object)top; t = t.m_Parent)
             {
                 if (!t.m_GameObject.m_ActiveSelf)
                 {

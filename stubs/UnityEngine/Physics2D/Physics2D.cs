@@ -11,6 +11,15 @@ namespace UnityEngine
 
         public static Vector2 gravity = new Vector2(0f, -9.81f);
 
+        // The layer pairs that do not touch (the project's layer collision matrix).
+        private static readonly HashSet<(int, int)> ignored = new HashSet<(int, int)>();
+
+        public static void IgnoreLayerCollision(int layer1, int layer2)
+        {
+            ignored.Add((layer1, layer2));
+            ignored.Add((layer2, layer1));
+        }
+
         public static Collider2D[] OverlapCircleAll(Vector2 point, float radius, int layerMask = DefaultRaycastLayers)
         {
             return Overlap(new Shape2D { x = point.x, y = point.y, r = radius, circle = true }, layerMask);
@@ -87,7 +96,7 @@ namespace UnityEngine
                 {
                     Collider2D a = live[i], b = live[j];
                     bool trigger = a.isTrigger || b.isTrigger;
-                    if (a.body == b.body || (!trigger && !Dynamic(a.body) && !Dynamic(b.body)))
+                    if (a.body == b.body || (!trigger && !Dynamic(a.body) && !Dynamic(b.body)) || ignored.Contains((a.gameObject.layer, b.gameObject.layer)))
                     {
                         continue;
                     }

@@ -25,8 +25,9 @@ namespace UnityEngine
 
     public static class Input
     {
-        // Keys and mouse buttons tapped this frame: pressed and released within it.
-        private static readonly HashSet<KeyCode> tapped = new HashSet<KeyCode>();
+        // Keys and mouse buttons pressed (down) and released (up) this frame; a tap is both.
+        private static readonly HashSet<KeyCode> downs = new HashSet<KeyCode>();
+        private static readonly HashSet<KeyCode> ups = new HashSet<KeyCode>();
 
         /// <summary>Frames ended so far.</summary>
         internal static int frames;
@@ -34,27 +35,36 @@ namespace UnityEngine
         /// <summary>Host: taps the key during the next frame (GetKeyDown and GetKeyUp are both true in it).</summary>
         public static void SetKey(KeyCode key)
         {
-            tapped.Add(key);
+            downs.Add(key);
+            ups.Add(key);
         }
 
-        /// <summary>Host: taps mouse button 0, 1 or 2 during the next frame, at mousePosition.</summary>
-        public static void SetMouseButton(int button)
+        /// <summary>Host: presses, releases or (both) taps mouse button 0, 1 or 2 during the next frame, at mousePosition.</summary>
+        public static void SetMouseButton(int button, bool down = true, bool up = true)
         {
-            tapped.Add(KeyCode.Mouse0 + button);
+            if (down)
+            {
+                downs.Add(KeyCode.Mouse0 + button);
+            }
+            if (up)
+            {
+                ups.Add(KeyCode.Mouse0 + button);
+            }
         }
 
-        /// <summary>The pointer in screen pixels, from the lower-left corner; the host sets it.</summary>
+        /// <summary>The pointer in screen pixels, from the lower-left corner.</summary>
         public static Vector3 mousePosition { get; set; }
 
-        public static bool GetKeyDown(KeyCode key) { return tapped.Contains(key); }
-        public static bool GetKeyUp(KeyCode key) { return tapped.Contains(key); }
-        public static bool GetMouseButtonDown(int button) { return tapped.Contains(KeyCode.Mouse0 + button); }
-        public static bool GetMouseButtonUp(int button) { return tapped.Contains(KeyCode.Mouse0 + button); }
+        public static bool GetKeyDown(KeyCode key) { return downs.Contains(key); }
+        public static bool GetKeyUp(KeyCode key) { return ups.Contains(key); }
+        public static bool GetMouseButtonDown(int button) { return downs.Contains(KeyCode.Mouse0 + button); }
+        public static bool GetMouseButtonUp(int button) { return ups.Contains(KeyCode.Mouse0 + button); }
 
-        /// <summary>Called by Engine.Frame at the end of each frame: the taps are over.</summary>
+        /// <summary>Called by Engine.Frame at the end of each frame: the presses and releases are over.</summary>
         internal static void EndFrame()
         {
-            tapped.Clear();
+            downs.Clear();
+            ups.Clear();
             frames++;
         }
     }
