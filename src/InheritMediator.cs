@@ -40,9 +40,10 @@ public class InheritMediator : Mediator
         um.inheritSkillPanel.onExit.AddListener((List<Skill> list) =>
         {
             //根据返回的列表，在技能列表中删除不在返回列表中的技能
-            int index = 0;
-            // Kept skills are renumbered 0, 1, 2 in list order; i-- keeps the next item from being
-            // skipped after a removal.
+            int passiveIndex = 0;
+            int activeIndex = 0;
+            // Kept skills are renumbered 0, 1, 2 in list order, each row on its own; i-- keeps the
+            // next item from being skipped after a removal.
             for(int i = 0;i< pm.skillCardController.skillList.Count; i++)
             {
                 Skill s = pm.skillCardController.skillList[i];
@@ -52,8 +53,7 @@ public class InheritMediator : Mediator
                     if(s == s1)
                     {
                         b = true;
-                        s.index = index;
-                        index++;
+                        s.index = s is IActiveSkill ? activeIndex++ : passiveIndex++;
                         break;
                     }
                 }
@@ -63,6 +63,7 @@ public class InheritMediator : Mediator
                     i--;
                 }
             }
+            pm.skillCardController.onUpdate.Invoke(pm.skillCardController.Code);
             mm.Phase_InheritPet();
             um.ClosePanel(um.inheritSkillPanel);
         });
@@ -94,6 +95,7 @@ public class InheritMediator : Mediator
                     pet.exp = 0;
                 }
             }
+            pm.onPetPositionChange.Invoke(pm.petList.ToArray());
             mm.Phase_Prewar();
             um.ClosePanel(um.inheritPetPanel);
         });

@@ -28,19 +28,25 @@ public class RunTests
         var session = new HostSession();
         session.Run("click intoBtn");
         string skill = "{{\\\"id\\\":\\\"{0}\\\",\\\"level\\\":{1},\\\"exp\\\":\\\"0\\\",\\\"index\\\":{2},\\\"isLock\\\":false}}";
-        session.Save(("CardSkill", "{\"list\":[\"" + string.Format(skill, "C018102", 1, 0) + "\",\"" + string.Format(skill, "C517002", 2, 1) + "\"]}"));
-        Assert.Contains("expText: 你可以保留1个已解锁的技能", session.Run("click agBtn", "click settlePanel/exitBtn", "wait 1", "show"));
+        // Three kept with the ability A10301 at level 2: two passives and an active, each row numbered from 0.
+        session.Save(("CardSkill", "{\"list\":[\"" + string.Format(skill, "C018102", 1, 0) + "\",\"" + string.Format(skill, "C517002", 2, 1) + "\",\""
+            + string.Format(skill, "C002001", 1, 2) + "\",\"" + string.Format(skill, "C512001", 1, 0) + "\"]}"),
+            ("AbilitySkill", "{\"list\":[\"" + string.Format(skill, "A10301", 2, 0) + "\"]}"));
+        // The gift pets grown to level 5 in the run that ends.
+        session.Save(session.Saved("PetIndex").Split(',', System.StringSplitOptions.RemoveEmptyEntries).Select(id => (id, (object)session.Saved(id).Replace("\"level\":1", "\"level\":5"))).ToArray());
+        Assert.Contains("expText: 你可以保留3个已解锁的技能", session.Run("click agBtn", "click settlePanel/exitBtn", "wait 1", "show"));
         string locked = session.Run("click intoBtn", "click passive", "show");
         Assert.Contains("(未解锁)", locked);
-        Assert.Contains("selectText: 0 / 1", locked);
-        session.Run("click intoBtn", "click passive#2", "click inheritSkillPanel/exitBtn", "wait 1");
-        Assert.Contains("C517002", session.Saved("CardSkill"));
-        Assert.DoesNotContain("C018102", session.Saved("CardSkill"));
+        Assert.Contains("selectText: 0 / 3", locked);
+        Assert.DoesNotContain("Error", session.Run("click intoBtn", "click passive#2", "click passive#3", "click active", "click inheritSkillPanel/exitBtn", "wait 1"));
+        Assert.Equal(new[] { "C517002:0", "C002001:1", "C512001:0" }, JsonNode.Parse(session.Saved("CardSkill"))["list"].AsArray()
+            .Select(s => JsonNode.Parse((string)s)).Select(s => s["id"] + ":" + s["index"]));
         Assert.Equal("InheritPet", session.Saved("PhaseType"));
         string pets = session.Run("click intoBtn", "click PetImageFrame(Clone)", "show", "click inheritPetPanel/exitBtn", "wait 1", "show");
         Assert.Contains("selectText: 1 / 1", pets);
         Assert.Contains("battlePetCountText: 3/5", pets);
         Assert.Equal(4, Count(session.Saved("PetIndex")));
+        Assert.All(session.Saved("PetIndex").Split(',', System.StringSplitOptions.RemoveEmptyEntries), id => Assert.Contains("\"level\":1,", session.Saved(id)));
     }
 
     [Fact]
