@@ -106,6 +106,10 @@ public class GameManager
 			PlayerPrefs.SetString("WarSettle", code);
 			PlayerPrefs.SetString("PhaseType", mm.phase.ToString());
 		});
+		mm.onPhaseNone.AddListener(delegate(string code)
+		{
+			PlayerPrefs.SetString("PhaseType", mm.phase.ToString());
+		});
 		mm.onPhaseInheritSkill.AddListener(delegate(string code)
 		{
 			PlayerPrefs.SetString("PhaseType", mm.phase.ToString());

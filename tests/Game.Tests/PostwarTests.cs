@@ -110,6 +110,7 @@ public class PostwarTests
         closed.Run("click intoBtn", "click settlePanel/exitBtn", "click advertisementPanel/exitBtn");
         Assert.Equal("7", closed.Saved("SoulStone"));
         Assert.Equal("1", closed.Saved("MissionLevel"));
+        Assert.Contains("intoText: 开始", closed.Run("show"));
     }
 }
 
