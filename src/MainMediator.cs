@@ -27,6 +27,7 @@ public class MainMediator : Mediator
         });
 
         UpdateProgress();
+        um.onInitComplete.AddListener(UpdateProgress);
 
         um.mainPanel.leftBtn.onClick.AddListener(delegate ()
         {

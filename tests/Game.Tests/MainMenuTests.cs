@@ -78,5 +78,7 @@ public class MainMenuTests
     {
         string screen = new HostSession().Run("click rightBtn", "click leftBtn", "show");
         Assert.Contains("selectLevelText: 1", screen);
+        string saved = new HostSession().Save(("HighestProgress", 23)).Run("click rightBtn", "show", "click rightBtn", "show");
+        Assert.Equal(2, saved.Split("selectLevelText: 21").Length - 1);
     }
 }
