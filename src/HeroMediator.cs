@@ -131,6 +131,7 @@ public class HeroMediator : Mediator
         //绑定升级所需经验
         um.heroPanel.propertyPlane.needGoldText.text = pm.player.needExp.Counting();
         um.heroPanel.propertyPlane.UpdateGold();
+        pm.onGoldChange.AddListener(um.heroPanel.propertyPlane.UpdateGold);
         //角色转生按钮事件处理
         um.heroPanel.propertyPlane.promotionBtn.onClick.AddListener(()=> {
             // The amount grows with player level through BigIntegerUtils.Exponential with the base

@@ -255,6 +255,7 @@ public class PetPropertyBox : BasePetBox
     public void SetPet(Pet pet)
     {
         currentPet = pet;
+        UpdateLock();
         if (pet == null)
         {
             SetPetModel(null);

@@ -55,8 +55,12 @@ public class TopPanel : MonoBehaviour
         }));
         levelText.text = "当前层数：" + MonoSingleton<MissionManager>.Instance.missionProgress.ToString();
         
-        // The material count is refreshed only when an equip is decomposed.
+        // The material count is refreshed when an equip is decomposed and once the save is read.
         Singleton<PlayerManager>.Instance.onDecomposeEquip.AddListener((data  =>
+        {
+            stuffText.text = Singleton<PlayerManager>.Instance.stuffEquip4.ToString();
+        }));
+        MonoSingleton<UIManager>.Instance.onInitComplete.AddListener((() =>
         {
             stuffText.text = Singleton<PlayerManager>.Instance.stuffEquip4.ToString();
         }));

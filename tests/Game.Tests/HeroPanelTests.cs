@@ -17,6 +17,7 @@ public class HeroPanelTests
         string after = screen.Substring(screen.LastIndexOf("[HeroPanel]"));
         Assert.Contains("等级: <color=#FAFFAA>2</color>", after);
         Assert.Contains("needGoldText: 228", after);
+        Assert.Contains("propertyPlane/goldText: 金币: <color=#FAFFAA>9.99e6</color>", after);
         Assert.Contains("\"level\":2", session.Saved("Hero1"));
         Assert.Equal("9999866", session.Saved("Gold"));
     }
@@ -50,6 +51,7 @@ public class HeroPanelTests
         // Three worn pieces stay; three grade-5 pieces salvaged (32 each) and the forged grade-4 one sold (16).
         Assert.Equal(3, session.Saved("EquipIndex").Split(',', System.StringSplitOptions.RemoveEmptyEntries).Length);
         Assert.Equal("100039", session.Saved("EquipStuff4"));
+        Assert.Contains("stuffText: 100039", session.Run("show"));
     }
 
     [Fact]
@@ -57,8 +59,12 @@ public class HeroPanelTests
     {
         var session = new HostSession();
         string screen = session.Run("click intoBtn", "wait 1", "click petPlaneBtn", "click PetImageFrame(Clone)", "show",
-            "click propertyBox/lockBtn", "key J", "key J", "click starBtn2");
+            "click propertyBox/unlockBtn", "click PetImageFrame(Clone)#2", "show", "key J", "key J", "click starBtn2");
         Assert.Contains("petPlane/propertyBox/petNameText: 小狐狸", screen);
+        // The second pet, not locked, shows its own lock button, not the first one's unlock button.
+        string second = screen.Substring(screen.LastIndexOf("[HeroPanel]"));
+        Assert.Contains("(petPlane/propertyBox/unlockBtn)", second);
+        Assert.DoesNotContain("(petPlane/propertyBox/lockBtn)", second);
         Assert.DoesNotContain("Error", screen);
         string[] pets = session.Saved("PetIndex").Split(',', System.StringSplitOptions.RemoveEmptyEntries);
         var saved = pets.Select(id => JsonDocument.Parse(session.Saved(id)).RootElement).ToList();
