@@ -91,6 +91,45 @@ public static class Host
         {
             tab.transform.SetParent((tab.name.StartsWith("grade") ? forge.gradeGroup : forge.equipGroup).transform, false);
         }
+        // Each button group is also a toggle group holding its toggles, as the editor's forge has them.
+        foreach (ButtonGroup buttons in new[] { forge.gradeGroup, forge.equipGroup })
+        {
+            ToggleGroup group = buttons.gameObject.AddComponent<ToggleGroup>();
+            foreach (Toggle tab in buttons.GetComponentsInChildren<Toggle>(true))
+            {
+                tab.group = group;
+            }
+        }
+        // The editor's store boxes: each store's box is the treasure of Config/TreasureConfig.xml, id 1.
+        foreach (StorePlane store in ui.GetComponentsInChildren<StorePlane>(true))
+        {
+            store.box1.id = "1";
+        }
+        // The editor's talent nodes: one for each talent skill that SkillManager registers (a Skill_ class of digit-only id),
+        // named by its id, with the skill's maxLevel, no requirement, no attribute and no lines.
+        var talentSkills = typeof(Skill).Assembly.GetTypes().Where(t => typeof(Skill).IsAssignableFrom(t) && !t.IsAbstract && t.Name.StartsWith("Skill_") && t.Name.Substring(6).All(char.IsDigit)).ToList();
+        TalentImage[] talents = Slots<TalentImage>(um.heroPanel.talentPlane.transform, talentSkills.Count);
+        for (int i = 0; i < talents.Length; i++)
+        {
+            talents[i].name = talents[i].ID = talentSkills[i].Name.Substring(6);
+            talents[i].maxLevel = ((Skill)Activator.CreateInstance(talentSkills[i])).maxLevel;
+            talents[i].attribute = "";
+        }
+        // TalentManager reads the nodes as the game wakes, from active objects only: the hero panel and its talent plane stay open
+        // until the UI is built, the plane's script held back until the plane is first shown, after the hero is chosen.
+        um.heroPanel.gameObject.SetActive(true);
+        um.heroPanel.talentPlane.gameObject.SetActive(true);
+        um.heroPanel.talentPlane.enabled = false;
+        um.onInitComplete.AddListener(() =>
+        {
+            um.heroPanel.gameObject.SetActive(false);
+            um.heroPanel.talentPlane.gameObject.SetActive(false);
+            um.heroPanel.talentPlane.enabled = true;
+        });
+        // The editor's talent lock button stands in the lock that covers the talent tab below level 15.
+        um.heroPanel.talentLockBtn.transform.SetParent(um.heroPanel.talentPlaneBtnLock.transform, false);
+        // The editor's shop plane opens on a pick, closed until then.
+        um.shopPanel.shopPlane.gameObject.SetActive(false);
         um.heroPanel.bgBox.SetActive(false);
         um.heroPanel.exitBtn.gameObject.SetActive(false);
         // Fields that hold the pets the game builds itself were empty in the scene.

@@ -45,6 +45,7 @@ public class HeroPanelTests
             "click equipPlaneBtn", "click sellBtn4", "show", "click alertPanel/box/enterBtn");
         Assert.Contains("needStuff4Text: <color=#FF0000>0 / 45</color>", screen);
         Assert.Contains("needStuff4Text: 99927 / 72", screen);
+        Assert.Contains("[ ] forgePlane/gradeGroup/grade3Btn\n  [x] forgePlane/gradeGroup/grade4Btn", screen);
         Assert.Contains("text: 确认分解", screen);
         Assert.Contains("text: 确认出售", screen);
         // Three worn pieces stay; three grade-5 pieces salvaged (32 each) and the forged grade-4 one sold (16).
@@ -68,15 +69,24 @@ public class HeroPanelTests
     }
 
     [Fact]
-    public void TalentsLockedBelowLevel15AndSettingsKeptInTheSave()
+    public void TalentsUpgradedFromLevel15AndResetAndSettingsKeptInTheSave()
     {
         var session = new HostSession();
-        string screen = session.Run("click intoBtn", "wait 1", "click talentLockBtn", "show", "key T", "click talentPlaneBtn", "show",
-            "click setupBtn", "click toggleSound", "click mainBtn", "show");
+        string screen = session.Run("click intoBtn", "wait 1", "click talentLockBtn", "show", "key T", "click talentLockBtn", "click talentPlaneBtn", "click talentPlane/20001",
+            "click upgradeBtn", "click upgradeBtn", "show");
         Assert.Contains("15级解锁", screen);
-        Assert.Contains("talentPlane/talentCountText: 49", screen);
+        Assert.Contains("no active button talentLockBtn", screen);
+        Assert.Contains("talentPlane/talentCountText: 47", screen);
+        Assert.Contains("talentPlane/20001/levelText: 2/5", screen);
+        Assert.Matches("20001\\W+level\\W+2\\W", session.Saved("Hero1"));
+        // The next start reads the talent from the save; the reset gives its points back.
+        string[] parts = session.Run("click intoBtn", "wait 1", "click talentPlaneBtn", "show", "next", "click resetBtn", "show", "next",
+            "click setupBtn", "click toggleSound", "click mainBtn", "show").Split("? next");
+        Assert.Contains("talentPlane/20001/levelText: 2/5", parts[0]);
+        Assert.Contains("talentPlane/talentCountText: 49", parts[1]);
+        Assert.Contains("talentPlane/20001/levelText: 0/5", parts[1]);
         Assert.Contains("\"isOpen\":false", session.Saved("Audio"));
-        string after = screen.Substring(screen.LastIndexOf("[MainPanel]"));
+        string after = parts[2].Substring(parts[2].IndexOf("[MainPanel]"));
         Assert.Contains("intoText: 继续", after);
         Assert.DoesNotContain("[HeroPanel]", after);
     }

@@ -81,7 +81,9 @@ public class RunTests
     public void ShopsSellForGoldMarkTheItemSoldAndResume()
     {
         var session = AtMap("SkillShop");
-        string poor = session.Run("click intoBtn", "click skillShopBtn(Clone)", "click buyBtn", "show", "key G", "click buyBtn", "click shopPlane/enterBtn");
+        string poor = session.Run("click intoBtn", "click skillShopBtn(Clone)", "show", "click buyBtn", "show", "key G", "click buyBtn", "click shopPlane/enterBtn");
+        // The plane to buy from opens on a pick.
+        Assert.DoesNotContain("shopPlane", poor.Remove(poor.LastIndexOf("[ShopPanel]")));
         Assert.Contains("shopPlane/goldText: 花费", poor);
         Assert.DoesNotContain("(shopPlane/enterBtn)", poor);
         Assert.Contains("\\\"sell\\\":true", session.Saved("ShopItemCode"));

@@ -20,13 +20,20 @@ public class StoreAndGuideTests
     }
 
     [Fact]
-    public void StoreOpensFromTheMainPanelWithTheSoulStoneBalance()
+    public void StoreSellsUnlocksForSoulStonesAtAGrowingPriceAndSavesThem()
     {
-        // Its box stops here: LuckDrawBox.id is set in the editor only (see the note).
-        string shown = new HostSession().Run("key S", "click storeBtn", "show", "click storePanel/exitBtn", "show");
-        int closed = shown.LastIndexOf("[MainPanel]");
-        Assert.Contains("[StorePanel]\n  (exitBtn)\n  (storePlane/box1/button)\n  (storePlane/box1/seeBtn)\n  storePlane/soulText: 99999", shown.Remove(closed));
-        Assert.DoesNotContain("[StorePanel]", shown.Substring(closed));
+        // Stones for two unlocks: 5, then 6.
+        var game = new HostSession().Save(("SoulStone", 11));
+        string[] parts = Parts(game, "click storeBtn", "click box1/button", "click box1/enterBtn", "click itemObject(Clone)/selectBtn#2", "click storePlane/1/enterBtn", "show", "next",
+            "click box1/button", "click box1/enterBtn", "click storePlane/1/enterBtn", "click box1/button", "show", "next", "click storePanel/exitBtn", "show");
+        Assert.Contains("storePlane/box1/needText: <color=#000000>6</color>\n  storePlane/box1/countText: 1 / ", parts[0]);
+        Assert.Contains("storePlane/soulText: 6", parts[0]);
+        // Too few stones left: the chosen box offers only cancel.
+        Assert.Contains("(storePlane/box1/cancelBtn)\n  storePlane/box1/needText: <color=#ff0000>", parts[1]);
+        Assert.DoesNotContain("box1/enterBtn", parts[1]);
+        Assert.DoesNotContain("[StorePanel]", parts[2]);
+        Assert.Equal("0", game.Saved("SoulStone"));
+        Assert.Contains("storePlane/box1/countText: 2 / ", game.Run("click storeBtn", "show"));
     }
 
     [Fact]
