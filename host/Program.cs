@@ -130,6 +130,8 @@ public static class Host
         um.heroPanel.talentLockBtn.transform.SetParent(um.heroPanel.talentPlaneBtnLock.transform, false);
         // The editor's shop plane opens on a pick, closed until then.
         um.shopPanel.shopPlane.gameObject.SetActive(false);
+        // The editor's language dropdown: the languages of Config/Language/LanguageConfig.xml, by type.
+        um.heroPanel.setupPlane.dropdown.options.AddRange(new[] { "简体中文", "English" }.Select(text => new Dropdown.OptionData { text = text }));
         um.heroPanel.bgBox.SetActive(false);
         um.heroPanel.exitBtn.gameObject.SetActive(false);
         // Fields that hold the pets the game builds itself were empty in the scene.
@@ -213,6 +215,9 @@ public static class Host
                 Input.SetKey(Enum.Parse<KeyCode>(arg, true));
                 Engine.Frame();
                 break;
+            case "set":
+                Set(arg.Split(' ')[0], arg.Split(' ').Last());
+                break;
             case "wait":
                 for (int i = (int)Math.Round(float.Parse(arg) * 60); i > 0; i--)
                 {
@@ -265,6 +270,29 @@ public static class Host
         Engine.Frame();
         Input.SetMouseButton(0);
         Try(() => source.OfType<IPointerUpHandler>().ToList().ForEach(h => h.OnPointerUp(data)));
+        Engine.Frame();
+    }
+
+    /// <summary>Sets the value of the active Slider or Dropdown whose object path ends with the name, raising its onValueChanged, then runs a frame.</summary>
+    public static void Set(string name, string value)
+    {
+        Selectable control = roots.SelectMany(root => root.GetComponentsInChildren<Selectable>()).FirstOrDefault(c => (c is Slider || c is Dropdown) && Path(c.transform).EndsWith(name));
+        if (control == null)
+        {
+            Console.WriteLine("no active slider or dropdown " + name);
+            return;
+        }
+        Try(() =>
+        {
+            if (control is Slider slider)
+            {
+                slider.value = float.Parse(value);
+            }
+            else
+            {
+                ((Dropdown)control).value = int.Parse(value);
+            }
+        });
         Engine.Frame();
     }
 

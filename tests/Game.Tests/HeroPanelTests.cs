@@ -90,6 +90,15 @@ public class HeroPanelTests
         Assert.Contains("intoText: 继续", after);
         Assert.DoesNotContain("[HeroPanel]", after);
     }
+
+    [Fact]
+    public void LanguageAndVolumeSetInTheSettings()
+    {
+        var session = new HostSession();
+        string screen = session.Run("click intoBtn", "wait 1", "click setupBtn", "set dropdown 1", "set sliderSound 0.2", "click propertyPlaneBtn", "show");
+        Assert.Contains("propertyPlane/text2: Level: <color=#FAFFAA>1</color>\nHP: ", screen);
+        Assert.Contains("\"volume\":0.2", session.Saved("Audio"));
+    }
 }
 
 /// <summary>Equipment made by grade and part, and its forge and salvage costs, through the game's classes in this process.</summary>
