@@ -91,6 +91,36 @@ public static class Host
         {
             tab.transform.SetParent((tab.name.StartsWith("grade") ? forge.gradeGroup : forge.equipGroup).transform, false);
         }
+        // Each button group is also a toggle group holding its toggles, as the editor's forge has them.
+        foreach (ButtonGroup buttons in new[] { forge.gradeGroup, forge.equipGroup })
+        {
+            ToggleGroup group = buttons.gameObject.AddComponent<ToggleGroup>();
+            foreach (Toggle tab in buttons.GetComponentsInChildren<Toggle>(true))
+            {
+                tab.group = group;
+            }
+        }
+        // The editor's store boxes: each store's box is the treasure of Config/TreasureConfig.xml, id 1.
+        foreach (StorePlane store in ui.GetComponentsInChildren<StorePlane>(true))
+        {
+            store.box1.id = "1";
+        }
+        // The editor's talent nodes: one for each talent skill that SkillManager registers (a Skill_ class of digit-only id),
+        // named by its id, with the skill's maxLevel, no requirement, no attribute and no lines.
+        var talentSkills = typeof(Skill).Assembly.GetTypes().Where(t => typeof(Skill).IsAssignableFrom(t) && !t.IsAbstract && t.Name.StartsWith("Skill_") && t.Name.Substring(6).All(char.IsDigit)).ToList();
+        TalentImage[] talents = Slots<TalentImage>(um.heroPanel.talentPlane.transform, talentSkills.Count);
+        for (int i = 0; i < talents.Length; i++)
+        {
+            talents[i].name = talents[i].ID = talentSkills[i].Name.Substring(6);
+            talents[i].maxLevel = ((Skill)Activator.CreateInstance(talentSkills[i])).maxLevel;
+            talents[i].attribute = "";
+        }
+        // The editor's talent lock button stands in the lock that covers the talent tab below level 15.
+        um.heroPanel.talentLockBtn.transform.SetParent(um.heroPanel.talentPlaneBtnLock.transform, false);
+        // The editor's shop plane opens on a pick, closed until then.
+        um.shopPanel.shopPlane.gameObject.SetActive(false);
+        // The editor's language dropdown: the languages of Config/Language/LanguageConfig.xml, by type.
+        um.heroPanel.setupPlane.dropdown.options.AddRange(new[] { "简体中文", "English" }.Select(text => new Dropdown.OptionData { text = text }));
         um.heroPanel.bgBox.SetActive(false);
         um.heroPanel.exitBtn.gameObject.SetActive(false);
         // Fields that hold the pets the game builds itself were empty in the scene.
@@ -300,6 +330,9 @@ public static class Host
             case "swipe":
                 Swipe(float.Parse(arg));
                 break;
+            case "set":
+                Set(arg.Split(' ')[0], arg.Split(' ').Last());
+                break;
             case "wait":
                 for (int i = (int)Math.Round(float.Parse(arg) * 60); i > 0; i--)
                 {
@@ -366,6 +399,29 @@ public static class Host
             Engine.Frame();
         }
         Input.SetMouseButton(0, false, true);
+        Engine.Frame();
+    }
+
+    /// <summary>Sets the value of the active Slider or Dropdown whose object path ends with the name, raising its onValueChanged, then runs a frame.</summary>
+    public static void Set(string name, string value)
+    {
+        Selectable control = roots.SelectMany(root => root.GetComponentsInChildren<Selectable>()).FirstOrDefault(c => (c is Slider || c is Dropdown) && Path(c.transform).EndsWith(name));
+        if (control == null)
+        {
+            Console.WriteLine("no active slider or dropdown " + name);
+            return;
+        }
+        Try(() =>
+        {
+            if (control is Slider slider)
+            {
+                slider.value = float.Parse(value);
+            }
+            else
+            {
+                ((Dropdown)control).value = int.Parse(value);
+            }
+        });
         Engine.Frame();
     }
 
