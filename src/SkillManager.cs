@@ -353,8 +353,8 @@ public class SkillManager {
                         skillData.chestLevel = skillData.skill.maxLevel;
                     }
 
-                    // Only ids that matched at least one kind reach the combined tables. Each type
-                    // is added once here even when several branches matched.
+                    // Only ids that matched a kind, or a talent's, reach the combined tables. Each
+                    // type is added once here even when several branches matched.
                     if (skillData != null) {
                         skillDictionary.Add(skillData.id, skillData);
                         skillIdList.Add(skillData.id);

@@ -17,14 +17,12 @@ namespace DG.Tweening
 
     public enum PathType
     {
-        Linear,
         CatmullRom
     }
 
     /// <summary>How a path orients its target; nothing is oriented here.</summary>
     public enum PathMode
     {
-        Ignore,
         Full3D
     }
 }

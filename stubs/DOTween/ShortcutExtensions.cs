@@ -42,12 +42,12 @@ namespace DG.Tweening
             }, endValue, duration);
         }
 
-        /// <summary>Moves the local position from where it is through the waypoints.</summary>
+        /// <summary>Moves the local position from where it is through the waypoints, as a curve (the one path type here).</summary>
         public static TweenerCore<Vector3, Path, PathOptions> DOLocalPath(this Transform target, Vector3[] path,
             float duration, PathType pathType, PathMode pathMode)
         {
             return new TweenerCore<Vector3, Path, PathOptions>(target, () => target.localPosition,
-                v => target.localPosition = v, new Path(pathType, path), new PathOptions(), duration,
+                v => target.localPosition = v, new Path(path), new PathOptions(), duration,
                 (start, p, o, t) => p.At(start, t));
         }
 

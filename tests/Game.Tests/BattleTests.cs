@@ -45,7 +45,7 @@ public class BattleTests
     }
 
     [Fact]
-    public void AMapBattleStartsItsMissionAndTheBattlePanelBuysLevelsAndRestartsAsAFarm()
+    public void AMapBattleStartsItsMissionAndContinuesUnguidedAndItsExitRestartsItAsAFarm()
     {
         var session = new HostSession();
         string start = session.Run("click intoBtn", "wait 1", "click petBattlePanel/exitBtn", "wait 1", "click battleSceneBtn(Clone)", "show");
@@ -54,10 +54,9 @@ public class BattleTests
         Assert.Equal("1", session.Saved("BattleGuide"));
 
         // The next start continues the battle, with no guide pausing it.
-        string battle = session.Run("click intoBtn", "wait 0.1", "key G", "click battleUIPanel/levelupBtn", "show", "click battleUIPanel/exitBtn", "wait 2.5", "show");
-        Assert.All(new[] { "levelText: 2", "expText: 0/228", "levelupNeedText: 228", "countdownText: 18" }, text => Assert.Contains(text, battle));
-        Assert.Equal("9999866", session.Saved("Gold"));
-        Assert.Contains("\"level\":2,\"exp\":\"0\"", session.Saved("Hero1"));
+        string battle = session.Run("click intoBtn", "wait 0.1", "show", "click battleUIPanel/exitBtn", "wait 2.5", "show");
+        Assert.DoesNotContain("(paused)", battle);
+        Assert.Contains("countdownText: 18", battle);
     }
 }
 

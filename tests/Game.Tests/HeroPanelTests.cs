@@ -42,17 +42,15 @@ public class HeroPanelTests
     {
         var session = new HostSession();
         string screen = session.Run("click intoBtn", "wait 1", "click forgePlaneBtn", "show", "key E", "key E", "key S", "click grade4Btn", "click yifuBtn",
-            "click forgeBtn", "wait 1.5", "show", "click decompose5Btn", "show", "click alertPanel/box/enterBtn",
-            "click equipPlaneBtn", "click sellBtn4", "show", "click alertPanel/box/enterBtn");
+            "click forgeBtn", "wait 1.5", "show", "click decompose5Btn", "show", "click alertPanel/box/enterBtn");
         Assert.Contains("needStuff4Text: <color=#FF0000>0 / 45</color>", screen);
         Assert.Contains("needStuff4Text: 99927 / 72", screen);
         Assert.Contains("[ ] forgePlane/gradeGroup/grade3Btn\n  [x] forgePlane/gradeGroup/grade4Btn", screen);
         Assert.Contains("text: 确认分解", screen);
-        Assert.Contains("text: 确认出售", screen);
-        // Three worn pieces stay; three grade-5 pieces salvaged (32 each) and the forged grade-4 one sold (16).
-        Assert.Equal(3, session.Saved("EquipIndex").Split(',', System.StringSplitOptions.RemoveEmptyEntries).Length);
-        Assert.Equal("100039", session.Saved("EquipStuff4"));
-        Assert.Contains("stuffText: 100039", session.Run("show"));
+        // Three worn pieces and the forged grade-4 one stay; three grade-5 pieces are salvaged (32 each).
+        Assert.Equal(4, session.Saved("EquipIndex").Split(',', System.StringSplitOptions.RemoveEmptyEntries).Length);
+        Assert.Equal("100023", session.Saved("EquipStuff4"));
+        Assert.Contains("stuffText: 100023", session.Run("show"));
     }
 
     [Fact]

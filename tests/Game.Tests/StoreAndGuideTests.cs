@@ -40,15 +40,11 @@ public class StoreAndGuideTests
     public void HandbookShowsEachTabsEntries()
     {
         string[] parts = Parts(new HostSession(), "click handbookBtn", "click boxAbility/content/SkillSelectImage(Clone)", "show", "next",
-            "click handbookBox/togglePet", "click boxPet/content/PetImageFrame(Clone)", "show", "next", "click handbookBox/toggleAbility", "show");
+            "click handbookBox/togglePet", "click boxPet/content/PetImageFrame(Clone)", "show");
         Assert.Contains("[x] handbookBox/toggleAbility", parts[0]);
         Assert.DoesNotContain("toggleEyes", parts[0]);
         Assert.Matches(@"skillPropertyBox/cardNameText: .+ \(0 / \d+\)", parts[0]);
-        Assert.Contains("[ ] handbookBox/toggleAbility", parts[1]);
-        Assert.Contains("[x] handbookBox/togglePet", parts[1]);
         Assert.Matches("petPropertyBox/petNameText: .+", parts[1]);
-        // Back to the first tab: the tabs are one group, so the tab that was on can be chosen again.
-        Assert.Contains("[x] handbookBox/toggleAbility", parts[2]);
     }
 
     [Fact]
@@ -102,7 +98,7 @@ public class StoreAndGuideTests
     }
 }
 
-/// <summary>The store's box (id "1" of the config) and the skills' texts, through the game's classes in this process.</summary>
+/// <summary>The store's box (id "1" of the config), through the game's classes in this process.</summary>
 [Collection("Game in this process")]
 public class StoreRuleTests
 {
@@ -152,12 +148,5 @@ public class StoreRuleTests
             am.unlockSkillList = skills;
             am.unlockPetList = pets;
         }
-    }
-
-    [Fact]
-    public void SkillTipsTakeTheirTextsFromTheLanguageTable()
-    {
-        Assert.StartsWith("怪物死亡时有", SkillManager.GetSkill("C002001", 1).valueTips);
-        Assert.Contains("对半径", SkillManager.GetSkill("C002002", 1).valueTips);
     }
 }

@@ -6,12 +6,10 @@ namespace DG.Tweening.Plugins.Core.PathCore
 {
     public class Path
     {
-        internal readonly PathType type;
         internal readonly Vector3[] wps;
 
-        internal Path(PathType type, Vector3[] waypoints)
+        internal Path(Vector3[] waypoints)
         {
-            this.type = type;
             wps = waypoints;
         }
 
@@ -36,10 +34,6 @@ namespace DG.Tweening.Plugins.Core.PathCore
                     continue;
                 }
                 float u = Math.Min(left / len, 1f);
-                if (type == PathType.Linear)
-                {
-                    return p[i - 1] + (p[i] - p[i - 1]) * u;
-                }
                 Vector3 a = p[Math.Max(i - 2, 0)];
                 Vector3 b = p[i - 1];
                 Vector3 c = p[i];

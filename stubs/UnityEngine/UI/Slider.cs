@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: a UI Slider holding a value between its bounds.
+// Stand-in for the Unity engine: a UI Slider holding a value.
 using UnityEngine.Events;
 
 namespace UnityEngine.UI
@@ -11,23 +11,20 @@ namespace UnityEngine.UI
 
         private float m_Value;
 
-        public float minValue { get; set; } = 0f;
-        public float maxValue { get; set; } = 1f;
         public SliderEvent onValueChanged { get; set; } = new SliderEvent();
 
-        /// <summary>Kept within minValue..maxValue; a change raises onValueChanged.</summary>
+        /// <summary>A change raises onValueChanged.</summary>
         public float value
         {
             get { return m_Value; }
             set
             {
-                float v = value < minValue ? minValue : value > maxValue ? maxValue : value;
-                if (v == m_Value)
+                if (value == m_Value)
                 {
                     return;
                 }
-                m_Value = v;
-                onValueChanged.Invoke(v);
+                m_Value = value;
+                onValueChanged.Invoke(value);
             }
         }
     }

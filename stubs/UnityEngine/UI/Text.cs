@@ -11,15 +11,13 @@ namespace UnityEngine.UI
             set { m_Text = value ?? ""; }
         }
 
-        public int fontSize { get; set; } = 14;
-
         /// <summary>
-        /// Height the text needs: one line of fontSize per line of the string (no wrapping is
-        /// measured, as no font is loaded).
+        /// Height the text needs: one line of the default font size, 14, per line of the string (no
+        /// wrapping is measured, as no font is loaded).
         /// </summary>
         public float preferredHeight
         {
-            get { return m_Text.Length == 0 ? 0 : m_Text.Split('\n').Length * fontSize; }
+            get { return m_Text.Length == 0 ? 0 : m_Text.Split('\n').Length * 14; }
         }
     }
 }

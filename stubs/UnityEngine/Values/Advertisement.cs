@@ -23,9 +23,6 @@ namespace UnityEngine.Advertisements
         /// <summary>The placement that Show without an id plays.</summary>
         public const string DefaultPlacement = "video";
 
-        /// <summary>Test hook: the result that the next ads finish with.</summary>
-        public static ShowResult nextResult = ShowResult.Finished;
-
         private static readonly List<IUnityAdsListener> listeners = new List<IUnityAdsListener>();
         // Ads that started: placement and the frame count at the start.
         private static readonly List<(string placementId, int frame)> showing = new List<(string, int)>();
@@ -53,7 +50,7 @@ namespace UnityEngine.Advertisements
             Show(DefaultPlacement);
         }
 
-        /// <summary>Tells the listeners that the ad started; they hear that it finished (with nextResult) on the next frame.</summary>
+        /// <summary>Tells the listeners that the ad started; they hear that it finished on the next frame.</summary>
         public static void Show(string placementId)
         {
             if (!isInitialized)
@@ -92,7 +89,7 @@ namespace UnityEngine.Advertisements
                     showing.Remove(ad);
                     foreach (IUnityAdsListener l in Listeners())
                     {
-                        l.OnUnityAdsDidFinish(ad.placementId, nextResult);
+                        l.OnUnityAdsDidFinish(ad.placementId, ShowResult.Finished);
                     }
                 }
             }

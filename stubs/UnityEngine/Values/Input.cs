@@ -19,8 +19,6 @@ namespace UnityEngine
         S = 115,
         T = 116,
         Mouse0 = 323,
-        Mouse1 = 324,
-        Mouse2 = 325,
     }
 
     public static class Input

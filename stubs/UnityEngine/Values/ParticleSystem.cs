@@ -31,19 +31,6 @@ namespace UnityEngine
             playing = false;
         }
 
-        /// <summary>Whether it (or, with children, one of the systems under it) still emits.</summary>
-        public bool IsAlive(bool withChildren)
-        {
-            foreach (ParticleSystem p in withChildren ? GetComponentsInChildren<ParticleSystem>(true) : new[] { this })
-            {
-                if (p.isPlaying)
-                {
-                    return true;
-                }
-            }
-            return false;
-        }
-
         public struct MainModule
         {
             private readonly ParticleSystem system;
