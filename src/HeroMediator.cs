@@ -288,15 +288,8 @@ public class HeroMediator : Mediator
         //--
         //確認購買界面
         um.heroPanel.luckDrawPlane.onBuy.AddListener((value,id)=> {
-            
-            Singleton<AccountManager>.Instance.AddUnlockSkill(value.id,1);
-            
-            Alert.Show("恭喜你解锁了"+ SkillManager.GetSkill(value.id,1).name, (v) => { }, null, null);
-            // Only skill ids starting with "A" also get a level added in the ability controller.
-            if (value.id.StartsWith("A"))
-            {
-                Singleton<PlayerManager>.Instance.skillAbilityController.AddSkillLevel(value.id, 1);
-            }
+            // The store's handler charges the stones and unlocks the pet or skill.
+            um.storePanel.storePlane.onBuy.Invoke(value, id);
             um.heroPanel.luckDrawPlane.buyTreasurePlane.gameObject.SetActive(false);
             um.heroPanel.luckDrawPlane.UpdateBox();
         });

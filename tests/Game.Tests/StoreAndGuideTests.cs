@@ -37,6 +37,17 @@ public class StoreAndGuideTests
     }
 
     [Fact]
+    public void TheHeroPanelsBoxTabBuysAsTheStoreDoes()
+    {
+        var game = new HostSession().Save(("SoulStone", 11));
+        string shown = game.Run("click intoBtn", "wait 1", "click luckDrawPlaneBtn", "click luckDrawPlane/box1/button", "click luckDrawPlane/box1/enterBtn",
+            "click luckDrawPlane/1/itemBox/itemObject(Clone)/selectBtn", "click luckDrawPlane/1/enterBtn", "show");
+        Assert.Contains("luckDrawPlane/soulText: 6", shown);
+        Assert.Matches("box/text: 解锁了.+", shown);
+        Assert.Equal("6", game.Saved("SoulStone"));
+    }
+
+    [Fact]
     public void HandbookShowsEachTabsEntries()
     {
         string[] parts = Parts(new HostSession(), "click handbookBtn", "click boxAbility/content/SkillSelectImage(Clone)", "show", "next",
