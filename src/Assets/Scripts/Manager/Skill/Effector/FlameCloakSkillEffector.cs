@@ -4,7 +4,7 @@ using UnityEngine.Events;
 namespace Assets.Scripts.Manager.Skill.Effector
 {
 	/// <summary>
-	/// Aura that hurts monsters within 10 units of the caster every interval seconds once started.
+	/// Aura that hurts monsters within range units of the caster every interval seconds once started.
 	/// </summary>
 	public class FlameCloakSkillEffector : SkillEffector
 	{
@@ -53,8 +53,8 @@ namespace Assets.Scripts.Manager.Skill.Effector
 			cycleCurrentTime += Time.deltaTime;
 			if (cycleCurrentTime >= interval)
 			{
-				// The radius is fixed at 10; range only shows up in the tooltip.
-				skill.Hurt(skill.role.transform.position, 10, 1 << LayerMask.NameToLayer("Monster"), value, 0f, 0f);
+				// The radius is the configured range, matching the tooltip.
+				skill.Hurt(skill.role.transform.position, range, 1 << LayerMask.NameToLayer("Monster"), value, 0f, 0f);
 				// Reset to zero, not reduced by interval, so any overshoot is lost and the period
 				// drifts a little slower than interval.
 				cycleCurrentTime = 0f;
