@@ -216,9 +216,8 @@ public class Skill_C009100 : Skill
 
         if (K("pr").value.R())
         {
-            // The buff duration reads time1, while PropertyHandle sets time; it is left as
-            // written.
-            var b = new Buff(this, K("time1").value);
+            // The buff duration reads time, which PropertyHandle sets.
+            var b = new Buff(this, K("time").value);
             // The id joins uniqueID and id, so repeated procs on the same target share one buff
             // identity.
             b.id = uniqueID + "_" + id;
