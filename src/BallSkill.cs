@@ -338,10 +338,12 @@ public class Skill_C012001 : BallSkill
             // world positions.
             k.transform.localPosition = Vector2.MoveTowards(k.transform.localPosition, p, 36f);
 
-            // Nothing here removes the prop on arrival, so the boom can fire again on every
-            // following frame within range.
+            // On arrival the prop's target is cleared, so the boom fires only once.
             if (Vector2.Distance(k.transform.localPosition, p) <= 1)
+            {
                 SE.boom.Use((Vector3)p);
+                SE.circle.propDictionary[k] = null;
+            }
         }
     }
 }
@@ -561,7 +563,7 @@ public class Skill_C017001 : BallSkill
     public static new string Name => "群体免伤";
 
     /// <summary>
-    /// The tooltip states a cap of 10 layers that UseHandle does not apply.
+    /// The tooltip's cap of 10 layers is applied by Body.shield.
     /// </summary>
     public override string valueTips => $"每{K(K_Cooldown).value.T()}秒为所有友方添加一层{Buff.E(BuffEffectType.Shield)}，最多{10.T()}层";
 
@@ -612,10 +614,9 @@ public class Skill_C018001 : BallSkill
             var b = new Buff(this, K("ContinueTime").value);
             b.effectObject = Effect.FireBuff1;
             b.SetProperty("attack", K("AttackRate").value, true);
-            // CriticalChance and CriticalDamage are capitalised differently from the keys set in
-            // the subclass, so those keys are read under different names.
-            b.SetProperty("criticalChance", K("CriticalChance").value, true);
-            b.SetProperty("criticalDamage", K("CriticalDamage").value, true);
+            // criticalChance and criticalDamage are the keys set in the subclass.
+            b.SetProperty("criticalChance", K("criticalChance").value, true);
+            b.SetProperty("criticalDamage", K("criticalDamage").value, true);
             role.mainBody.buffController.AddBuff(b);
         }
     }
@@ -634,7 +635,7 @@ public class Skill_C018003 : Skill_C018001
     {
         base.PropertyHandle();
 
-        // These lower-case keys feed the tooltip only; the buff reads the capitalised ones.
+        // These keys feed both the tooltip and the buff.
         K("criticalChance").baseValue = 0.1f + level * 0.05f;
         K("criticalDamage").baseValue = level * 0.2f + 0.6f;
     }
