@@ -1,6 +1,7 @@
 using System.Numerics;
 using System.Collections.Generic;
 using System.Xml;
+using System.Globalization;
 using UnityEngine;
 
 public class TransformData
@@ -170,12 +171,12 @@ public class BaseRoleModel
     protected float GetFloat(string value)
     {
         // A missing or empty attribute reads as 0. Text that is not a number throws, and parsing
-        // follows the current culture.
+        // uses the invariant culture.
         if (string.IsNullOrEmpty(xmlElement.GetAttribute(value)))
         {
             return 0;
         }
-        return float.Parse(xmlElement.GetAttribute(value));
+        return float.Parse(xmlElement.GetAttribute(value), CultureInfo.InvariantCulture);
     }
 
     protected int GetInt(string value)
