@@ -134,7 +134,7 @@ public class Body : MonoBehaviour, ILimit
     private void Update()
     {
         // Outside a fight there is no regeneration, no bar follow and no limit refresh.
-        if (!role.isFight)
+        if (role != null && !role.isFight)
             return;
        
         //血条
@@ -146,8 +146,8 @@ public class Body : MonoBehaviour, ILimit
             if (m_CurCureTime >= m_CureTime)
             {
                 m_CurCureTime = 0;
-                //条件是回魔!=0
-                if(role.property.cureMP.value != 0f)
+                //条件是回血!=0
+                if(role.property.cureHP.value != 0f)
                     CureHandle();
             }
         }
@@ -298,9 +298,9 @@ public class Body : MonoBehaviour, ILimit
         set
         {
             m_shield = value;
-            // Any value above 10 resets the shield to 0 instead of capping it at 10.
+            // Any value above 10 is capped at 10.
             if (m_shield > 10)
-                m_shield = 0;
+                m_shield = 10;
             if (m_shield < 0)
                 m_shield = 0;
         }
