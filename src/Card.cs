@@ -44,6 +44,7 @@ public class Card : Item
         {
             Add(false);
             m_Level = value;
+            effectList.Clear();
             PropertyHandle();
             if (isEquip)
             {
