@@ -57,7 +57,7 @@ public class CardController : BaseController
         // segment.
         set
         {
-            foreach (Card card in cardList)
+            foreach (Card card in new List<Card>(cardList))
             {
                 card.Undress();
             }
