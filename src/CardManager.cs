@@ -74,30 +74,29 @@ public class CardManager : MonoSingleton<CardManager> {
             return false;
         }
         foreach (var item in cards){
-            // Grade 5 takes cards the player does not already hold in that sense, while grades 1
-            // to 4 take only cards that pass HasCard, so the two conditions are opposite.
+            // Every grade takes only cards the player does not already hold in that sense.
             if(item.maxLevel == 5 || item.grade == 5){
                 if(!HasCard(item,5)){
                     card5s.Add(item); 
                 }
             }
             if(item.maxLevel == 5 || item.grade == 4){
-                if(HasCard(item,4)){
+                if(!HasCard(item,4)){
                     card4s.Add(item); 
                 }
             }
             if(item.maxLevel == 5 || item.grade == 3){
-                if(HasCard(item,3)){
+                if(!HasCard(item,3)){
                     card3s.Add(item); 
                 }
             }
             if(item.maxLevel == 5 || item.grade == 2){
-                if(HasCard(item,2)){
+                if(!HasCard(item,2)){
                     card2s.Add(item); 
                 }
             }
             if(item.maxLevel == 5 || item.grade == 1){
-                if(HasCard(item,1)){
+                if(!HasCard(item,1)){
                     card1s.Add(item); 
                 }
             }
