@@ -65,7 +65,7 @@ public class Skill_E1021_1 : Skill
     {
         // The list is fetched once and reused for both draws, so the two pets are chosen
         // independently and may be the same one.
-        List<string> list = PetManager.GetPetList(2);
+        List<string> list = PetManager.GetPetList(1);
         for (int i = 0; i < 2; i++)
         {
             Singleton<PlayerManager>.Instance.AddPet(list[UnityEngine.Random.Range(0, list.Count)], 1);
