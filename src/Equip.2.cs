@@ -47,6 +47,7 @@ public class Drop : MonoBehaviour
 
     void OnMouseClickHandle(GameImage image)
     {
+        CancelInvoke("GetDrop");
         GetDrop();
     }
 
