@@ -48,9 +48,9 @@ public class EquipController : BaseController
 
     public void UpdateSkillProperty()
     {
-        // Slots are numbered from 1 and i stops before Count, so with five entries slots 1 to 4
+        // Slots are numbered from 1 and i runs up to Count, so with five entries slots 1 to 5
         // are visited.
-        for (int i = 1; i < partList.Count; i++)
+        for (int i = 1; i <= partList.Count; i++)
         {
             if (GetEquip(i).GetValue(this) is Equip equip)
             {
@@ -113,7 +113,7 @@ public class EquipController : BaseController
 
     public void UpdateEquip()
     {
-        for (int i = 1; i < partList.Count; i++)
+        for (int i = 1; i <= partList.Count; i++)
         {
             if (GetEquip(i).GetValue(this) is Equip equip)
             {
