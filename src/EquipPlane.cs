@@ -88,14 +88,15 @@ public class EquipPlane : MonoBehaviour
     }
 
     /// <summary>
-    /// Matches by reference. The row is destroyed but stays in equipDataList, so a later AddEquip
-    /// of the same equip is skipped.
+    /// Matches by reference. The row is destroyed and dropped from equipDataList, so a later AddEquip
+    /// of the same equip creates a new row.
     /// </summary>
     public void RemoveEquip(Equip equip) {
        
        // GetBox returns null for a parts value outside 1 to 3, so this throws on such equipment.
        foreach (Transform t in (GetBox(equip.parts).transform)) {
             if (t.GetComponent<EquipPlaneData>().equip == equip) {
+                equipDataList.Remove(t.GetComponent<EquipPlaneData>());
                 Destroy(t.gameObject);
             }           
         }                
@@ -138,9 +139,9 @@ public class EquipPlane : MonoBehaviour
             onSell.Invoke(v);
         });
 
-        // The row's upgrade is forwarded to onSell, not onUpgrade.
+        // The row's upgrade is forwarded to onUpgrade.
         data.onUpgrade.AddListener((Equip v) => {
-            onSell.Invoke(v);
+            onUpgrade.Invoke(v);
         });
     }
 
