@@ -293,9 +293,8 @@ public class EquipUtils
       // With an empty listValue (parts other than 1 to 3), Range(0, 0) returns 0, so nothing is
       // added.
       int index = UnityEngine.Random.Range(0, listValue.Count);
-      // A roll of index 0 adds nothing and keeps that entry, so an item can end with fewer stats
-      // than count. The first entry of each random list is never picked.
-      if (index != 0) {
+      // Any entry of the random list can be picked while entries remain.
+      if (listValue.Count > 0) {
         plistValue.Add(listValue[index]);
         // Removing the picked entry stops one roll list from giving the same stat twice.
         listValue.RemoveAt(index);
