@@ -120,7 +120,7 @@ public class FormulaPlane : MonoBehaviour
             }
         });
 
-        ShowPage(page);
+        UpdateData();
 
         canDoToggle.onValueChanged.AddListener(delegate (bool value)
         {
@@ -226,8 +226,8 @@ public class FormulaPlane : MonoBehaviour
             {
                 value.UpdateData(Singleton<PlayerManager>.Instance.skillCardController.skillList);
             }
-            UpdateType();
         }
+        UpdateType();
     }
 
     public class FormulaPlaneEvent : UnityEvent<SkillFormula>
