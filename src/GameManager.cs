@@ -267,7 +267,7 @@ public class GameManager
 				PlayerPrefs.DeleteKey(id);
 			}
 		});
-		// Writes all five slots. ReadEquip restores only slots 1 to 3.
+		// Writes all five slots. ReadEquip restores all five.
 		pm.onDressEquip.AddListener(delegate(Equip equip)
 		{
 			PlayerPrefs.SetString("PlayerEquip_1", (pm.equipController.parts1 != null) ? pm.equipController.parts1.id : "");
@@ -536,6 +536,8 @@ public class GameManager
 		string equipId1 = PlayerPrefs.GetString("PlayerEquip_1");
 		string equipId2 = PlayerPrefs.GetString("PlayerEquip_2");
 		string equipId3 = PlayerPrefs.GetString("PlayerEquip_3");
+		string equipId4 = PlayerPrefs.GetString("PlayerEquip_4");
+		string equipId5 = PlayerPrefs.GetString("PlayerEquip_5");
 		if ((PlayerPrefs.HasKey("EquipIndex")))
 		{
 			foreach (string key in PlayerPrefs.GetString("EquipIndex").Split(new char[]
@@ -553,8 +555,8 @@ public class GameManager
 					else
 					{
 						Equip equip = EquipUtils.MakeEquip(equipCode);
-						// Only slots 1 to 3 are marked as worn. Slots 4 and 5 are never restored.
-						if ((equip.id == equipId1) || (equip.id == equipId2) || (equip.id == equipId3))
+						// Equipment in any of the five slots is marked as worn.
+						if ((equip.id == equipId1) || (equip.id == equipId2) || (equip.id == equipId3) || (equip.id == equipId4) || (equip.id == equipId5))
 						{
 							equip.isEquip = true;
 						}
@@ -599,6 +601,30 @@ public class GameManager
 			else
 			{
 				PlayerPrefs.DeleteKey("PlayerEquip_3");
+			}
+		}
+		if ((!string.IsNullOrEmpty(equipId4)))
+		{
+			Equip equip = pm.GetEquip(equipId4);
+			if ((equip != null))
+			{
+				pm.DressEquip(equip);
+			}
+			else
+			{
+				PlayerPrefs.DeleteKey("PlayerEquip_4");
+			}
+		}
+		if ((!string.IsNullOrEmpty(equipId5)))
+		{
+			Equip equip = pm.GetEquip(equipId5);
+			if ((equip != null))
+			{
+				pm.DressEquip(equip);
+			}
+			else
+			{
+				PlayerPrefs.DeleteKey("PlayerEquip_5");
 			}
 		}
 	}
