@@ -101,8 +101,8 @@ public class Hero
         get 
         {
             // Talent points come only from levels above 14: level 20 gives 6, and levels below 14
-            // give a negative count.
-            return level - 14;
+            // give none.
+            return Mathf.Max(0, level - 14);
         }
     }
     public void AddTalentCount(int value) 
