@@ -50,6 +50,7 @@ public class LightningChainEffect
         onHit.Invoke(body, curCount);
         if (lastBody)
         {
+            bodyList.Add(lastBody);
             onHit.Invoke(lastBody, curCount);
             lightning.endPoint = lastBody.effectPoint;
 
