@@ -26,6 +26,8 @@ public class LuckDraw : MonoBehaviour
 
     private int _endCount = 78;
 
+    private bool _colorReported;
+
     private bool _isStart;
 
     void Start()
@@ -119,12 +121,20 @@ public class LuckDraw : MonoBehaviour
             {
                 _speed = 0;
                 //获取到初始位置的图片颜色
-                eventColor(qdcolor);
+                if (!_colorReported)
+                {
+                    _colorReported = true;
+                    if (eventColor != null)
+                    {
+                        eventColor(qdcolor);
+                    }
+                }
             }
         }
         else
         {
             _endCount = 0;
+            _colorReported = false;
             _speed += _speedAdd;
             if (_speed >= _speedMax)
             {
