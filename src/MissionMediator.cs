@@ -40,6 +40,7 @@ public class MissionMediator : Mediator
 
     private void Update()
     {
+        LoopPet();
     }
 
     #region 战利品逻辑
@@ -107,8 +108,8 @@ public class MissionMediator : Mediator
     }
 
     /// <summary>
-    /// Handles the release of a pet drag. The three early returns leave the drag flags set, so the
-    /// next release is judged with the same selection.
+    /// Handles the release of a pet drag. The early returns for a drop back on the box or outside
+    /// any legal area re-enable scrolling and clear the drag flags.
     /// </summary>
     private void LoopPet()
     {
@@ -121,10 +122,24 @@ public class MissionMediator : Mediator
             if (!downBoxPet && !downBattlePet) return;
             
             //如果宠物箱里的宠物 鼠标松开时 鼠标点在宠物图片上
-            if (downBoxPet && putPetPanelEnter) return;
+            if (downBoxPet && putPetPanelEnter)
+            {
+                um.battlePetPanel.scrollRect.horizontal = true;
+                downBoxPet = false;
+                downBattlePet = false;
+                currentPetImage = null;
+                return;
+            }
             
             //如果没有停放在合法区域 就什么都不做
-            if (!putPetPanelEnter && !putPetBattleEnter) return;
+            if (!putPetPanelEnter && !putPetBattleEnter)
+            {
+                um.battlePetPanel.scrollRect.horizontal = true;
+                downBoxPet = false;
+                downBattlePet = false;
+                currentPetImage = null;
+                return;
+            }
             
             //打开水平滑动
             um.battlePetPanel.scrollRect.horizontal = true;
