@@ -137,8 +137,8 @@ public class Pet : Role {
                 // Surplus carries over through recursion, so one large gain can raise several
                 // levels until the cap applies.
                 this.level++;
-                exp = 0;
-                AddExp(temp);
+                exp = temp;
+                AddExp(0);
             }
         }
     }
