@@ -11,6 +11,8 @@ public class PetListBox : MonoBehaviour
     public Transform content;   //宠物列表容器
     public ScrollRect scrollRect;   //滑动框
     private int m_showStar; //显示的星级(0全显示)
+    private UnityAction<Pet[]> m_onAddPet;
+    private UnityAction<Pet[]> m_onRemovePet;
 
 
     public bool SetVertical
@@ -65,23 +67,37 @@ public class PetListBox : MonoBehaviour
     /// </summary>
     public void SynchroPlayer()
     {
-        Singleton<PlayerManager>.Instance.onAddPet.AddListener(delegate (Pet[] value)
+        m_onAddPet = delegate (Pet[] value)
         {
             foreach (var value2 in value)
             {
                 AddPet(value2);
             }
-        });
-        Singleton<PlayerManager>.Instance.onRemovePet.AddListener(delegate (Pet[] value)
+        };
+        Singleton<PlayerManager>.Instance.onAddPet.AddListener(m_onAddPet);
+        m_onRemovePet = delegate (Pet[] value)
         {
             foreach (var pet in value)
             {
                 RemovePet(pet);
             }
-        });
+        };
+        Singleton<PlayerManager>.Instance.onRemovePet.AddListener(m_onRemovePet);
         foreach (var value in Singleton<PlayerManager>.Instance.petList)
         {
             AddPet(value);
+        }
+    }
+
+    private void OnDestroy()
+    {
+        if (m_onAddPet != null)
+        {
+            Singleton<PlayerManager>.Instance.onAddPet.RemoveListener(m_onAddPet);
+        }
+        if (m_onRemovePet != null)
+        {
+            Singleton<PlayerManager>.Instance.onRemovePet.RemoveListener(m_onRemovePet);
         }
     }
 
