@@ -64,10 +64,11 @@ public class PetShowImage : PetImage
         {
             base.petModel = value;
             image.gameObject.SetActive(value != null);
-            foreach (Transform t in starBox.transform)
-            {
-                Destroy(t.gameObject);
-            }
+            if (starBox != null)
+                foreach (Transform t in starBox.transform)
+                {
+                    Destroy(t.gameObject);
+                }
             if (value != null)
             {
                 // UpdateLevel returns early when no Pet is bound, so an image that only has a
