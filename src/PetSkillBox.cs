@@ -26,7 +26,7 @@ public class PetSkillBox : MonoBehaviour
                 if (i == 0)
                 {
                     s.levelOriginal = d.level;
-                    skillText.text = s.name + "    <color=#FF0000>(" + d.order + "级解锁技能)</color>";
+                    skillText.text = s.name + "    <color=#FF0000>(" + d.limit + "级解锁技能)</color>";
                     bgImage.color = Color.gray;
                     break;
                 }
