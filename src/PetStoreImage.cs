@@ -30,7 +30,7 @@ public class PetStoreImage : PetImage
                 }
             }
             // The price shown depends only on the grade.
-            goldText.text = PetManager.GetPetGold(petModel.grade).ToString();
+            goldText.text = value != null ? PetManager.GetPetGold(value.grade).ToString() : string.Empty;
         }
     }
 }
