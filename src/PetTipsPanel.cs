@@ -147,18 +147,19 @@ public class PetTipsPanel : BasePanel
                 continue;
             }
             skillboxs[i].gameObject.SetActive(true);
-            skillboxs[i].SetSkill(model.skillList[i] , model);
+            skillboxs[i].SetSkill(model.uniqueSkillList[i] , model);
         }
         //固有技能
-        for (int i = 0; i < model.skillList.Count; i++)
+        int offset = model.uniqueSkillList.Count;
+        for (int i = offset; i < skillboxs.Length; i++)
         {
-            if (i > model.skillList.Count - 1)
+            if (i - offset > model.skillList.Count - 1)
             {
                 skillboxs[i].gameObject.SetActive(false);
                 continue;
             }
             skillboxs[i].gameObject.SetActive(true);
-            skillboxs[i].SetSkill(model.skillList[i] , model);
+            skillboxs[i].SetSkill(model.skillList[i - offset] , model);
         }
     }
 
