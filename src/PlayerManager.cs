@@ -863,6 +863,7 @@ public class PlayerManager : Singleton<PlayerManager>
 				petBattlePosition[pet.battlePosition] = null;
 			}
 		}
+		UpdateBattlePet();
 		onRemovePet.Invoke(pets);
 	}
 	public void PetAddExp(BigInteger value) {
@@ -930,9 +931,9 @@ public class PlayerManager : Singleton<PlayerManager>
 				temp.Add(value);
 			}
 		}
-		// The new pet is picked from the full grade list, not from the unlocked subset collected
-		// in temp. An empty list throws here.
-		var newPet = RoleFactory.GetPet(list[UnityEngine.Random.Range(0, list.Count)], 1);
+		// The new pet is picked from the unlocked subset collected in temp. An empty list throws
+		// here.
+		var newPet = RoleFactory.GetPet(temp[UnityEngine.Random.Range(0, temp.Count)], 1);
 		Pet[] newPets = new Pet[1];
 		newPets[0] = newPet;
 		onSynthesisPet.Invoke(newPets);
@@ -1220,7 +1221,7 @@ public class PlayerManager : Singleton<PlayerManager>
 	/// </summary>
 	public void ClearEquip() {
 		// Lists are replaced before the worn items are removed, so RemoveEquip finds nothing in
-		// the lists and only unloads slots 1 to 3.
+		// the lists and only unloads slots 1 to 5.
 		parts1List = new List<Equip>();
 		parts2List = new List<Equip>();
 		parts3List = new List<Equip>();
@@ -1229,6 +1230,8 @@ public class PlayerManager : Singleton<PlayerManager>
 		RemoveEquip(equipController.parts1);
 		RemoveEquip(equipController.parts2);
 		RemoveEquip(equipController.parts3);
+		RemoveEquip(equipController.parts4);
+		RemoveEquip(equipController.parts5);
 		onClearEquip.Invoke();
 	}
 
@@ -1272,7 +1275,7 @@ public class PlayerManager : Singleton<PlayerManager>
 
 	//制作装备
 	public Equip MakeEquipHandle(int grade, int parts) {
-		// When materials or gold are insufficient, nothing is deducted but an item is still made.
+		// When materials or gold are insufficient, nothing is deducted and no item is made.
 		if (HasEquipStuff(grade, parts)) {
 			var data = EquipUtils.GetEquipNeedStuff(grade, parts);
 			stuffEquip1 -= data.stuff1;
@@ -1280,8 +1283,9 @@ public class PlayerManager : Singleton<PlayerManager>
 			stuffEquip3 -= data.stuff3;
 			stuffEquip4 -= data.stuff4;
 			SubGold(data.gold);
+			return MakeEquip(grade, parts);
 		}
-		return MakeEquip(grade, parts);
+		return null;
 	}
 	public Equip MakeEquip(int grade, int parts) {
 		//获得装备初始配置
