@@ -105,8 +105,8 @@ public class PlayerModel : BaseRoleModel {
     /// 升级需要的经验
     /// </summary>
     public override BigInteger GetNeedExp(int value) {
-        // Adds 100 per current level, so need rises with the curve and linearly.
-        return BigIntegerUtils.Exponential(value, Constant.playerBaseExp, Constant.playerGrowthExp) + ( level * 100 );
+        // Adds 100 per requested level, so need rises with the curve and linearly.
+        return BigIntegerUtils.Exponential(value, Constant.playerBaseExp, Constant.playerGrowthExp) + ( value * 100 );
     }
 
     /// <summary>
