@@ -101,14 +101,12 @@ public class PostwarMediator : Mediator
         {
             //升满级后不操作
             if (skill1.isLevelMax) return;
+            if (type == "pool" && !pm.SubGold(skill.gold)) return;
             skill1.AddExp(skill.provideExp);
             um.skillSpoilsPanel.LevelupSkill();
             if (type == "pool")
             {
-                if (pm.SubGold(skill.gold))
-                {
-                    pm.RemovePoolSkill(skill);
-                }
+                pm.RemovePoolSkill(skill);
             }
             else
             {
@@ -118,14 +116,12 @@ public class PostwarMediator : Mediator
 
         um.skillSpoilsPanel.onReplace.AddListener((Skill skill, Skill skill1, string type) =>
         {
+            if (type == "pool" && !pm.SubGold(skill.gold)) return;
             pm.skillCardController.RemoveSkill(skill1);
            um.skillSpoilsPanel.ReplaceSkill(pm.skillCardController.AddSkill(skill));
             if (type == "pool")
             {
-                if (pm.SubGold(skill.gold))
-                {
-                    pm.RemovePoolSkill(skill);
-                }
+                pm.RemovePoolSkill(skill);
             }
             else
             {
@@ -135,13 +131,11 @@ public class PostwarMediator : Mediator
 
         um.skillSpoilsPanel.onUse.AddListener((Skill skill, Skill skill1, string type) =>
         {
+            if (type == "pool" && !pm.SubGold(skill.gold)) return;
             um.skillSpoilsPanel.UseSkill(pm.skillCardController.AddSkill(skill));
             if (type == "pool")
             {
-                if (pm.SubGold(skill.gold))
-                {
-                    pm.RemovePoolSkill(skill);
-                }
+                pm.RemovePoolSkill(skill);
             }
             else
             {
@@ -200,9 +194,8 @@ public class PostwarMediator : Mediator
 
         um.skillSpoilsPanel.onChange.AddListener(() =>
         {
-            // The reroll price is taken without checking the result, and the pool is redrawn
-            // either way.
-            pm.SubGold((int)pm.player.property.cardChangeGold.value);
+            // The reroll price is taken first, and the pool is redrawn only when it was paid.
+            if (!pm.SubGold((int)pm.player.property.cardChangeGold.value)) return;
             RefreshPoolSkills();
         });
     }
