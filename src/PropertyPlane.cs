@@ -74,8 +74,8 @@ public class PropertyPlane : MonoBehaviour
         str += "能量消耗减少: " + S(player.property.reducesMPConsume.value.P(100f)) + "\n";
         str += "金币额外获取: " + S(player.property.gainGold.value.P(100f)) + "\n";
         str += "防御: " + S(player.property.defense.value) + "\n";
-        str += "格挡率: " + S(player.property.blockValue.value.P(100f)) + "\n";
-        str += "格挡值: " + S(player.property.blockRate.value.P(100f)) + "\n";
+        str += "格挡率: " + S(player.property.blockRate.value.P(100f)) + "\n";
+        str += "格挡值: " + S(player.property.blockValue.value.P(100f)) + "\n";
         str += "物理抗性: " + S(player.property.physicalResistance.value.P(100f)) + "\n";
         str += "火焰抗性: " + S(player.property.fireResistance.value.P(100f)) + "\n";
         str += "冰霜抗性: " + S(player.property.iceResistance.value.P(100f)) + "\n";
