@@ -29,9 +29,9 @@ public class RayBullet : BaseBall
     protected override void FixedUpdate()
     {
         recttransform.localPosition = Vector3.MoveTowards(transform.GetComponent<RectTransform>().anchoredPosition, endPoint, speed * Time.deltaTime);
-        // Ends when within 1 unit of the player or of the end point. The player check compares a
-        // UI anchored position with a world position.
-        if (Vector3.Distance(transform.GetComponent<RectTransform>().anchoredPosition, Singleton<PlayerManager>.Instance.player.transform.position) <= 1 || Vector3.Distance(transform.GetComponent<RectTransform>().anchoredPosition, endPoint) <= 1)
+        // Ends when within 1 unit of the player or of the end point. The player check compares
+        // world positions.
+        if (Vector3.Distance(transform.position, Singleton<PlayerManager>.Instance.player.transform.position) <= 1 || Vector3.Distance(transform.GetComponent<RectTransform>().anchoredPosition, endPoint) <= 1)
         {
             Kill(0);
         }
