@@ -315,7 +315,7 @@ public class Role : GameProp, IExperience, ILimit
     {
         get
         {
-            var p = transform.TransformPoint(transform.position);
+            var p = transform.position;
             return transform.parent.InverseTransformPoint(p);
         }
     }
