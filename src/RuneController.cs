@@ -24,7 +24,7 @@ public class RuneController : BaseController
                     returnRune = parts1;
                     parts1 = null;
                 }
-                if (parts1 != e)
+                if (returnRune != e)
                 {
                     parts1 = e;
                     // The rune's role is set before Dress runs.
@@ -39,7 +39,7 @@ public class RuneController : BaseController
                     returnRune = parts2;
                     parts2 = null;
                 }
-                if (parts2 != e)
+                if (returnRune != e)
                 {
                     parts2 = e;
                     parts2.role = role;
@@ -53,7 +53,7 @@ public class RuneController : BaseController
                     returnRune = parts3;
                     parts3 = null;
                 }
-                if (parts3 != e)
+                if (returnRune != e)
                 {
                     parts3 = e;
                     parts3.role = role;
