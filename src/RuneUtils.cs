@@ -562,6 +562,8 @@ public class RuneUtils
         SetP("ballLifePet","宠物弹球次数",false);
         SetP("criticalChancePet","宠物暴击率",true);
         SetP("criticalDamagePet","宠物暴击伤害",true);
+        SetP("reducesCooldown","冷却缩减",true);
+        SetP("reducesMPConsume","魔法消耗减少",true);
 
         result += "\n";
         foreach (var v in r.skillPropertyDictionary)
@@ -587,7 +589,7 @@ public class RuneUtils
             if (r2 == null)
             {
                 if (r1.propertyDictionary.ContainsKey(s))
-                    result += SP(r1.propertyDictionary[s],0, s1);
+                    result += r ? SP(r1.propertyDictionary[s],0, s1) : S(r1.propertyDictionary[s],0, s1);
                 return result;
             }
             if (r)
@@ -667,6 +669,8 @@ public class RuneUtils
         result+=SS("ballLifePet","宠物弹球次数",false);
         result+=SS("criticalChancePet","宠物暴击率",true);
         result+=SS("criticalDamagePet","宠物暴击伤害",true);
+        result+=SS("reducesCooldown","冷却缩减",true);
+        result+=SS("reducesMPConsume","魔法消耗减少",true);
         result += "\n";
         return result;
     }
