@@ -251,12 +251,12 @@ public class Scene : MonoBehaviour
             {
                 SceneOver();
             }
-            // Only the last ball's sleeping state counts here. Every ball is cast to Ball, so any
-            // other BaseBall type throws.
-            var a = false;
+            // Finishes only when every ball is a sleeping Ball; any other BaseBall type keeps it waiting.
+            var a = true;
             foreach (BaseBall item in ballList)
             {
-                a = ((Ball)item).isSleeping;
+                var ball = item as Ball;
+                if (ball == null || !ball.isSleeping) a = false;
             }
 
             if (presetLife <= 0 & a)
