@@ -79,6 +79,8 @@ public class SceneController : MonoBehaviour
 
     public int currentMissionTime;
 
+    Coroutine m_MissionTimeCoroutine;
+
     public float monsterAddTime
     {
         get
@@ -228,7 +230,7 @@ public class SceneController : MonoBehaviour
     }
 
     /// <summary>
-    /// Kill count rises on both death and destroy, since both events route here.
+    /// Death and destroy both route here; the first one unhooks the other, so a monster counts once.
     /// </summary>
     protected virtual void OnMonsterDeadHandle(GameProp m)
     {
@@ -255,7 +257,7 @@ public class SceneController : MonoBehaviour
     {
         Monster m = g as Monster;
         m.onDead.RemoveListener(OnMonsterDeadHandle);
-        m.onDestroy.RemoveListener(OnMonsterKillHandle);
+        m.onDestroy.RemoveListener(OnMonsterDeadHandle);
         m.onHurtBody.RemoveListener(OnMonsterHurtHandle);
         m.onHurtBodyFinish.RemoveListener(OnMonsterHurtFinishHandle);
         monsterList.Remove(m);
@@ -344,13 +346,13 @@ public class SceneController : MonoBehaviour
     public void StartTime(int value)
     {
         currentMissionTime = value;
-        StartCoroutine(StartMissionTimeHandle());
+        m_MissionTimeCoroutine = StartCoroutine(StartMissionTimeHandle());
     }
 
     protected IEnumerator StartMissionTimeHandle()
     {
         // Decrements once a second and reports each new value to the scene.
-        while (currentMissionTime >= 0)
+        while (currentMissionTime > 0)
         {
             yield return new WaitForSeconds(1);
             currentMissionTime--;
@@ -364,7 +366,10 @@ public class SceneController : MonoBehaviour
 
     protected virtual void SceneCompleteHandle()
     {
-        StopCoroutine(StartMissionTimeHandle());
+        if (m_MissionTimeCoroutine != null)
+        {
+            StopCoroutine(m_MissionTimeCoroutine);
+        }
     }
 
     public virtual void AutoAddMonster()

@@ -54,9 +54,12 @@ public class BattleTests
         Assert.Equal("1", session.Saved("BattleGuide"));
 
         // The next start continues the battle, with no guide pausing it.
-        string battle = session.Run("click intoBtn", "wait 0.1", "show", "click battleUIPanel/exitBtn", "wait 2.5", "show");
+        string battle = session.Run("click intoBtn", "wait 0.1", "show", "click battleUIPanel/exitBtn", "wait 2.5", "show", "wait 20", "show");
         Assert.DoesNotContain("(paused)", battle);
         Assert.Contains("countdownText: 18", battle);
+        // The farm's countdown ends once, at 0.
+        Assert.Contains("countdownText: 0", battle);
+        Assert.DoesNotContain("countdownText: -", battle);
     }
 }
 

@@ -32,6 +32,11 @@ namespace UnityEngine
             }
         }
 
+        public void StopCoroutine(Coroutine routine)
+        {
+            routine.stack.Clear();
+        }
+
         /// <summary>Calls the method of that name on this script after time seconds of game time.</summary>
         public void Invoke(string methodName, float time)
         {
