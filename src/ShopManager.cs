@@ -226,7 +226,7 @@ public class ShopData
             var array = System.Text.RegularExpressions.Regex.Split(value, "&Shop&", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             foreach (string s in array)
             {
-                var strings = s.Split(':');
+                var strings = s.Split(new char[] { ':' }, 2);
                 var key = strings[0];
                 var v = strings[1];
                 switch (key)
@@ -241,8 +241,7 @@ public class ShopData
                         level = int.Parse(v);
                         break;
                     case "code":
-                        // Equipment keeps its code whole. A code that itself contains ':' is cut
-                        // off at the first colon.
+                        // Equipment keeps its code whole, including any ':' it contains.
                         text = v;
                         break;
                     case "gold":
