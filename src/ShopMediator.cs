@@ -32,10 +32,10 @@ public class ShopMediator : Mediator
 
                 if ("pet".Equals(data.type))
                 {
-                    // Only the id is read from the pet JSON, and the pet is added at the level of
-                    // the newly created model.
-                    var petModel = PetManager.CreatePetModel(JsonUtility.FromJson<PetVO>(data.code).id);
-                    Singleton<PlayerManager>.Instance.AddPet(petModel.id, petModel.level);
+                    // The pet is created from the id in the pet JSON and added at the level stored there.
+                    var petVO = JsonUtility.FromJson<PetVO>(data.code);
+                    var petModel = PetManager.CreatePetModel(petVO.id);
+                    Singleton<PlayerManager>.Instance.AddPet(petModel.id, petVO.level);
                 }
 
                 if ("skill".Equals(data.type))

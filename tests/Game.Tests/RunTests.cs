@@ -103,10 +103,14 @@ public class RunTests
 
         // Gold equal to the price buys the pet.
         var pets = AtMap("PetShop");
-        pets.Run("click intoBtn", "click petShopBtn(Clone)");
+        pets.Run("click intoBtn", "key T", "click petShopBtn(Clone)");
         pets.Save(("Gold", System.Text.RegularExpressions.Regex.Match(pets.Saved("ShopItemCode"), "gold\\W+(\\d+)").Groups[1].Value));
+        string level = System.Text.RegularExpressions.Regex.Match(pets.Saved("ShopItemCode"), "level\\W{5}(\\d+)").Groups[1].Value;
         pets.Run("click intoBtn", "click buyBtn", "click shopPlane/enterBtn", "click shopPanel/exitBtn");
         Assert.Equal(1, Count(pets.Saved("PetIndex")));
+        // The pet comes at the level in the offer's code, the hero's when the shop opened.
+        Assert.NotEqual("1", level);
+        Assert.Contains("\"level\":" + level + ",", pets.Saved(pets.Saved("PetIndex").Trim(',')));
         Assert.Equal("0", pets.Saved("Gold"));
         Assert.Equal("2", pets.Saved("MissionLevel"));
     }
