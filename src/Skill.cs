@@ -793,7 +793,7 @@ public class Skill_P275_4 : Skill
         // starts clean.
         pet.ClearBuff();
         pet.mainBody.invincibility = false;
-        pet.mainBody.SetHP(role.mainBody.hpMax);
+        pet.mainBody.SetHP(pet.mainBody.hpMax);
         CreateEffect(Effect.Revive, pet.mainBody.effectPoint);
     }
 }
