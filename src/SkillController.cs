@@ -427,7 +427,7 @@ public class SkillController
                 if (role)
                 {
                     role.model.SetSkillExtra(id, value);
-                    GetSkill(id).UpdateLevel();
+                    skill.UpdateLevel();
                 }
                 if (skill.levelExtra < 0)
                 {
@@ -505,6 +505,7 @@ public class SkillController
                 skill.exp = BigInteger.Parse(vo2.exp);
                 skill.isLock = vo2.isLock;
             }
+            onUpdate.Invoke(Code);
         }
     }
 }
