@@ -109,11 +109,22 @@ public class SkillSpoilsBox : MonoBehaviour
         }
     }
 
+    private UnityAction<string> m_onUpdateCardSkill;
+
     private void Start()
     {
-        Singleton<PlayerManager>.Instance.onUpdateCardSkill.AddListener((string v) => {
+        m_onUpdateCardSkill = (string v) => {
             UpdateSkill();
-        });
+        };
+        Singleton<PlayerManager>.Instance.onUpdateCardSkill.AddListener(m_onUpdateCardSkill);
+    }
+
+    private void OnDestroy()
+    {
+        if (m_onUpdateCardSkill != null)
+        {
+            Singleton<PlayerManager>.Instance.onUpdateCardSkill.RemoveListener(m_onUpdateCardSkill);
+        }
     }
 
     public void ClearSelect()
