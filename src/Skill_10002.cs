@@ -70,9 +70,9 @@ public class Skill_10002 : BallProduceSkill
 			Vector3 v2 = new Vector3(shootPoint.x + (25 * i) - 50, shootPoint.y, shootPoint.z);
 			Ball ball = ProjectileFactory.CreateBall(effectBall, role, v2);
 			ball.AddForce(v, ForceMode2D.Force);
-			// The role attack is cast to int before scaling, so attack values outside the int
-			// range do not survive this cast.
-			ball.attack = BigIntegerUtils.Multiply((BigInteger)(int)role.property.attack.value, K(_K.AttackRate.ToString()).value);
+			// The role attack is converted to BigInteger before scaling, so large attack values
+			// keep their full range.
+			ball.attack = BigIntegerUtils.Multiply((BigInteger)role.property.attack.value, K(_K.AttackRate.ToString()).value);
 			// The extra 1 keeps the attack at one or more even when the rate rounds the product
 			// down to zero.
 			ball.attack += 1;
