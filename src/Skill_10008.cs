@@ -71,8 +71,8 @@ public class Skill_10008 : BallProduceSkill
 			Vector3 v2 = new Vector3(shootPoint.x + (25 * i) - 50, shootPoint.y, shootPoint.z);
 			Ball ball = ProjectileFactory.CreateBall(effectBall, role, v2);
 			ball.AddForce(v, ForceMode2D.Force);
-			// Casting attack to int limits it to the int range; the +1 keeps a damage floor of 1.
-			ball.attack = BigIntegerUtils.Multiply((BigInteger)(int)role.property.attack.value, K(_K.AttackRate.ToString()).value);
+			// Attack is converted to BigInteger without narrowing; the +1 keeps a damage floor of 1.
+			ball.attack = BigIntegerUtils.Multiply((BigInteger)role.property.attack.value, K(_K.AttackRate.ToString()).value);
 			ball.attack += 1;
 			ball.criticalChance += role.property.criticalChance.value;
 			ball.criticalDamage += role.property.criticalDamage.value;
