@@ -84,14 +84,14 @@ public class Skill_10009 : BallSkill
 	}
 
 	/// <summary>
-	/// Small balls are shown at 0.3 scale and take the role's attack cast to int, times the rate,
+	/// Small balls are shown at 0.3 scale and take the role's attack, times the rate,
 	/// plus 1.
 	/// </summary>
 	private Ball GetSmallBall(string type, Role role, Vector3 v)
 	{
 		Ball ball = ProjectileFactory.CreateBall(type, role, v);
 		ball.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
-		ball.attack = BigIntegerUtils.Multiply((BigInteger)(int)role.property.attack.value, this.K("SmallBallAttackAdd").value);
+		ball.attack = BigIntegerUtils.Multiply((BigInteger)role.property.attack.value, this.K("SmallBallAttackAdd").value);
 		ball.attack += 1;
 		// These keys are never set in PropertyHandle, so they add only their default value.
 		ball.criticalChance += this.K("SmallBallCriticalChanceAdd").value;
