@@ -37,7 +37,7 @@ public class Skill_20006 : BallSkill
 	{
 		K(K_BallHurtPR).baseValue = 1;
 		K("SufferAttack").baseValue = level * 0.2f;
-		K("Time").baseValue = 17770f + level * 0.2f;
+		K("Time").baseValue = level * 0.2f;
 	}
 
 	/// <summary>
