@@ -66,9 +66,9 @@ public class Skill_30003 : BallSkill
     {
         Ball ball = ProjectileFactory.CreateBall(type, role, v);
         ball.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
-        // Attack is cast to int before the BigInteger multiply, so any fraction is dropped. Attack
-        // values above int range cannot survive this cast.
-        ball.attack = ((System.Numerics.BigInteger)(int)role.property.attack.value).Multiply(K("SmallBallAttackAdd").value);
+        // Attack is converted to BigInteger before the multiply, so any fraction is dropped. Attack
+        // values above int range are kept by this conversion.
+        ball.attack = ((System.Numerics.BigInteger)role.property.attack.value).Multiply(K("SmallBallAttackAdd").value);
         // The +1 means a small ball deals at least 1 even when the multiplier rounds the attack
         // down to 0.
         ball.attack += 1;
