@@ -66,7 +66,7 @@ public class Skill_30010 : BallProduceSkill
             // Every stun uses the same id for this skill.
             buff.id = uniqueID + "_" + id;
             buff.SetStun();
-            buff.SetProperty("thunderResistance", K("ThunderResistance").value, false);
+            buff.SetProperty("thunderResistance", -K("ThunderResistance").value, false);
             body.role.buffController.AddBuff(buff);
             // This extra AttackRate damage lands only on a successful stun roll.
             Hurt(body, K("AttackRate").value);
