@@ -47,7 +47,7 @@ public class Skill_30011 : BallExtraSkill
     }
     private void OnLightningChainHit(Body body, int count)
     {
-        // Level 1 has Reduction -0.1, so jump 2 deals 1.1^2 = 1.21 times attack.
-        Hurt(body, Mathf.Pow(1 - K("Reduction").value, count));
+        // Level 1 has Reduction -0.1, so jump 2 deals 1.1^2 = 1.21 times the AttackRate damage.
+        Hurt(body, K("AttackRate").value * Mathf.Pow(1 - K("Reduction").value, count));
     }
 }
