@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -5,6 +6,8 @@ using UnityEngine;
 /// </summary>
 public class Skill_30013 : BallExtraSkill
 {
+    // Bodies whose buff controller already carries this skill's end listener.
+    private readonly HashSet<Body> listenedBodies = new HashSet<Body>();
     public static string Name { get { return "范围冰冻"; } }
     public override string valueTips { get { return "被球击中，有" + S(K(K_BallHitPR).value.P()) + "概率触发死亡Debuff，3秒内如果没有死亡，则怪物" + S(K("Radius").value) + "范围，完全冰冻" + S(K("TimeBuff").value) + "秒，减速" + S(K("MoveSpeedBuff").value.P()) + "，" + S(K("DurationTimeBuf").value) + "秒。冰冻期间增加" + S(K("SufferAttackBuff").value.P()) + "受到的伤害"; } }
     public override int grade { get { return 3; } }
@@ -30,7 +33,9 @@ public class Skill_30013 : BallExtraSkill
         buff1.effectObject = Effect.IceBuff1;
         body.buffController.AddBuff(buff1);
         // The listener fires for every buff that ends on this controller. The id check makes only
-        // the marker trigger the freeze.
+        // the marker trigger the freeze. Each body gets the listener only once.
+        if (!listenedBodies.Add(body))
+            return;
         body.buffController.onEnd.AddListener(value =>
         {
             if (value.id == uniqueID + "_" + id + "_1")
