@@ -64,9 +64,9 @@ public class Skill_30014 : BallSkill
     {
         Ball ball = ProjectileFactory.CreateBall(type, role, v);
         ball.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
-        // Attack is cast to int before the BigInteger multiply, so fractions are lost. The +1
+        // Attack is truncated to a whole BigInteger before the multiply, so fractions are lost. The +1
         // keeps the minimum at 1.
-        ball.attack = ((System.Numerics.BigInteger)(int)role.property.attack.value).Multiply(K("SmallBallAttackAdd").value);
+        ball.attack = ((System.Numerics.BigInteger)role.property.attack.value).Multiply(K("SmallBallAttackAdd").value);
         ball.attack += 1;
         // These keys are not set in PropertyHandle, so the small balls get whatever K returns for
         // them.
