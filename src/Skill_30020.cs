@@ -18,6 +18,7 @@ public class Skill_30020 : Skill
         K("BuffTime").baseValue = 3;
         K("ShootCount").baseValue = 6;
         K("BallLife").baseValue = 1;
+        K("AttackRate").baseValue = 0.4f;
     }
 
     protected override void OnSelfDodge(HurtData data)
@@ -36,7 +37,7 @@ public class Skill_30020 : Skill
     }
 
     /// <summary>
-    /// AttackRate, CriticalChanceAdd and CriticalDamageAdd are never set in PropertyHandle here, so
+    /// CriticalChanceAdd and CriticalDamageAdd are never set in PropertyHandle here, so
     /// they take whatever default K gives.
     /// </summary>
     private Ball GetSmallBall(string type, Role role, Vector3 v)
