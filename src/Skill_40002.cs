@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine;
 
@@ -13,6 +14,8 @@ public class Skill_40002 : BallExtraSkill
     public override int grade { get { return 4; } }
 
     public override int maxLevel { get { return 3; } }
+
+    private readonly HashSet<Body> listenedBodies = new HashSet<Body>();
 
     protected override void PropertyHandle()
     {
@@ -33,10 +36,14 @@ public class Skill_40002 : BallExtraSkill
         buff.effectObject = Effect.IceBuff1;
         body.buffController.AddBuff(buff);
 
-        // A listener is added to the body's controller on every hit and fires for every buff that
+        // A listener is added to the body's controller once per body and fires for every buff that
         // ends; the id check filters for the marker.
+        if (!listenedBodies.Add(body))
+            return;
         body.buffController.onEnd.AddListener((value) =>
         {
+            if (value.id != uniqueID + "_" + id + "_1")
+                return;
             GameObject effect = ObjectProp.Instantiate(Effect.FireBoom1, MonoSingleton<SceneManager>.Instance.effectBox);
             effect.transform.localPosition = value.ownRole.mainBody.effectPoint;
             effect.transform.localScale = new Vector3(K("Radius").value, K("Radius").value, K("Radius").value);
