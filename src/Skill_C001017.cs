@@ -30,11 +30,14 @@ public class Skill_C001017 : BallSkill
     protected override void OnHurtBody(HurtData data)
     {
         // The armour reduction rides on the knock-back buff, so it lasts as long, 5 s.
-        Buff repelBuff = new Buff(this, K("time").value);
-        repelBuff.id = uniqueID + "_" + id + "_repel";
-        repelBuff.SetRepel(2);
-        repelBuff.SetDefense(K("defense").value);
-        data.sufferBody.buffController.AddBuff(repelBuff);
+        if (K("pr").value.R())
+        {
+            Buff repelBuff = new Buff(this, K("time").value);
+            repelBuff.id = uniqueID + "_" + id + "_repel";
+            repelBuff.SetRepel(2);
+            repelBuff.SetDefense(K("defense").value);
+            data.sufferBody.buffController.AddBuff(repelBuff);
+        }
         // The stun uses a separate id and lasts 2 s.
         if (K("pr").value.R())
         {
