@@ -20,7 +20,7 @@ public class Skill_C005001 : BallSkill
         // level/10 is float division, so count_m grows by 0.1 per level but is truncated to int in
         // Init; 4 is used until level 10.
         K("count_m").baseValue = 4f + level / 10f;
-        K("attack").baseValue = level * 0.05f + 0.45f;
+        K("attack_m").baseValue = level * 0.05f + 0.45f;
         K("criticalChance_m").baseValue = 0f;
         K("criticalDamage_m").baseValue = 0f;
         K("life_m").baseValue = 1f;
