@@ -31,7 +31,7 @@ public class Skill_C007103 : Skill_C007003 {
         SE.boom.effectObject = Effect.EarthBoom;
 
         K("count_m").baseValue = 4f;
-        K("attack").baseValue = level * 0.05f + 0.45f;
+        K("attack_m").baseValue = level * 0.05f + 0.45f;
         K("criticalChance_m").baseValue = 0f;
         K("criticalDamage_m").baseValue = 0f;
         // Sets a life of 999 for the split balls.
