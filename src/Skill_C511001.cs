@@ -31,8 +31,7 @@ public class Skill_C511001 : ShootBallSkill , IActiveSkill
         K("lightningChainAttackRate").baseValue = 0;
         K("lightningChainLinksCount").baseValue = 0;
         K("lightningChainReduction").baseValue = 0;
-        // The chain is set up with these zeros, since the subclasses change the values only after
-        // this base call.
+        // The chain is set up with these zeros; the subclasses that raise them set it up again.
         SE.lightningChain.Init((int)K("lightningChainLinksCount").value, K("lightningChainReduction").value, K("lightningChainAttackRate").value);
         SE.lightningChain.effectObject = Effect.Lightning;
     }
@@ -76,6 +75,7 @@ public class Skill_C511101 : Skill_C511001
         base.PropertyHandle();
         K("ContinueTime").baseValue = 3 + level * 0.2f;
         K("Radius").baseValue = 10 + level; 
+        SE.circle.Init(K("Radius").value, K("ContinueTime").value, K("HitInterval").value, K("AttackRate").value);
     }
 }
 
@@ -100,6 +100,7 @@ public class Skill_C511201 : Skill_C511001
         K("lightningChainLinksCount").baseValue = 5;
         // Negative value is a 30% drop per chain bounce, shown as -30% in the tooltip.
         K("lightningChainReduction").baseValue = -0.3f;
+        SE.lightningChain.Init((int)K("lightningChainLinksCount").value, K("lightningChainReduction").value, K("lightningChainAttackRate").value);
     }
 }
 
@@ -127,6 +128,8 @@ public class Skill_C511301 : Skill_C511001
         K("lightningChainAttackRate").baseValue = 0.5f + level * 0.1f;
         K("lightningChainLinksCount").baseValue = 5;
         K("lightningChainReduction").baseValue = -0.3f;
+        SE.circle.Init(K("Radius").value, K("ContinueTime").value, K("HitInterval").value, K("AttackRate").value);
+        SE.lightningChain.Init((int)K("lightningChainLinksCount").value, K("lightningChainReduction").value, K("lightningChainAttackRate").value);
     }
 }
 
