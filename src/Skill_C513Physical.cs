@@ -85,8 +85,8 @@ public class Skill_C513101 : Skill_C513001
     }
 
     /// <summary>
-    /// base.PropertyHandle sets up the effects before this override changes the keys, so these new
-    /// values only affect the tooltip until PropertyHandle runs again.
+    /// base.PropertyHandle sets up the effects before this override changes the keys, so the ball
+    /// is set up again once the new values are in place.
     /// </summary>
     protected override void PropertyHandle()
     {
@@ -96,6 +96,7 @@ public class Skill_C513101 : Skill_C513001
         K(K_Cooldown).baseValue = 20 - level;
         K("criticalChance").baseValue = level * 0.02f;
         K("criticalDamage").baseValue = level * 0.2f;
+        SE.infiniteBall.Init(K("AttackRate").value, K("criticalChance").value, K("criticalDamage").value);
     }
 }
 
@@ -126,6 +127,8 @@ public class Skill_C513201 : Skill_C513001
         // Stun chance grows 20 points per level from 5%, so it passes 100% from level 5 on.
         K("stun").baseValue = level * 0.2f + 0.05f;
         K("pr").baseValue = level * 0.01f + 0.05f;
+        SE.repelBlast.Init(K("attackBlast").value, K("time").value, K("repel").value);
+        SE.repelBlast.SetStun(K("stun").value);
     }
 }
 
@@ -158,6 +161,9 @@ public class Skill_C513301 : Skill_C513001
         K("repel").baseValue = 2f;
         K("stun").baseValue = level * 0.2f + 0.05f;
         K("pr").baseValue = level * 0.01f + 0.05f;
+        SE.infiniteBall.Init(K("AttackRate").value, K("criticalChance").value, K("criticalDamage").value);
+        SE.repelBlast.Init(K("attackBlast").value, K("time").value, K("repel").value);
+        SE.repelBlast.SetStun(K("stun").value);
     }
 }
 
