@@ -52,7 +52,8 @@ public class Skill_C514001 : BallSkill, IActiveSkill
             // This Buff is built and given a burning setup but never added to a body, so the
             // burning effect comes from the SpreadBuff below.
             new Buff(this, K("BuffDurationTime").value) { id = uniqueID + "_" + id, effectObject = "Effect/Ball/Fire1/FireEffect2" }.SetBurning(AttackRate(K("BuffAttackRate").value), 0.5f);
-            bc.part.body.gameObject.AddComponent<SpreadBuff>().SetBuff(bc.part.body, K("BuffDurationTime").value, AttackRate(K("BuffAttackRate").value), this);
+            if (bc.part.body.gameObject.GetComponent<SpreadBuff>() == null)
+                bc.part.body.gameObject.AddComponent<SpreadBuff>().SetBuff(bc.part.body, K("BuffDurationTime").value, AttackRate(K("BuffAttackRate").value), this);
         });
     }
 
@@ -129,6 +130,10 @@ public class Skill_C514001 : BallSkill, IActiveSkill
                         // runs with this component's fields.
                         Destroy(this);
                         Spread(body);
+                    }
+                    else
+                    {
+                        Destroy(this);
                     }
                 }
 
