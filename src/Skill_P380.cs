@@ -70,7 +70,7 @@ public class Skill_P380_2 : HaloSkill
 		this.haloBuff = new Buff(this, this.delTime);
 		this.haloBuff.id = this.uniqueID + "_" + this.id;
 		this.haloBuff.SetProperty("attack", this.K("all_attack").value, true);
-		this.haloBuff.SetProperty("attack", this.K("fireAttack").value, true);
+		this.haloBuff.SetProperty("fireAttack", this.K("fire").value, true);
 		buffController.AddBuff(this.haloBuff);
 	}
 }
