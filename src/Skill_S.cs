@@ -20,9 +20,9 @@ public class Skill_S1000000 : Skill
     #region
     protected override void PropertyHandle()
     {
-        // This is a flat 0.05 with no level scaling. The tooltip shows it as 5 through Extension.P
+        // This is a 5 percent increase with no level scaling. The tooltip shows it as 5 through Extension.P
         // with a factor of 100.
-        SetRoleProperty("attack", 0.05f, false);
+        SetRoleProperty("attack", 0.05f, true);
     }
     #endregion
     //=================私有方法=====================
@@ -278,8 +278,9 @@ public class Skill_S1001006 : Skill
     }
     protected override void Loop()
     {
-        // The buff is added and removed on alternate ticks, so the speed bonus is active on
-        // roughly half the frames. The value is recomputed each time it is re-added.
+        // The buff is replaced on every tick, so the speed bonus stays active. The value is
+        // recomputed each time it is re-added.
+        role.buffController.RemoveBuff(id);
         if (!role.buffController.HasBuff(id))
         {
             var buff = new Buff(this, 1);
