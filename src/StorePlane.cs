@@ -33,6 +33,16 @@ public class StorePlane : BasePanel
     public LuckDrawBox box1;
     public Text soulText;
 
+    private UnityAction<string> soulStoneListener;
+
+    private void OnDestroy()
+    {
+        if (soulStoneListener != null)
+        {
+            Singleton<AccountManager>.Instance.onSoulStoneChange.RemoveListener(soulStoneListener);
+        }
+    }
+
     private void Start()
     {
         handbookExitBtn.onClick.AddListener((() =>
@@ -41,10 +51,11 @@ public class StorePlane : BasePanel
         }));
         // Keeps the balance text current while the panel exists; the event value is ignored and
         // the balance is read again.
-        Singleton<AccountManager>.Instance.onSoulStoneChange.AddListener((string v) =>
+        soulStoneListener = (string v) =>
         {
             soulText.text = Singleton<AccountManager>.Instance.soulStone.ToString();
-        });
+        };
+        Singleton<AccountManager>.Instance.onSoulStoneChange.AddListener(soulStoneListener);
         soulText.text = Singleton<AccountManager>.Instance.soulStone.ToString();
         // The picker's name is reused as the draw box id, so it must be set before any item can be
         // clicked.
