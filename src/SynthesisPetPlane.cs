@@ -55,7 +55,7 @@ public class SynthesisPetPlane : MonoBehaviour
         {
             // Auto select walks only the first selectMax list entries and stops at the cap, so it
             // can fill fewer slots.
-            for (int i = 0; i < selectMax; i++)
+            for (int i = 0; i < selectMax && i < petListBox.petShowList.Count; i++)
             {
                 if (petListBox.selectCount < selectMax && !petListBox.petShowList[i].select)
                 {
