@@ -79,18 +79,17 @@ public class UIManager : MonoSingleton<UIManager>
         mediatorList.Add((Mediator)this.gameObject.AddComponent<GuideMediator>());
         mediatorList.Add((Mediator)this.gameObject.AddComponent<PetBattleMediator>());
 
-        // The same list serves as both the registry and the pending set: each completed mediator
-        // is removed from it.
-        uiManager.mediators = (List<Mediator>)mediatorList;
+        // The registry keeps every mediator; a separate pending list tracks which are still
+        // initialising, and each completed mediator is removed from it.
+        uiManager.mediators = new List<Mediator>(mediatorList);
         foreach (Mediator mediator in this.mediators)
             mediator.onInitComplete.AddListener((UnityAction<Mediator>)(value =>
         {
-            // After all mediators complete the list is empty, so GetMediator returns null from
-            // then on.
-            this.mediators.Remove(value);
+            // Only the pending list shrinks; the registry stays intact for GetMediator.
+            mediatorList.Remove(value);
             // Mediators completing synchronously inside AddComponent would report before the
             // listener is attached and never be counted.
-            if (this.mediators.Count == 0)
+            if (mediatorList.Count == 0)
                 this.onInitComplete.Invoke();
         }
         ));
