@@ -84,13 +84,13 @@ public class Skill_20005 : BallSkill
 	}
 
 	/// <summary>
-	/// The attack cast to int bounds it to the int range; the +1 keeps a floor of 1.
+	/// The attack keeps its full range; the +1 keeps a floor of 1.
 	/// </summary>
 	private Ball GetSmallBall(string type, Role role, Vector3 v)
 	{
 		Ball ball = ProjectileFactory.CreateBall(type, role, v);
 		ball.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
-		ball.attack = BigIntegerUtils.Multiply((BigInteger)(int)role.property.attack.value, this.K("SmallBallAttackAdd").value);
+		ball.attack = BigIntegerUtils.Multiply((BigInteger)role.property.attack.value, this.K("SmallBallAttackAdd").value);
 		ball.attack += 1;
 		// The crit-add keys are never set here, so they add only their default value.
 		ball.criticalChance += this.K("SmallBallCriticalChanceAdd").value;

@@ -59,9 +59,9 @@ public class Skill_20011 : BallProduceSkill {
             // The sideways force is 1000 * i - 2000, which gives -2000 for the only ball when
             // BallCount is 1.
             b.AddForce(new Vector2(1000 * i - 2000, 0), ForceMode2D.Force);
-            // The attack is truncated to int before scaling, and adding 1 keeps the damage above
+            // The attack is truncated before scaling, and adding 1 keeps the damage above
             // zero when attack times rate rounds down.
-            b.attack = BigIntegerUtils.Multiply((BigInteger)(int)role.property.attack.value, K("AttackRate").value); b.attack = b.attack + 1;
+            b.attack = BigIntegerUtils.Multiply((BigInteger)role.property.attack.value, K("AttackRate").value); b.attack = b.attack + 1;
             b.criticalChance += role.property.criticalChance.value;
             b.criticalDamage += role.property.criticalDamage.value;
 

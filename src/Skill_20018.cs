@@ -57,9 +57,9 @@ public class Skill_20018 : BallProduceSkill {
             // The forces are -2000, -1000 and 0, so all three balls drift left or straight, never
             // right.
             b.AddForce(new Vector2(1000 * i - 2000, 0), ForceMode2D.Force);
-            // Truncating to int before scaling drops the fraction, and the +1 keeps the attack
+            // Truncating before scaling drops the fraction, and the +1 keeps the attack
             // above zero.
-            b.attack = BigIntegerUtils.Multiply((BigInteger)(int)role.property.attack.value, K("AttackRate").value); b.attack = b.attack + 1;
+            b.attack = BigIntegerUtils.Multiply((BigInteger)role.property.attack.value, K("AttackRate").value); b.attack = b.attack + 1;
             b.criticalChance += role.property.criticalChance.value;
             b.criticalDamage += role.property.criticalDamage.value;
 

@@ -45,8 +45,8 @@ public class Skill_30009 : BallProduceSkill
             // With 3 balls, i = 0, 1, 2 gives forces of -2000, -1000 and 0, so the balls fan out
             // to the left.
             ball.AddForce(new Vector2(1000 * i - 2000, 0), ForceMode2D.Force);
-            // Attack is truncated to int before scaling, and the +1 below keeps the minimum at 1.
-            ball.attack = ((System.Numerics.BigInteger)(int)role.property.attack.value).Multiply(K("AttackRate").value);
+            // Attack is truncated before scaling, and the +1 below keeps the minimum at 1.
+            ball.attack = ((System.Numerics.BigInteger)role.property.attack.value).Multiply(K("AttackRate").value);
             ball.attack += 1;
             ball.criticalChance += role.property.criticalChance.value;
             ball.criticalDamage += role.property.criticalDamage.value;

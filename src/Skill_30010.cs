@@ -43,8 +43,8 @@ public class Skill_30010 : BallProduceSkill
             Vector3 vector3 = new Vector3(m_V3.x + 25 * i - 50f, m_V3.y, m_V3.z);
             Ball ball = ProjectileFactory.CreateBall(effectBall, this.role, vector3);
             ball.AddForce(new Vector2(1000 * i - 2000, 0), ForceMode2D.Force);
-            // The int cast drops any fraction of attack, and the +1 guarantees at least 1 damage.
-            ball.attack = ((System.Numerics.BigInteger)(int)role.property.attack.value).Multiply(K("AttackRate").value);
+            // The cast drops any fraction of attack, and the +1 guarantees at least 1 damage.
+            ball.attack = ((System.Numerics.BigInteger)role.property.attack.value).Multiply(K("AttackRate").value);
             ball.attack += 1;
             ball.criticalChance += role.property.criticalChance.value;
             ball.criticalDamage += role.property.criticalDamage.value;

@@ -49,8 +49,8 @@ public class Skill_30018 : BallProduceSkill
             Vector3 ballv3 = new Vector3(ballv.x + 25 * i - 50, ballv.y, ballv.z);
             Ball ball = ProjectileFactory.CreateBall(effectBall, role, ballv3);
             ball.AddForce(new Vector2(1000 * i - 2000, 0), ForceMode2D.Force);
-            // Attack is truncated to int before scaling, so fractional attack is dropped.
-            ball.attack = BigIntegerUtils.Multiply((System.Numerics.BigInteger)(int)role.property.attack.value, K("AttackRate").value);
+            // Attack is truncated before scaling, so fractional attack is dropped.
+            ball.attack = BigIntegerUtils.Multiply((System.Numerics.BigInteger)role.property.attack.value, K("AttackRate").value);
             // The +1 keeps ball damage above zero even when the rate rounds it down.
             ball.attack += 1;
             ball.criticalChance += role.property.criticalChance.value;
