@@ -379,7 +379,8 @@ public class Role : GameProp, IExperience, ILimit
             BigInteger n = exp - needExp;
             exp = 0;
             level++;
-            AddExp(n);
+            exp = n;
+            AddExp(0);
             LevelUp();
         }
     }
