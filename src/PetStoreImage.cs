@@ -14,10 +14,11 @@ public class PetStoreImage : PetImage
         {
             base.petModel = value;
             image.gameObject.SetActive(value != null);
-            foreach (Transform t in starBox.transform)
-            {
-                Destroy(t.gameObject);
-            }
+            if (starBox != null)
+                foreach (Transform t in starBox.transform)
+                {
+                    Destroy(t.gameObject);
+                }
             if (value != null)
             {
                 image.sprite = PetManager.GetPetHead(value.id);
