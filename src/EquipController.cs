@@ -122,13 +122,15 @@ public class EquipController : BaseController
         }
     }
     /// <summary>
-    /// Only slots 1 to 3 are unloaded here; no events fire.
+    /// All five slots are unloaded here; no events fire.
     /// </summary>
     public void ClearEquip()
     {
         UnloadEquip(1);
         UnloadEquip(2);
         UnloadEquip(3);
+        UnloadEquip(4);
+        UnloadEquip(5);
     }
 
     private void Update()
