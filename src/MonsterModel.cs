@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Xml;
+using System.Globalization;
 using DG.Tweening;
 using UnityEngine;
 
@@ -63,7 +64,7 @@ public class MonsterModel : BaseRoleModel {
         property.beAttackedCount.baseValue = 9999;
 
         if (propertyXml != null) {
-            life = float.Parse(this.propertyXml.Attributes["life"].Value) * MonoSingleton<MissionManager>.Instance.difficulty;
+            life = float.Parse(this.propertyXml.Attributes["life"].Value, CultureInfo.InvariantCulture) * MonoSingleton<MissionManager>.Instance.difficulty;
             this.progressCount = int.Parse(this.propertyXml.Attributes["progressCount"].Value);
         }
        
@@ -74,24 +75,24 @@ public class MonsterModel : BaseRoleModel {
         // The defense, attack and move blocks are optional; a missing block leaves those stats at
         // their preset values.
         if(defenseXml != null) {
-            property.defense.baseValue = float.Parse(defenseXml.Attributes["defense"].Value);
-            property.physicalResistance.baseValue = float.Parse(defenseXml.Attributes["physical"].Value);
-            property.iceResistance.baseValue = float.Parse(defenseXml.Attributes["ice"].Value);
-            property.fireResistance.baseValue = float.Parse(defenseXml.Attributes["fire"].Value);
-            property.thunderResistance.baseValue = float.Parse(defenseXml.Attributes["thunder"].Value);
-            property.dodge.baseValue = float.Parse(defenseXml.Attributes["dodge"].Value);
+            property.defense.baseValue = float.Parse(defenseXml.Attributes["defense"].Value, CultureInfo.InvariantCulture);
+            property.physicalResistance.baseValue = float.Parse(defenseXml.Attributes["physical"].Value, CultureInfo.InvariantCulture);
+            property.iceResistance.baseValue = float.Parse(defenseXml.Attributes["ice"].Value, CultureInfo.InvariantCulture);
+            property.fireResistance.baseValue = float.Parse(defenseXml.Attributes["fire"].Value, CultureInfo.InvariantCulture);
+            property.thunderResistance.baseValue = float.Parse(defenseXml.Attributes["thunder"].Value, CultureInfo.InvariantCulture);
+            property.dodge.baseValue = float.Parse(defenseXml.Attributes["dodge"].Value, CultureInfo.InvariantCulture);
         }
         if(attackXml != null) {
             // Only monsters with an attack node are allowed to shoot.
             canShoot = true;
-            property.attack.baseValue = float.Parse(attackXml.Attributes["attack"].Value);
-            property.criticalChance.baseValue = float.Parse(attackXml.Attributes["criticalChance"].Value);
-            property.criticalDamage.baseValue = float.Parse(attackXml.Attributes["criticalDamage"].Value);
-            property.attackSpeed.baseValue = float.Parse(attackXml.Attributes["speed"].Value);
-            property.physicalAttack.baseValue = float.Parse(attackXml.Attributes["physical"].Value);
-            property.fireAttack.baseValue = float.Parse(attackXml.Attributes["fire"].Value);
-            property.iceAttack.baseValue = float.Parse(attackXml.Attributes["ice"].Value);
-            property.thunderAttack.baseValue = float.Parse(attackXml.Attributes["thunder"].Value);
+            property.attack.baseValue = float.Parse(attackXml.Attributes["attack"].Value, CultureInfo.InvariantCulture);
+            property.criticalChance.baseValue = float.Parse(attackXml.Attributes["criticalChance"].Value, CultureInfo.InvariantCulture);
+            property.criticalDamage.baseValue = float.Parse(attackXml.Attributes["criticalDamage"].Value, CultureInfo.InvariantCulture);
+            property.attackSpeed.baseValue = float.Parse(attackXml.Attributes["speed"].Value, CultureInfo.InvariantCulture);
+            property.physicalAttack.baseValue = float.Parse(attackXml.Attributes["physical"].Value, CultureInfo.InvariantCulture);
+            property.fireAttack.baseValue = float.Parse(attackXml.Attributes["fire"].Value, CultureInfo.InvariantCulture);
+            property.iceAttack.baseValue = float.Parse(attackXml.Attributes["ice"].Value, CultureInfo.InvariantCulture);
+            property.thunderAttack.baseValue = float.Parse(attackXml.Attributes["thunder"].Value, CultureInfo.InvariantCulture);
             // Element codes 1 to 4 each set one slot of the hurt element to 1; any other code
             // leaves hurtElement unchanged.
             int temp = int.Parse(this.attackXml.Attributes["element"].Value);
@@ -111,16 +112,16 @@ public class MonsterModel : BaseRoleModel {
             }
         }
         if(moveXml != null) {
-            property.moveSpeed.baseValue = float.Parse(moveXml.Attributes["speed"].Value);
+            property.moveSpeed.baseValue = float.Parse(moveXml.Attributes["speed"].Value, CultureInfo.InvariantCulture);
             property.moveSpeed.invariable = int.Parse(moveXml.Attributes["invariable"].Value) == 1;
         }
         
         // transformXml and animeXml are read unguarded, so they must exist for every monster.
         transformData = new TransformData();
-        transformData.scale = float.Parse(transformXml.Attributes["scale"].Value);
+        transformData.scale = float.Parse(transformXml.Attributes["scale"].Value, CultureInfo.InvariantCulture);
 
         animeData = new AnimeData();
-        animeData.speed = float.Parse(animeXml.Attributes["speed"].Value);
+        animeData.speed = float.Parse(animeXml.Attributes["speed"].Value, CultureInfo.InvariantCulture);
         animeData.type = animeXml.Attributes["type"].Value;
 
         moveData = new MonsterMoveData();

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Numerics;
 using System.Xml;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -55,13 +56,13 @@ public class PetModel : BaseRoleModel {
         property.maxHP.growth = Constant.playerGrowthHP;
         property.maxHP.baseValue = Constant.playerBaseMaxHp;
         // The XML "maxHp" goes into the fixed part, on top of the base and growth values.
-        property.maxHP.fixedValue = float.Parse(propertyXml.Attributes["maxHp"].Value);
+        property.maxHP.fixedValue = float.Parse(propertyXml.Attributes["maxHp"].Value, CultureInfo.InvariantCulture);
 
-        property.cureHP.baseValue = float.Parse(this.propertyXml.Attributes["cureHP"].Value);
+        property.cureHP.baseValue = float.Parse(this.propertyXml.Attributes["cureHP"].Value, CultureInfo.InvariantCulture);
 
-        property.reviveTime.baseValue = float.Parse(this.propertyXml.Attributes["reviveTime"].Value);
+        property.reviveTime.baseValue = float.Parse(this.propertyXml.Attributes["reviveTime"].Value, CultureInfo.InvariantCulture);
 
-        property.beAttackedCount.baseValue = float.Parse(this.propertyXml.Attributes["beAttackedCount"].Value);
+        property.beAttackedCount.baseValue = float.Parse(this.propertyXml.Attributes["beAttackedCount"].Value, CultureInfo.InvariantCulture);
 
         // The pet shares the player's pet attack multiplier object itself, so changes on the
         // player apply straight to the pet.
@@ -100,20 +101,20 @@ public class PetModel : BaseRoleModel {
         }
 
         if (defenseXml != null) {
-            property.defense.baseValue = float.Parse(defenseXml.Attributes["defense"].Value);
-            property.physicalResistance.baseValue = float.Parse(defenseXml.Attributes["physical"].Value);
-            property.iceResistance.baseValue = float.Parse(defenseXml.Attributes["ice"].Value);
-            property.fireResistance.baseValue = float.Parse(defenseXml.Attributes["fire"].Value);
-            property.thunderResistance.baseValue = float.Parse(defenseXml.Attributes["thunder"].Value);
-            property.dodge.baseValue = float.Parse(defenseXml.Attributes["dodge"].Value);
+            property.defense.baseValue = float.Parse(defenseXml.Attributes["defense"].Value, CultureInfo.InvariantCulture);
+            property.physicalResistance.baseValue = float.Parse(defenseXml.Attributes["physical"].Value, CultureInfo.InvariantCulture);
+            property.iceResistance.baseValue = float.Parse(defenseXml.Attributes["ice"].Value, CultureInfo.InvariantCulture);
+            property.fireResistance.baseValue = float.Parse(defenseXml.Attributes["fire"].Value, CultureInfo.InvariantCulture);
+            property.thunderResistance.baseValue = float.Parse(defenseXml.Attributes["thunder"].Value, CultureInfo.InvariantCulture);
+            property.dodge.baseValue = float.Parse(defenseXml.Attributes["dodge"].Value, CultureInfo.InvariantCulture);
         }
         if (attackXml != null) {
             // BigInteger fixed attack: the XML value plus the constant pet base.
             property.attack.bigFixedValue = BigInteger.Parse(attackXml.Attributes["attack"].Value) + Constant.petBaseFixedAttack;
-            property.criticalChance.baseValue = float.Parse(attackXml.Attributes["criticalChance"].Value);
-            property.criticalDamage.baseValue = float.Parse(attackXml.Attributes["criticalDamage"].Value);
+            property.criticalChance.baseValue = float.Parse(attackXml.Attributes["criticalChance"].Value, CultureInfo.InvariantCulture);
+            property.criticalDamage.baseValue = float.Parse(attackXml.Attributes["criticalDamage"].Value, CultureInfo.InvariantCulture);
             canShoot = true;
-            property.attackSpeed.baseValue = float.Parse(attackXml.Attributes["speed"].Value);
+            property.attackSpeed.baseValue = float.Parse(attackXml.Attributes["speed"].Value, CultureInfo.InvariantCulture);
             // A non-zero ballLife means a ranged pet with that ball life; zero means melee with a
             // fixed 10 attack range.
             if (int.Parse(attackXml.Attributes["ballLife"].Value) != 0) {
@@ -125,12 +126,12 @@ public class PetModel : BaseRoleModel {
             }
         }
         if (moveXml != null) {
-            property.moveSpeed.baseValue = float.Parse(moveXml.Attributes["speed"].Value);
+            property.moveSpeed.baseValue = float.Parse(moveXml.Attributes["speed"].Value, CultureInfo.InvariantCulture);
         }
         transformData = new TransformData();
-        transformData.scale = float.Parse(transformXml.Attributes["scale"].Value);
+        transformData.scale = float.Parse(transformXml.Attributes["scale"].Value, CultureInfo.InvariantCulture);
         animeData = new AnimeData();
-        animeData.speed = float.Parse(animeXml.Attributes["speed"].Value);
+        animeData.speed = float.Parse(animeXml.Attributes["speed"].Value, CultureInfo.InvariantCulture);
     }
 
     /// <summary>

@@ -26,12 +26,12 @@ public class VectorUtils {
     public static Vector3 Parse3(string value)
     {
         var fs = value.Split(',');
-        return new Vector3(float.Parse(fs[0]), float.Parse(fs[1]), float.Parse(fs[2]));
+        return new Vector3(float.Parse(fs[0], CultureInfo.InvariantCulture), float.Parse(fs[1], CultureInfo.InvariantCulture), float.Parse(fs[2], CultureInfo.InvariantCulture));
     }
 
     public static string Parse3(Vector3 value)
     {
-        return string.Format("{0},{1},{2}", value.x, value.y, value.z);
+        return string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", value.x, value.y, value.z);
     }
 
 }
