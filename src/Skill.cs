@@ -1,852 +1,1299 @@
-using DG.Tweening;
-using System;
+using Assets.Scripts.Utils;
 using System.Collections.Generic;
 using UnityEngine;
+using System.Numerics;
+using System.Linq;
+using System.Reflection;
+using DG.Tweening;
+using UnityEngine.Serialization;
 using UnityEngine.Events;
-using UnityEngine.UI;
-public class Skill_P20000_3 : Skill
+using Vector2 = UnityEngine.Vector2;
+using Vector3 = UnityEngine.Vector3;
+
+/// <summary>
+/// 基础技能类
+/// </summary>
+public class Skill : IExperience
 {
-    public static string Name { get { return "变身电立场时间增加"; } }
-    protected override void PropertyHandle()
-    {
-        SetSkillProperty("P20000", "ContinueTime", level * 0.2f);
-    }
-    public override string valueTips => "变身电立场时间增加" + S(K("ContinueTime").value) + "秒";
-}
-public class Skill_P20002 : MeleeSkill
-{
-    protected string effectBall;
-    public static string Name { get { return "闪电球"; } }
-    public override string valueTips => "攻击有" + K(K_AttackWantPR).value.P().T() + "的概率放出一个闪电球，触碰到第一个敌人后变为一个闪电区域，" + SE.circle.tip + "，" + cooldownTip;
-    protected override void PropertyHandle()
-    {
-        thunder = 1;
-        effectBall = "Stage/Missile/Ball/Skill2002BallPreb";
-        K(K_Cooldown).baseValue = 5;
-        K(K_AttackWantPR).baseValue = 0.05f;
-        K("ContinueTime").baseValue = 3;
-        K("HitInterval").baseValue = 0.2f;
-        // The damage scale grows by 0.2 per level, so level 3 gives 0.6.
-        K("AttackRate").baseValue = level * 0.2f;
-        K("Radius").baseValue = 6;
+    #region 字段
+    public string url;  //图片链接
+    public string uniqueID;     //唯一id，每次触发用
+    public bool isOnly;
+    public bool isLock;
+    public int unlockLevel;     //解锁等级
+    public bool disposable;     //whether disposable? 是否一次性技能
+    public int index;
+    public Property property;     //属性
+    public MpController mpController;       //技能需要能量，用到该属性
+    public SkillController skillController;
+    private RectTransform m_skillRect;      //rect transform
+    public bool isActive = false;
+    /// <summary>
+    /// Setting this always strips this skill's buffs from the role first, so role must already be
+    /// assigned. Disabling also clears channelling, cooldown and the effector manager.
+    /// </summary>
+    public bool enabled {
+        get{
+            return _enabled;
+        }
+        set{
+            _enabled = value;
+            role.buffController.RemoveBuff(this);
+            if (!value) {
+                isChanneling = false;
+                isCooling = false;
+                cooling = 0;
+            }
 
-        // Init reads the K values at this point. Any change to Radius or ContinueTime made through
-        // SetSkillProperty by another skill only takes effect if it is applied before this line
-        // runs.
-        SE.circle.Init(K("Radius").value, K("ContinueTime").value, K("HitInterval").value, K("AttackRate").value);
-        SE.circle.effectObject = Effect.ThunderCircle1;
-
-    }
-
-    protected override void AttackHandle()
-    {
-        Use();
-    }
-
-    protected override void UseHandle()
-    {
-        // A new listener is attached to each newly created ball, so every ball carries exactly one
-        // handler.
-        Ball ball = ProjectileFactory.CreateBall(BallType.SKILL2002, role, MissionManager.GetShootPoint(role));
-
-        ball.onCollisionPart.AddListener((BallCollision bc) =>
-        {
-            // The circle is placed at the ball's position at the moment of the first collision.
-            // The ball is then killed, so later collisions cannot spawn more circles.
-            SE.circle.Use(bc.ball.transform.localPosition);
-            ball.Kill();
-        });
-    }
-}
-public class Skill_P20002_1 : Skill
-{
-    public static string Name { get { return "电持续"; } }
-    protected override void PropertyHandle()
-    {
-        SetSkillProperty("P20002","ContinueTime",level*0.17f);
-    }
-
-    public override string valueTips => "火焰吐息持续时间增加" + S(K("ContinueTime").value) + "秒";
-}
-public class Skill_P20002_2 : Skill
-{
-    public static string Name { get { return "电范围"; } }
-    protected override void PropertyHandle()
-    {
-        SetSkillProperty("P20002", "Radius", level * 0.17f);
-    }
-
-    public override string valueTips => "火焰吐息持续时间增加" + S(K("ContinueTime").value) + "秒";
-}
-public class Skill_P20002_3 : Skill
-{
-    public static string Name { get { return "电疗"; } }
-    protected override void PropertyHandle()
-    {
-        SetSkillProperty("P20002", "ContinueTime", level * 0.17f);
-    }
-
-    public override string valueTips => "火焰吐息持续时间增加" + S(K("ContinueTime").value) + "秒";
-}
-public class Skill_P20003 : Skill
-{
-    public static string Name { get { return "地震术"; } }
-    protected override void PropertyHandle()
-    {
-        autoUse = true;
-        K(K_Cooldown).baseValue = 5;
-        // The first argument is 0.2 per level plus 0.35, so level 2 gives 0.75.
-        SE.earthquake.Init(level * 0.2f + 0.35f, 0.2f, 4);
-
-        SE.earthquake.effectObject = "Effect/Skill/Soil/dizhengshu/7103";
-    }
-
-    protected override void UseHandle()
-    {
-        SE.earthquake.Use();
-    }
-    public override string valueTips => "随机对屏幕下方一块区域造成" + S(K("AttackRate").value.P()) + hurtElement.E + "伤害，冷却时间" + S(K(K_Cooldown).value);
-}
-public class Skill_P20004 : BallSkill
-{
-    public static string Name { get { return "天罚之雷"; } }
-    public override string valueTips => "攻击有" + K(K_BallShootPR).value.P() + "的概" +
-                                                    "率" + SE.shockingThunderclap.tip + "，" + cooldownTip;
-    protected override void PropertyHandle()
-    {
-        thunder = 1;
-        K(K_MonsterDeadPR).baseValue = 1;
-        K(K_BallShootPR).baseValue = 0.05f;
-        K(K_Cooldown).baseValue = 2;
-
-        // The argument is level plus 54, so level 3 gives 57.
-        SE.shockingThunderclap.Init(level * 1 + 54);
-        SE.shockingThunderclap.effectObject = "Effect/Skill/Thunder/jinglei/7104";
-    }
-
-    protected override void UseHandle()
-    {
-        Rect rect = MonoSingleton<SceneManager>.Instance.petTopRect.rect;
-        // Random.Range with float arguments accepts min and max in either order, so passing xMax
-        // before xMin still picks a point across the whole width of petTopRect.
-        SE.shockingThunderclap.Use(new Vector2(UnityEngine.Random.Range(rect.xMax, rect.xMin), MonoSingleton<SceneManager>.Instance.petTopRect.localPosition.y));
-    }
-
-    protected override void MonsterDead(HurtData data)
-    {
-        // The kill must come from this skill, be fatal, and hit a monster that is not already a
-        // corpse. Otherwise a corpse could be turned into a thunder corpse twice, or kills by
-        // other sources could trigger it.
-        if (data.source is Skill && (data.source as Skill) == this && data.dead && !(data.sufferBody.role as Monster).isCorpse)
-        {
-            CorpseManager.CreateCorpseThunder(data.sufferBody.role as Monster, SE.shockingThunderclap.attackPoint, new Vector2(500, 1000));
+            // Enabling re-runs UpdateLevel before OnEnable, so subclasses see stats applied for
+            // the current level.
+            if (_enabled) {
+                UpdateLevel();
+                OnEnable();
+            } else {
+                OnDisable();
+                role.buffController.RemoveBuff(this);
+                isChanneling = false;
+                SE.Destroy();
+            }
         }
     }
-}
-public class Skill_P20005 : Skill
-{
-    public static string Name { get { return "蝙蝠"; } }
-    protected override void PropertyHandle()
-    {
-        autoUse = true;
-        K(K_Cooldown).baseValue = 5;
+    private bool _enabled;
+    public float cooling = 0;
+    public int attributeLevel = 1;
 
-        // The third argument scales as 0.2 per level. It is handed to the buff together with the
-        // player who owns the skill.
-        SE.suckingHpBuff.Init(0.3f, 5, level * 0.2f, player);
-        SE.suckingHpBuff.effectObject = "Effect/Skill/Dark/Bat";
+    /// <summary>
+    /// Gold value scales with grade, e.g. grade 3 gives 6.
+    /// </summary>
+    public int gold
+    {
+        get { return grade * 2; }
     }
+    #region 伤害区
+    public int[] element = new int[1];
+    public string attribute="";
+    public virtual int physical { get; set; }
+    public virtual int fire { get; set; }
+    public virtual int ice { get; set; }
+    public virtual int thunder { get; set; }
+    public virtual int dark { get; set; }
+    public virtual int light { get; set; }
 
-    protected override void UseHandle()
+    /// <summary>
+    /// Builds a new HurtElement on every read from the six element values.
+    /// </summary>
+    public HurtElement hurtElement
     {
-        // The target is the ally with the highest current HP, as returned by MissionManager.
-        Body body = MissionManager.GetMaximumHpAlly().mainBody;
-        SE.suckingHpBuff.Use(body);
-    }
-    public override string valueTips => "对当前生命值最高的敌人放出一群蝙蝠，" + SE.suckingHpBuff.tip + "，" + cooldownTip;
-}
-public class Skill_P20006 : Skill
-{
-    public static string Name { get { return "瘟疫蔓延"; } }
+        get
+        {
+            return new HurtElement(physical, fire, ice, thunder, dark, light);
+        }
+    } 
 
-    protected override void PropertyHandle()
+    #endregion
+
+    public UnityEngine.RectTransform skillRect
     {
-        SE.flameCloak.Init(level * 0.2f, 10, 1);
-        SE.flameCloak.effectObject = "Effect/Skill/Smoke/Plague/Plague";
+        get
+        {
+            if (m_skillRect == null)
+            {
+                m_skillRect = MonoSingleton<SceneManager>.Instance.effectBox.GetComponent<RectTransform>();
+            }
+
+            return m_skillRect;
+        }
     }
 
     /// <summary>
-    /// The plague is started once when the fight begins instead of through Use, so it has no
-    /// cooldown.
+    /// 敌方角色列表
     /// </summary>
-    protected override void IntoFight()
+    public List<Body> bodyList
     {
-        SE.flameCloak.Use();
-    }
-    public override string valueTips => "放出瘟疫，" + SE.flameCloak.tip;
-}
-public class Skill_P20007 : Skill
-{
-    Vector2 wv;
-    Vector2 dv;
-    public static string Name { get { return "一闪"; } }
-    public override string valueTips => "随机移动" + SE.drawSword.tip + "，" + cooldownTip;
-    protected override void PropertyHandle()
-    {
-        autoUse = true;
-        K(K_MonsterDeadPR).baseValue = 1;
-        K(K_Cooldown).baseValue = 1;
-
-        SE.drawSword.Init(level * 0.5f + 1, 0.4f);
-    }
-    protected override void UseHandle()
-    {
-        Vector2 tp = (role as Pet).GetComponent<PetMoveController>().GetPoint();
-        // The midpoint is taken before the pet is moved. This must happen before anchoredPosition
-        // is overwritten, or both ends would be the target point. For example, a start of (0,0)
-        // and a target of (200,100) put the slash at (100,50).
-        dv = Vector2.Lerp(tp, role.rectTransform.anchoredPosition, 0.5f);
-        role.rectTransform.anchoredPosition = tp;
-        // The midpoint is in the parent's local space. It goes through world space so that it can
-        // be expressed in skillRect's local space, which is where drawSword.Use expects it.
-        wv = role.rectTransform.parent.TransformPoint(dv);
-        dv = skillRect.transform.InverseTransformPoint(wv);
-        SE.drawSword.Use(dv);
-    }
-}
-public class Skill_P409_1 : MeleeSkill
-{
-    public static string Name { get { return "撕咬"; } }
-    public override string valueTips => "攻击" + SE.defenseBuff.tip;
-
-    protected override void PropertyHandle()
-    {
-        ice = 1;
-        K(K_AttackHitPR).baseValue = 1;
-
-        // The defense change is negative and grows with level, -4 at level 1 and -6 at level 3,
-        // for a duration of 5.
-        SE.defenseBuff.Init(5, -level - 3);
-    }
-    protected override void AttackHit(HurtData data)
-    {
-        SE.defenseBuff.Use(data.sufferBody.role);
-    }
-}
-public class Skill_P409_2 : Skill
-{
-    public static string Name { get { return "野性皮肤"; } }
-    public override string valueTips => "当有敌人对你造成伤害时，" + SE.reflectAttack.tip +
-        "。被动：防御力提高" + K("defense").value.T();
-    public override int grade { get { return 2; } }
-
-    protected override void PropertyHandle()
-    {
-        ice = 1;
-        // The passive defense is added to the role as 5 per level, independent of the reflect
-        // value below.
-        SetRoleProperty("defense", level * 5);
-
-        K("attack").baseValue = level * 0.2f;
-        // The reflect strength is read here after its baseValue is set, at 0.2 per level.
-        SE.reflectAttack.Init(K("attack").value);
-    }
-
-    protected override void OnSelfInjured(HurtData data)
-    {
-        SE.reflectAttack.Use(data);
-    }
-}
-public class Skill_P409_3 : Skill
-{
-    public static string Name { get { return "狼怒"; } }
-    public override string valueTips => SE.attack.tip ?? "";
-
-    protected override void PropertyHandle()
-    {
-        // The arguments scale with level. At level 1 the second is 0.05 and the third is 0.25.
-        SE.attack.Init(0, level * 0.02f + 0.03f, level * 0.1f + 0.15f, 0, 0);
-        SE.attack.Use();
-    }
-}
-public class Skill_P409_4 : Skill
-{
-    public static string Name { get { return "狼嚎"; } }
-    public override string valueTips =>
-        "受到攻击时有" + K("Pr").value.P().T() + "的概率发出吼叫，" + SE.boom.tip +
-        "并使敌人" + 0.5f.P().T() + "攻击丢失，持续" + "5".T() + "秒";
-
-    protected override void PropertyHandle()
-    {
-        ice = 1;
-        K("Pr").baseValue = 0.05f;
-
-        SE.boom.Init(10, level * 0.2f, 0, 0);
-        SE.boom.effectObject = Effect.IceRadiation;
-        // Every body hit by the roar gets its own 5-second buff with a 50% miss chance, matching
-        // the fixed numbers in the tooltip.
-        SE.boom.onHitBodys = (List<Body> list) =>
+        // Returns null when no mission is running, so callers that iterate it need a mission in
+        // progress.
+        get
         {
-            foreach (Body sufferBody in list)
+            if (MonoSingleton<MissionManager>.Instance.currentMission != null)
             {
-                Buff buff = new Buff(this, 5);
-                buff.SetMiss(0.5f);
-                sufferBody.buffController.AddBuff(buff);
+                return MonoSingleton<MissionManager>.Instance.currentMission.bodyList;
             }
-        };
-    }
-
-    protected override void OnSelfInjured(HurtData data)
-    {
-        // R() rolls against the chance, which is 0.05 at the base value, on each injury.
-        if (K("Pr").value.R())
-        {
-            SE.boom.Use(role.mainBody.effectPoint);
-        }
-    }
-}
-public class Skill_P284_1 : BallSkill
-{
-    public static string Name { get { return "火焰吐息"; } }
-    public override string valueTips => SE.sprayFire.tip + "，" + cooldownTip;
-    public override int fire { get { return 1; } }
-    protected override void PropertyHandle()
-    {
-        fire = 1;
-        autoUse = true;
-        K(K_Cooldown).baseValue = 6;
-        K("ContinueTime").baseValue = 3;
-        K("HitInterval").baseValue = 0.2f;
-        K("AttackAdd").baseValue = level * 0.1f;
-        // Pr starts at 0, so ignition never fires until Skill_P284_2 raises it through
-        // SetSkillProperty.
-        K("Pr").baseValue = 0;
-        SE.fireBlast.Init(0, 3, level * 0.2f, 0.5f);
-        SE.sprayFire.Init(K("AttackAdd").value, K("ContinueTime").value, K("HitInterval").value);
-        SE.sprayFire.effectObject = Effect.SprayFire;
-        SE.sprayFire.onHitBody = delegate (Body body)
-        {
-            if (K("Pr").value.R())
-            {
-                SE.fireBlast.Use(body);
-            }
-        };
-    }
-
-    protected override void UseHandle()
-    {
-        SE.sprayFire.Use(role.mainBody);
-    }
-}
-public class Skill_P284_2 : Skill
-{
-    public static string Name { get { return "三昧真火"; } }
-    public override string valueTips => "火焰吐息有" + S(K("Pr").value.P().T()) + "的概率附加点燃";
-
-    protected override void PropertyHandle()
-    {
-        // This writes into P284_1's Pr at 0.05 per level plus 0.05, so level 2 gives a 15% ignite
-        // chance on each spray hit.
-        SetSkillProperty("P284_1", "Pr", level * 0.05f + 0.05f);
-    }
-}
-public class Skill_P284_3 : Skill
-{
-    public static string Name { get { return "烈焰"; } }
-    public override string valueTips => SE.attack.tip ?? "";
-
-    protected override void PropertyHandle()
-    {
-        SE.attack.Init(level * 0.2f, level * 0.2f + 0.03f, level * 0.25f + 0.25f, 0, 0);
-        // The elemental bonus grows from 0.2 by 0.05 per level, so level 2 gives 0.3.
-        SE.attack.Element(0, 0.2f + level * 0.05f, 0, 0);
-        SE.attack.Use();
-    }
-}
-public class Skill_P284_4 : Skill
-{
-    public static string Name { get { return "浴火重生"; } }
-    public override string valueTips => "每场战斗仅一次。当进入濒死状态时，" + SE.boom.tip + "并回复100%的生命值";
-
-    protected override void PropertyHandle()
-    {
-        fire = 1;
-        // A cooldown of 6000 seconds outlasts any battle, so the rebirth can fire only once per
-        // fight, as the tooltip promises.
-        K(K_Cooldown).baseValue = 6000;
-        K("Time").baseValue = 3;
-
-        SE.boom.Init(20, level * 2, 0, 0);
-        SE.boom.effectObject = Effect.FireBoom4;
-    }
-    protected override void OnSelfDying(HurtData data)
-    {
-        Use();
-    }
-
-    protected override void UseHandle()
-    {
-        // The role is held at 1 HP during the suspended window so the dying state does not finish
-        // before the buff ends.
-        role.mainBody.SetHP(1);
-
-        // K("Time") sets how long the role stays suspended and invincible before the revive and
-        // the explosion, 3 seconds at the base value.
-        Buff buff = new Buff(this, K("Time").value);
-        buff.SetSuspended();
-        role.buffController.AddBuff(buff);
-        role.mainBody.invincibility = true;
-        buff.onEnd.AddListener(() =>
-        {
-            // The buff controller is reset before invincibility is cleared and HP is refilled. Any
-            // debuff still active would otherwise carry into the revived state.
-            role.buffController.Reset();
-            role.mainBody.invincibility = false;
-            role.mainBody.SetHP(role.mainBody.hpMax);
-            SE.boom.Use(role.mainBody.effectPoint);
-        });
-    }
-}
-public class Skill_P405_1 : MeleeSkill
-{
-    public static string Name { get { return "电球"; } }
-    public override string valueTips =>
-        "攻击时有" + K(K_AttackWantPR).value.P().T() + "的概率将自己变成一个电球，" + SE.circle.tip + "，" + K("Pr").value.P().T() + "附加" + Buff.E(BuffEffectType.Palsy);
-    protected override void PropertyHandle()
-    {
-        thunder = 1;
-        K(K_AttackWantPR).baseValue = 0.5f;
-        K(K_Cooldown).baseValue = 12;
-        K("ContinueTime").baseValue = 2;
-        K("HitInterval").baseValue = 0.2f;
-        K("AttackAdd").baseValue = level * 0.1f;
-        K("Radius").baseValue = 12;
-        // The palsy chance is 0.1 per level plus 0.4. Level 6 reaches 1.0, and from there R()
-        // always succeeds.
-        K("Pr").baseValue = level * 0.1f + 0.4f;
-        SE.thunderBlast.Init(0, 2);
-        SE.circle.Init(K("Radius").value, K("ContinueTime").value, K("HitInterval").value, K("AttackAdd").value);
-        SE.circle.effectObject = Effect.ThunderCircle1;
-        SE.circle.onHitBody = delegate (Body body)
-        {
-            if (K("Pr").value.R())
-            {
-                SE.thunderBlast.Use(body);
-            }
-        };
-    }
-
-    protected override void Attack()
-    {
-        Use();
-    }
-
-    protected override void UseHandle()
-    {
-        SE.circle.Use(role.mainBody);
-    }
-}
-public class Skill_P405_2 : MeleeSkill
-{
-    public static string Name { get { return "电疗"; } }
-    public override string valueTips => "对有麻痹的敌人造成额外" + K("attack").value.P().T() + "的伤害，并恢复等同于伤害" + K("cure").value.P().T() + "的生命值";
-
-    protected override void PropertyHandle()
-    {
-        thunder = 1;
-        K("attack").baseValue = 0.5f;
-        K("cure").baseValue = 0.2f;
-    }
-    protected override void OnHurtBody(HurtData data)
-    {
-        // Extra damage and healing apply only while the target has at least one palsy effect.
-        if (Buff.GetBuffEffect(data.sufferBody.role, typeof(PalsyBuffEffect)).Count != 0)
-        {
-            // The attack grows by the fraction K("attack"), so a 0.5 value turns 100 damage into
-            // 150.
-            data.attack += data.attack.M(K("attack").value);
-            // The heal is re-initialised on every qualifying hit, so it always uses the current
-            // cure ratio.
-            SE.healingAttack.Init(K("cure").value);
-            SE.healingAttack.effectObject = Effect.Recovery4;
-            SE.healingAttack.Use(role.mainBody);
-        }
-    }
-}
-public class Skill_P405_3 : MeleeSkill
-{
-    public static string Name { get { return "电磁护盾"; } }
-    public override string valueTips => SE.defense.tip ?? "";
-    protected override void PropertyHandle()
-    {
-        SE.defense.Init(level * 0.1f + 0.2f, level * 5, 0, 0, 0);
-        SE.defense.Element(level * 2 + 3, 0, 0, 0, 0.4f);
-        SE.defense.Use();
-    }
-}
-public class Skill_P405_4 : MeleeSkill
-{
-    public static string Name { get { return "电磁屏障"; } }
-    public override string valueTips => "当生命值低于" + S(K("life").value.P()) + "时，用闪电将自己环绕，" + SE.injuryFree.tip + "，" + cooldownTip;
-    public override int grade { get { return 2; } }
-
-    protected override void PropertyHandle()
-    {
-        thunder = 1;
-        // The cooldown and threshold lists are indexed by level. Levels above the list length
-        // depend on how the list is looked up.
-        K(K_Cooldown).baseValueLevelList.Adds(30, 27, 24, 20);
-        K("life").baseValueLevelList.Adds(0.5f, 0.6f, 0.7f, 0.8f);
-        SE.injuryFree.Init(K("life").value, level + 10);
-        SE.injuryFree.effectObject = Effect.ThunderShield1;
-    }
-
-    protected override void OnSelfInjured(HurtData data)
-    {
-        // The shield is requested only while the HP ratio is below the threshold. Use still
-        // applies the cooldown, so repeated hits do not recast it.
-        if (role.mainBody.hpRatio < K("life").value)
-        {
-            Use();
+            return null;
         }
     }
 
-    protected override void UseHandle()
+    /// <summary>
+    /// 玩家列表
+    /// </summary>
+    protected List<Pet> petList
     {
-        SE.injuryFree.Use();
-    }
-}
-public class Skill_P395_1 : BallSkill
-{
-    public static string Name { get { return "大冰球"; } }
-    public override string valueTips => "撞到敌人时有" + K(K_BallHitPR).value.P().T() + "的概率爆炸" + SE.boom.tip + "，球结束时必定爆炸";
-
-    protected override void PropertyHandle()
-    {
-        ice = 1;
-        effectURL = "Stage/Missile/Ball/Skill3003BallPreb";
-        K(K_BallShootPR).baseValue = 1;
-        K(K_BallHitPR).baseValue = 0.2f;
-        K(K_BallDeadPR).baseValue = 1;
-        K("radius").baseValueLevelList.Adds(4, 5, 6, 7);
-        // The radius comes from the per-level list, and the damage is 0.15 per level plus 0.5.
-        SE.boom.Init(K("radius").value, 0.15f * level + 0.5f, 0, 0);
-        SE.boom.effectObject = Effect.IceBoom3;
-
+        get { return Singleton<PlayerManager>.Instance.petList; }
     }
 
-    protected override void BallHit(Body body, Ball ball)
-    {
-        // The explosion happens at the ball's position, not at the body it hit. BallDead always
-        // explodes because BallDeadPR is 1.
-        SE.boom.Use(ball.transform.localPosition);
-    }
-    protected override void BallDead(Ball ball)
-    {
-        SE.boom.Use(ball.transform.localPosition);
-    }
-}
-public class Skill_P395_2 : Skill
-{
-    public static string Name { get { return "冰冻"; } }
-    public override string valueTips => "所有攻击有" + K("Pr").value.P().T() + "的概率将其" + Buff.E(BuffEffectType.Froze) + "，持续" + K("time").value.T() + "秒";
+    public string iconId = "";
+    #endregion
 
-    protected override void PropertyHandle()
-    {
-        K("Pr").baseValueLevelList.Adds(0.1f, 0.15f, 0.2f, 0.25f);
-        // The freeze time is 1.7 plus 0.3 per level, so level 1 lasts 2 seconds.
-        K("time").baseValue = 1.7f + level * 0.3f;
-    }
-    protected override void OnHurtBody(HurtData data)
-    {
-        if (K("Pr").value.R())
-        {
-            Buff buff = new Buff(this, K("time").value);
-            buff.SetFrozen();
-            data.sufferBody.buffController.AddBuff(buff);
+    #region 方法
+    public class SkillEvent:UnityEvent { }
+    public SkillEvent onEnd { get; set; } = new SkillEvent();
+    public SkillEvent onNoMp { get; set; } = new SkillEvent();
+    public SkillEvent onCooling { get; set; } = new SkillEvent();
+    public SkillEvent onDestroy { get; set; } = new SkillEvent();
+
+    public bool isCooling;
+    public bool init = false;
+
+    public string cooldownTip {
+        get {
+            return "冷却：" + K(K_Cooldown).value.T();
         }
     }
-}
-public class Skill_P395_3 : BallSkill
-{
-    public static string Name { get { return "冰霜体质"; } }
-    public override string valueTips => SE.defense.tip ?? "";
 
-    protected override void PropertyHandle()
+    public string expendMpTip
     {
-        K("Pr").baseValue = 0.05f;
-        SE.defense.Init(0.2f, level * 5, 0, 0, 0);
-        SE.defense.Element(level * 2, 0, 0, 0.2f, 0);
-        SE.iceBlast.Init(0, 3, 0.5f);
-    }
-
-    protected override void OnSelfHurt(HurtData data)
-    {
-        if (K("Pr").value.R())
+        get
         {
-            SE.iceBlast.Use(data.attackRole.mainBody);
+            return "消耗：" + K(K_ExpendMp).value.T();
         }
     }
-}
-public class Skill_P395_4 : BallSkill
-{
-    public static string Name { get { return "冰霜精通"; } }
-    public override string valueTips => "对有冰霜效果的敌人造成伤害提高" + K("rate").value.P().T();
 
-    protected override void PropertyHandle()
+    /// <summary>
+    /// Base cooldown scaled by the property's reduction, e.g. 10 s with reducesCooldown 0.2 gives 8
+    /// s. A reduction of 1 gives zero.
+    /// </summary>
+    public float cooldown
     {
-        // The bonus scales at 0.5 per level, so level 2 doubles damage against targets with frost.
-        K("rate").baseValue = 0.5f * level;
-    }
-
-    protected override void OnHurtBody(HurtData data)
-    {
-        if (Buff.HasBuffEffect(data.sufferBody.role, typeof(FrostBuffEffect)))
+        get
         {
-            // M scales the attack by the rate, and the result is added on top of the original
-            // value.
-            data.attack += data.attack.M(K("rate").value);
+            return K(K_Cooldown).value * (1 - property.reducesCooldown.value);
         }
     }
-}
-public class Skill_P299_1 : MeleeSkill
-{
-    public static string Name { get { return "神经反射"; } }
-    public override string valueTips => "受到攻击时有" + K("Pr").value.P().T() + "的概率立刻对攻击者进行反击，造成" + K("attack").value.P().T() + hurtElement.E + "伤害";
 
-    protected override void PropertyHandle()
+    public float expendMp
     {
-        K("Pr").baseValueLevelList.Adds(0.3f, 0.35f, 0.4f);
-        K("attack").baseValue = 0.5f + level * 0.3f;
-        // Crit chance and crit damage start at 0 so that only Skill_P299_2 raises them for the
-        // counterattack.
-        K("criticalChance").baseValue = 0;
-        K("criticalDamage").baseValue = 0;
-    }
-    protected override void OnSelfHurt(HurtData data)
-    {
-        if (K("Pr").value.R())
+        get
         {
-            GameObject go = GameObject.Instantiate(Resources.Load(Effect.Hit2), MonoSingleton<SceneManager>.Instance.effectBox) as GameObject;
-            go.transform.localPosition = data.attackRole.mainBody.effectPoint;
-            go.transform.localScale = new Vector3(1, 1, 1);
-            Hurt(data.attackRole.mainBody, K("attack").value, K("criticalChance").value, K("criticalDamage").value);
+            return K(K_ExpendMp).value * (1 - property.reducesMPConsume.value);
         }
     }
-}
-public class Skill_P299_2 : Skill
-{
-    public static string Name { get { return "无情反击"; } }
-    public override string valueTips => "反击的暴击率提高" + K("criticalChance").value.P().T() + "，暴击率提高" + K("criticalDamage").value.P().T();
 
-    protected override void PropertyHandle()
+    /// <summary>
+    /// Does nothing while destroyed, locked or without a property. With an MpController it starts
+    /// the cooldown and deducts energy only when enough is available. Without one it fires with no
+    /// cooldown and no cost.
+    /// </summary>
+    public void Use()
     {
-        // These values write into P299_1, 0.1 per level plus 0.1 for crit chance and 0.5 per level
-        // for crit damage.
-        SetSkillProperty("P299_1", "criticalChance", level * 0.1f + 0.1f);
-        SetSkillProperty("P299_1", "criticalDamage", level * 0.5f);
-    }
-}
-public class Skill_P299_3 : HaloSkill
-{
-    public static string Name { get { return "激情肉搏"; } }
-    public override string valueTips => "所有友方暴击率提高" + K("criticalChance").value.P().T();
-
-    protected override void PropertyHandle()
-    {
-        K("criticalChance").baseValue = level * 0.01f + 0.04f;
-        // The halo type must be set before base.PropertyHandle, which runs the shared halo setup.
-        K(haloType).baseValue = 123;
-        base.PropertyHandle();
-    }
-
-    protected override void UpdateBuff(BuffController buffController)
-    {
-        // A new buff is built on each refresh with duration delTime, so the halo lapses if the
-        // refreshes stop.
-        haloBuff = new Buff(this, delTime);
-        haloBuff.SetProperty("criticalChance", K("criticalChance").value, true);
-        buffController.AddBuff(haloBuff);
-    }
-}
-public class Skill_P299_4 : Skill
-{
-    public static string Name { get { return "超强力量"; } }
-    public override string valueTips => SE.defense.tip ?? "";
-
-    protected override void PropertyHandle()
-    {
-        SE.attack.Init(level * 0.1f + 0.2f, level * 0.05f, level * 0.3f, level * 0.1f + 0.1f, 0);
-        SE.attack.Use();
-        SE.defense.Init(0.2f + level * 0.2f, 0, 0.5f, 0, 0);
-        SE.defense.Element(level * 2, 0.4f, 0.2f, 0.2f, 0.2f);
-        SE.defense.Use();
-    }
-}
-public class Skill_P275_1 : Skill
-{
-    public static string Name { get { return "宁静"; } }
-    public override string valueTips => "受到攻击有" + K("pr").value.P().T() + "的概率施放宁静，引导：每秒治疗所有友方" + K("cure").value.P().T() + "攻击力的生命值，持续" + K("time").value.T() + "秒";
-
-    protected override void PropertyHandle()
-    {
-        K(K_Cooldown).baseValueLevelList.Adds(20, 18, 16);
-        K("pr").baseValue = 0.2f;
-        K("time").baseValue = 5;
-        K("interval").baseValue = 1;
-        K("cure").baseValue = 0.8f + level * 0.2f;
-    }
-    protected override void OnSelfHurt(HurtData data)
-    {
-        if (K("pr").value.R())
+        if (isDestroy)
         {
-            Use();
+            return;
         }
-    }
-    protected override void UseHandle()
-    {
-        // The heal is channelled every "interval" seconds for "time" seconds, 5 ticks at the base
-        // values.
-        Channel(K("time").value, null, K("interval").value, ChannelHandle);
+        if (isLock ) {
+            return;
+        }
 
-        Buff buff = new Buff(this, K("time").value);
-        // The shield buff takes the skill's uniqueID as its id, so recasting it reuses that id.
-        buff.id = uniqueID;
-        buff.SetDefense(20);
-        buff.effectObject = Effect.NaturalShield1;
-        role.buffController.AddBuff(buff);
-    }
+        if (property == null) {
+            return;
+        }
 
-    private void ChannelHandle()
-    {
-        SE.healingAttack.Init(K("cure").value);
-        SE.healingAttack.effectObject = Effect.Recovery3;
-        SE.healingAttack.Use(MissionManager.GetAllSurvivalAlly());    }
-}
-public class Skill_P275_2 : HaloSkill
-{
-    public static string Name { get { return "水汐光环"; } }
-    public override string valueTips => "所有友方获得" + K("physical").value.P().T() + "物理抗性，" + K("physical").value.P().T() + "冰霜抗性，" + K("defense").value.T() + "防御";
-
-    protected override void PropertyHandle()
-    {
-        K("physical").baseValue = level * 0.05f + 0.1f;
-        K("ice").baseValue = level * 0.05f + 0.1f;
-        K("defense").baseValue = 3 + level * 2;
-        K(haloType).baseValue = 123;
-        base.PropertyHandle();
-    }
-
-    protected override void UpdateBuff(BuffController buffController)
-    {
-        haloBuff = new Buff(this, delTime);
-        // The halo id combines uniqueID and id, so halos from different sources stay separate in a
-        // buff controller.
-        haloBuff.id = uniqueID + "_" + id;
-        haloBuff.SetProperty("physicalResistance", K("physical").value, true);
-        haloBuff.SetProperty("iceResistance", K("ice").value, true);
-        haloBuff.SetProperty("defense", K("defense").value);
-        buffController.AddBuff(haloBuff);
-    }
-}
-public class Skill_P275_3 : Skill
-{
-    public static string Name { get { return "水盾"; } }
-    public override string valueTips => SE.defense.tip ?? "";
-
-    protected override void PropertyHandle()
-    {
-        SE.defense.Init(level * 0.1f + 0.1f, 0, 0.6f, 0, 0);
-        SE.defense.Element(level * 2 + 3, 0.4f, 0, 0, 0);
-        SE.defense.Use();
-    }
-}
-public class Skill_P275_4 : Skill
-{
-    public static string Name { get { return "重生"; } }
-    public override string valueTips => "当有宠物死亡时，引导" + K("time").value.T() + "秒然后将其复活，" + cooldownTip;
-    Pet pet;
-
-    protected override void PropertyHandle()
-    {
-        // The cooldown drops by 2 per level from 24, so level 3 gives 18 seconds.
-        K(K_Cooldown).baseValue = 24 - level * 2;
-        // The channel time falls with level and reaches 0 at the fifth level.
-        K("time").baseValueLevelList.Adds(4, 3, 2, 1, 0);
-    }
-
-    protected override void OnPetDying(HurtData data)
-    {
-        // The dying pet is stored in a field so the channel callback can find it. A second death
-        // before the channel ends replaces it.
-        pet = data.sufferBody.role as Pet;
-        Use();
-    }
-
-    protected override void UseHandle()
-    {
-        Channel(K("time").value, ChannelHandle);
-    }
-    private void ChannelHandle()
-    {
-        // Buffs are cleared before invincibility is lifted and HP is restored, so the revived pet
-        // starts clean.
-        pet.ClearBuff();
-        pet.mainBody.invincibility = false;
-        pet.mainBody.SetHP(pet.mainBody.hpMax);
-        CreateEffect(Effect.Revive, pet.mainBody.effectPoint);
-    }
-}
-public class Skill_P294_1 : MeleeSkill
-{
-    public static string Name { get { return "大嘴恐吓"; } }
-    public override string valueTips => "发出恐怖叫声，使周围敌人" + K("attack").value.P().T() + "攻击力";
-
-    protected override void PropertyHandle()
-    {
-        autoUse = true;
-        K(K_Cooldown).baseValue = 12;
-        K("time").baseValue = 6;
-        // The attack modifier is negative, -0.2 at level 1, and lowers the attack of every enemy
-        // caught in the roar.
-        K("attack").baseValue = -0.15f - level * 0.05f;
-        K("armor").baseValue = 0;
-        // pr starts at 0. Skill_P294_2 raises it so that the roar can also apply palsy.
-        K("pr").baseValue = 0;
-        SE.boom.Init(10, 0, 0, 0);
-        SE.boom.effectObject = Effect.Roar;
-        SE.boom.onHitBodys = (List<Body> list) =>
-        {
-            foreach (Body sufferBody in list)
-            {
-                Buff buff = new Buff(this, K("time").value);
-                // The buff takes the skill id as its id, so each enemy carries at most one roar
-                // buff for a given id.
-                buff.id = id;
-                buff.SetAttack(K("attack").value);
-                buff.SetDefense(K("armor").value);
-                if (K("pr").value.R())
-                {
-                    buff.SetPalsy();
+        if (!isCooling) {
+            if (mpController != null) {
+                if (mpController.mp >= expendMp) {
+                    UseHandle();
+                    // The cooldown timer is reset after UseHandle runs, so a handler that reads
+                    // cooling still sees the old value.
+                    cooling = 0;
+                    isCooling = true;
+                    mpController.mp -= expendMp;
+                } else {
+                    // Failure events fire only for active skills, so passive or auto-used skills
+                    // fail silently.
+                    if (isActive) {
+                        onNoMp.Invoke();
+                    }
                 }
-                buff.effectObject = Effect.Roar;
-                sufferBody.role.buffController.AddBuff(buff);
             }
-        };
+            else {
+                UseHandle();
+            }
+        }else if (isActive) {
+            onCooling.Invoke();
+        }
     }
-    protected override void UseHandle()
-    {
-        SE.boom.Use(role.mainBody.effectPoint);
-    }
-}
-public class Skill_P294_2 : MeleeSkill
-{
-    public static string Name { get { return "破胆怒吼"; } }
-    public override string valueTips => Skill_P294_1.Name + "有" + S(K("pr").value.P().T()) + "的概率附加麻痹";
 
-    protected override void PropertyHandle()
+    protected virtual void UseHandle() {
+    }
+
+    /// <summary>
+    /// 初始化（设置初始参数）
+    /// </summary>
+    public virtual void Init() {
+        uniqueID = NumberUtils.GetGuid();
+        cooling = 0;
+        isActive = false;
+        InitAutoUse();
+        UpdateLevel();
+    }
+
+    /// <summary>
+    /// 主角引用
+    /// </summary>
+    protected Player player {
+        get {
+            return Singleton<PlayerManager>.Instance.player;
+        }
+    }
+
+    protected MissionManager mission
     {
-        // This writes into P294_1's pr at 0.05 per level plus 0.25, so level 1 gives 30%.
-        SetSkillProperty("P294_1", "pr", level * 0.05f + 0.25f);
+        get {
+            return MonoSingleton<MissionManager>.Instance;
+        }
+    }
+    private Role m_Role;
+    /// <summary>
+    /// 角色
+    /// </summary>
+    public Role role
+    {
+        get
+        {
+            return m_Role;
+        }
+        // Every assignment of a non-null role adds the listeners again. Assigning twice without
+        // Destroy doubles every handler.
+        set
+        {
+            m_Role = value;
+            if (m_Role)
+            {
+                InitRole();
+                role.onFight.AddListener(OnFightHandle);
+                role.onInjured.AddListener(OnSelfInjured);
+                role.onHurtBody.AddListener(OnSelfHurt);
+                role.onDodgeBody.AddListener(OnSelfDodge);
+                role.onDead.AddListener(OnSelfDead);
+                role.onTriggerEnter.AddListener(OnTriggerEnter);
+                role.onDyingBody.AddListener(OnSelfDying);
+                mission.onMonsterHurt.AddListener(OnMonsterHurt);
+                mission.onPetDying.AddListener(OnPetDying);
+                mission.onMonsterFinishHurt.AddListener(OnHurtBodyFinish);
+                mission.onSceneStart.AddListener(OnSceneStart);
+            }
+        }
+    }
+
+    protected virtual void OnSceneStart() { 
+    
+    }
+
+    private void OnFightHandle() {
+        if (role.isFight) {
+            IntoFight();
+        } else {
+            OutFight();
+        }
+    }
+    /// <summary>
+    /// 进入战斗
+    /// </summary>
+    protected virtual void IntoFight() { 
+    
+    }
+    /// <summary>
+    /// 离开战斗
+    /// </summary>
+    protected virtual void OutFight() { 
+    
+    }
+
+    protected virtual void OnSelfInjured(HurtData data) {
+    }
+
+    protected virtual void OnSelfHurt(HurtData data) {
+    }
+
+    protected virtual void OnMonsterHurt(HurtData data) {
+        if (data.attackRole == role) {
+            OnHurtBody(data);
+        }
+    }
+
+    protected virtual void OnPetDying(HurtData data) {
+    }
+
+    protected virtual void OnHurtBody(HurtData data) {
+    }
+
+    protected virtual void OnHurtBodyFinish(HurtData data) {
+        // MonsterDead runs only for kills made by this role, and only when the MonsterDeadPR roll
+        // succeeds.
+        if (data.attackRole == role && data.dead && K(K_MonsterDeadPR).value.R()) {
+            MonsterDead(data);
+        }
+    }
+
+    protected virtual void OnSelfDead(GameProp p) { 
+    }
+
+    protected virtual void OnSelfDodge(HurtData data) { 
+    }
+
+    protected virtual void OnSelfDying(HurtData data) { 
+    }
+
+    protected virtual void OnTriggerEnter(GameProp p,Collider2D c) { 
+    }
+
+    protected virtual void MonsterDead(HurtData data) { 
+    }
+
+    /// <summary>
+    /// 初始化绑定角色
+    /// </summary>
+    protected virtual void InitRole() { 
+    }
+
+    protected virtual void Loop() { }
+
+    /// <summary>
+    /// 技能刷新
+    /// </summary>
+    public void Update() {
+        if (isLock) {
+            return;
+        }
+
+        if (!enabled) {
+            return;
+        }
+
+        // A skill whose Cooldown value is zero or less never stays cooling. Positive cooldowns
+        // tick up by frame time until they reach the reduced cooldown.
+        if (K("Cooldown").value > 0) {
+            if (isCooling) {
+                cooling += Time.deltaTime;
+                if (cooling >= cooldown) {
+                    cooling = 0;
+                    isCooling = false;
+                }
+            }
+        } else {
+            isCooling = false;
+        }
+        // Per-frame order: custom loop, auto use, cycle, delay, effectors, then channel.
+        Loop();
+        UpdateAutoUse();
+        CycleUpdate();
+        DelayUpdate();
+        EffectorUpdate();
+        ChannelUpdate();
+    }
+
+    /// <summary>
+    /// 属性类型
+    /// </summary>
+    public System.Type typeRole {
+        get {
+            return this.property.GetType();
+        }
+    }
+    /// <summary>
+    /// 属性在PlayerPropertyDictionary中的ID
+    /// </summary>
+    protected string K_Cooldown = "Cooldown";
+
+    /// <summary>
+    /// 属性在PlayerPropertyDictionary中的ID
+    /// </summary>
+    protected string K_ExpendMp = "ExpendMp";
+
+    protected string K_MonsterDeadPR = "MonsterDeadPR";
+
+    private string m_ID = "";
+    public string id {
+        get {
+            if (string.IsNullOrEmpty(m_ID)) {
+                // The id is the class name with "Skill_" removed and is cached after the first
+                // read.
+                m_ID = this.GetType().Name.Replace("Skill_", "");
+            }
+            return m_ID;
+        }
+    }
+    private BigInteger m_Exp = 0;
+    /// <summary>
+    /// 是否已经到达最大等级
+    /// </summary>
+    public bool isLevelMax
+    {
+        get
+        {
+            return level >= maxLevel;
+        }
+    }
+    public virtual int maxLevel {
+        get
+        {
+            return int.MaxValue;
+        }
+    }
+
+    public Sprite icon
+    {
+        get
+        {
+            return SkillManager.GetSkillSprite(iconId);
+        }
+    }
+
+    public virtual string name
+    {
+        get
+        {
+            return SkillManager.GetSkillName(id);
+        }
+    }
+
+    public virtual string fullName
+    {
+        get
+        {
+            return SkillManager.GetSkillName(id) + (isActive ? "<color=#BA6721>（主动）</color>" : "<color=#283BFF>（被动）</color>") + (isOnly ? "<color=#FF5228>（唯一）</color>" : "");
+        }
+    }
+
+    public virtual string simpleTips
+    {
+        get
+        {
+            return "";
+        }
+    }
+
+    public virtual string valueTips
+    {
+        get
+        {
+            return "";
+        }
+    }
+
+    protected string LT
+    {
+        get
+        {
+            return "Skill_" + id + "_Tip";
+        }
+    }
+
+    protected string LN
+    {
+        get
+        {
+            return "Skill_" + id + "_Name";
+        }
+    }
+
+    /// <summary>
+    /// 等级
+    /// </summary>
+    public virtual int level
+    {
+        // Level is the stored level plus the extra levels from the role model, capped at maxLevel.
+        get
+        {
+            int value = m_levelOriginal + levelExtra;
+            if (value > maxLevel)
+            {
+                value = maxLevel;
+            }
+          
+            return value;
+        }
+        // This setter is empty, so assigning level has no effect. Use levelOriginal instead.
+        set
+        {
+
+        }
+    }
+    /// <summary>
+    /// 原本等级
+    /// </summary>
+    public int levelOriginal
+    {
+        get
+        {
+            return m_levelOriginal;
+        }
+        // Setting the same value is ignored. Any change re-applies the level's stats through
+        // UpdateLevel.
+        set
+        {
+            if (m_levelOriginal == value)
+            {
+                return;
+            }
+            m_levelOriginal = value;
+            UpdateLevel();
+        }
+    }
+
+    protected int m_levelExtra = 0;
+    public int levelExtra
+    {
+        get {
+            if (role && role.model.skillExtra.ContainsKey(id))
+            {
+                return role.model.skillExtra[id];
+            }
+            return 0;
+        }
+    }
+
+    protected int m_levelOriginal = 0;
+    /// <summary>
+    /// Experience needed for a level is ((n-1)*n+2)*grade. With grade 1 that is 2 at level 1, 4 at
+    /// level 2 and 8 at level 3.
+    /// </summary>
+    public virtual BigInteger GetNeedExp(int value) {
+        return ((value - 1) * value + 2) * grade;
+    }
+
+    /// <summary>
+    /// 等级需要的经验
+    /// </summary>
+    public BigInteger needExp
+    {
+        get { return GetNeedExp(level); }
+        set {
+        }
+    }
+
+    public float expRate
+    {
+        get
+        {
+            return exp.Ratio(GetNeedExp(level));
+        }
+    }
+
+    /// <summary>
+    /// 累计经验
+    /// </summary>
+    public BigInteger cumulationExp
+    {
+        // Sums the requirement of every level below the current one, starting from level 0, plus
+        // the current exp. With grade 1 and level 2 that is 2+2+exp.
+        get
+        {
+            BigInteger exps = 0;
+            for (int i = 0; i < level; i++)
+            {
+                exps += GetNeedExp(i);
+            }
+            exps += exp;
+            return exps;
+        }
+    }
+
+    /// <summary>
+    /// 技能提供的经验
+    /// </summary>
+    public BigInteger provideExp
+    {
+        get { return cumulationExp; }
+        set { }
+    }
+
+    private bool isAdd;
+
+    /// <summary>
+    /// 增加经验
+    /// </summary>
+    /// <param name="value">经验数值</param>
+    public virtual void AddExp(BigInteger value) {
+        exp += value;
+        if (exp >= needExp) {
+            // needExp is read before levelOriginal++, so the overflow is measured against the old
+            // level's requirement.
+            BigInteger overflow = exp - needExp;
+            levelOriginal++;
+            m_Exp = 0;
+            AddExp(overflow);
+        }
+
+        if (skillController != null) {
+            skillController.onUpdate.Invoke(id);
+        }
+    }
+
+    /// <summary>
+    /// 经验
+    /// </summary>
+    public BigInteger exp {
+        get { return m_Exp; }
+        set
+        {
+            m_Exp = value;
+            onExpChange.Invoke();
+        }
+    }
+
+    public SkillEvent onExpChange { get; set; } = new SkillEvent();
+
+    /// <summary>
+    /// 等級
+    /// </summary>
+    public virtual int grade { get; set; } = 1;
+    /// <summary>
+    /// Removes the previously applied modifiers, lets PropertyHandle recompute the values, then
+    /// applies them again. This keeps every modifier counted once.
+    /// </summary>
+    public void UpdateLevel()
+    {
+        if (isAdd) {
+            SetRefreshProperty(false);
+        }
+        PropertyHandle();
+        if (!isAdd) {
+            SetRefreshProperty(true);
+        }
+    }
+
+    Dictionary<string, float> m_PlayerPropertyDictionary = new Dictionary<string, float>();
+    Dictionary<string, float> m_RolePropertyDictionary = new Dictionary<string, float>();
+    Dictionary<string, float> m_SkillPropertyDictionary = new Dictionary<string, float>();
+    Dictionary<string, SkillPropertyTest> m_SkillPropertyTestDictionary = new Dictionary<string, SkillPropertyTest>();
+    /// <summary>
+    /// Tracks whether one skill-to-skill modifier is currently applied, so repeated add or remove
+    /// calls are ignored.
+    /// </summary>
+    class SkillPropertyTest {
+        public bool isAdd;
+        private Skill oskill;
+        public SkillPropertyTest(Skill oskill) {
+            this.oskill = oskill;
+            this.isAdd = false;
+        }
+
+        public void Update(KeyValuePair<string, float> value, bool add) {
+            // The key has the form id^property^rate, matching the format used in SetSkillProperty.
+            string id = value.Key.Split('^')[0];
+            string str = value.Key.Split('^')[1];
+            bool rate = value.Key.Split('^')[2] == "True";
+
+            var skillById = oskill.skillController.GetSkillById(id);
+            if (skillById == null) {
+                isAdd = false;
+                return;
+            }
+            skillById.onDestroy.AddListener(() => {
+                isAdd = false;
+            });
+            // Acts only when the requested state differs from the current one.
+            if (!add && isAdd || add && !isAdd) {
+                SkillProperty skillProperty = skillById.K(str);
+                if (str == "reducesCooldown" || str == "reducesMPConsume")
+                {
+                    if (rate)
+                    {
+                        // Reduction properties combine by multiplying with (1-v) and are undone by
+                        // dividing. A v of 1 would divide by zero on removal.
+                        skillProperty.skillRate = add ? skillProperty.skillRate * (1 - value.Value) : skillProperty.skillRate / (1 - value.Value);
+                    }
+                    else
+                    {
+                        skillProperty.skill = add ? skillProperty.skill * (1 - value.Value) : skillProperty.skill / (1 - value.Value);
+                    }
+                }
+                else
+                {
+                    if (rate)
+                    {
+                        skillProperty.skillRate = value.Value * (add ? 1 : -1) + skillProperty.skillRate;
+                    }
+                    else
+                    {
+                        skillProperty.skill = value.Value * (add ? 1 : -1) + skillProperty.skill;
+                    }
+                }
+                isAdd = add;
+            }
+        }
+    }
+
+
+    /// <summary>
+    /// Dictionary keys here have the form rate^name, the reverse of the skill-property keys.
+    /// </summary>
+    protected void SetPlayerProperty(string str, float value, bool rate = false)
+    {
+        K("player_" + str).baseValue = value;
+        if (property == null) return;
+
+        if (m_PlayerPropertyDictionary.ContainsKey(string.Format("{0}^{1}",rate,str)))
+        {
+            m_PlayerPropertyDictionary[string.Format("{0}^{1}", rate, str)] = value;
+            return;
+        }
+        m_PlayerPropertyDictionary.Add(string.Format("{0}^{1}", rate, str), value);
+    }
+
+    /// <summary>
+    /// 设置角色属性
+    /// </summary>
+    /// <param name="str"></param>
+    /// <param name="value"></param>
+    /// <param name="rate"></param>
+    public void SetRoleProperty(string str, float value, bool rate = false) {
+        K(str).baseValue = value;
+
+        if (property == null) return;
+        if (m_RolePropertyDictionary.ContainsKey(string.Format("{0}^{1}", rate, str))) {
+            m_RolePropertyDictionary[string.Format("{0}^{1}", rate, str)] = value;
+            return;
+        }
+
+
+        m_RolePropertyDictionary.Add(string.Format("{0}^{1}", rate, str), value);
+    }
+
+    protected void RefreshRolePropertyHandle(bool add) {
+        RefreshPropertyHandle(add, property, m_RolePropertyDictionary);
+    }
+
+    protected void RefreshPlayerPropertyHandle(bool add)
+    {
+        RefreshPropertyHandle(add, Singleton<PlayerManager>.Instance.player.property, m_PlayerPropertyDictionary);
+    }
+
+    protected void RefreshPropertyHandle(bool add, Property property, Dictionary<string, float> list)
+    {
+        foreach (var item in list) {
+            string str = item.Key.Split('^')[1];
+            // The key is split back into rate and field name. The field is looked up by reflection
+            // on this skill's property type.
+            bool rate = item.Key.Split('^')[0] == "True";
+            FieldInfo field = typeRole.GetField(str);
+            PropertyVO dyp;
+            if (field == null) {
+                Debug.Log(this.id + "----" + str);
+            }
+
+            dyp = typeRole.GetField(str).GetValue(property) as PropertyVO;
+            dyp.Change("skill", item.Value, rate, add);
+
+        }
+    }
+
+    /// <summary>
+    /// 技能作用于技能的属性
+    /// </summary>
+    protected void SetSkillProperty(string id, string str, float value, bool rate = false)
+    {
+        // A skill modifier is stored under the key id^name^rate, together with a tracker that
+        // records whether it is applied.
+        K(str).baseValue = value;
+        if (property == null) return;
+
+        if (m_SkillPropertyDictionary.ContainsKey(string.Format("{0}^{1}^{2}", id, str, rate)))
+        {
+            m_SkillPropertyDictionary[string.Format("{0}^{1}^{2}", id, str, rate)] = value;
+            return;
+        }
+
+        m_SkillPropertyDictionary.Add(string.Format("{0}^{1}^{2}", id, str, rate), value);
+        m_SkillPropertyTestDictionary[string.Format("{0}^{1}^{2}", id, str, rate)] = new SkillPropertyTest(this);
+    }
+
+    protected void RefreshSkillPropertyHandle(bool add)
+    {
+        foreach (KeyValuePair<string, float> info in m_SkillPropertyDictionary)
+        {
+            m_SkillPropertyTestDictionary[info.Key].Update(info, add);
+        }
+    }
+
+    /// <summary>
+    /// 添加子类技能升级数据
+    /// </summary>
+    /// <param name="value"></param>
+    /// <param name="count"></param>
+    public virtual void AddSkillUpgradeData(string value, float count)
+    {
+        //处理当前数值对外表现
+        var type = GetType().BaseType;
+        // The field is looked up on the base type first, then on the concrete type. Unknown names
+        // are ignored.
+        FieldInfo field = type.GetField(value, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+        if (field == null)
+        {
+            field = GetType().GetField(value, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+        }
+
+        if (field != null)
+        {
+            field.SetValue(this, count);
+        }
+        RefreshSkillPropertyHandle();
+    }
+
+    public virtual void RemoveSkillUpgradeData(string value, float count)
+    {
+    }
+
+    protected virtual void RefreshSkillPropertyHandle()
+    {
+
+    }
+
+    /// <summary>
+    /// 属性处理(继承后重写)
+    /// </summary>
+    protected virtual void PropertyHandle()
+    {
+
+    }
+
+    protected virtual void OnEnable() { }
+    protected virtual void OnDisable() { }
+
+    public bool isDestroy { get; private set; }
+    /// <summary>
+    /// 解除所有绑定
+    /// </summary>
+    public virtual void Destroy() {
+        // Removes applied modifiers before unhooking, so stats return to their state before the
+        // skill.
+        isDestroy = true;
+        if (this.isAdd)
+        {
+            SetRefreshProperty(false);
+            isAdd = false;
+        }
+        if (role)
+        {
+            role.onFight.RemoveListener(OnFightHandle);
+            role.onInjured.RemoveListener(OnSelfInjured);
+            role.onHurtBody.RemoveListener(OnSelfHurt);
+            role.onDodgeBody.RemoveListener(OnSelfDodge);
+            role.onDead.RemoveListener(OnSelfDead);
+            role.onDyingBody.RemoveListener(OnSelfDying);
+            role.onTriggerEnter.RemoveListener(OnTriggerEnter);
+            mission.onPetDying.RemoveListener(OnPetDying);
+            mission.onMonsterHurt.RemoveListener(OnMonsterHurt);
+            mission.onMonsterFinishHurt.RemoveListener(OnHurtBodyFinish);
+            mission.onSceneStart.RemoveListener(OnSceneStart);
+
+            //清空UnityEvent
+            onEnd.RemoveAllListeners();
+            onNoMp.RemoveAllListeners();
+            onCooling.RemoveAllListeners();
+        }
+
+        // This runs outside the role check, so role must be set.
+        role.buffController.RemoveBuff(this);
+
+        updateSkillChange = false;
+        isChanneling = false;
+        SE.Destroy();
+        onDestroy.Invoke();
+    }
+
+    /// <summary>
+    /// 设置给所有刷新属性处理
+    /// </summary>
+    /// <param name="value"></param>
+    private void SetRefreshProperty(bool value)
+    {
+        if (property != null) {
+            RefreshRolePropertyHandle(value);
+            RefreshPlayerPropertyHandle(value);
+            RefreshSkillPropertyHandle(value);
+            isAdd = value;
+        }
+
+    }
+
+    /// <summary>
+    /// Write-only property. true resubscribes UpdateLevel to role skill updates, false only
+    /// unsubscribes. Without a skillController it does nothing.
+    /// </summary>
+    protected bool updateSkillChange {
+        set {
+            if (skillController == null) return;
+            role.onSkillUpdate.RemoveListener(UpdateLevel);
+            if (value) {
+                role.onSkillUpdate.AddListener(UpdateLevel);
+            }
+        }
+    }
+
+    protected SkillProperty KP(string id) {
+        return K("player_" + id);
+    }
+
+    protected SkillProperty KB(string id) {
+        return K("buff_" + id);
+    }
+
+    protected SkillProperty K(string id, float value) {
+        SkillProperty sp = K(id);
+        sp.baseValue = value;
+        return sp;
+    }
+
+    Dictionary<string, SkillProperty> m_SkillProperties = new Dictionary<string, SkillProperty>();
+    /// <summary>
+    /// Creates missing entries on demand, so a misspelled id quietly gives a new property with
+    /// value 0.
+    /// </summary>
+    protected SkillProperty K(string id) {
+        if (m_SkillProperties.ContainsKey(id)) {
+            return m_SkillProperties[id];
+        } else {
+            SkillProperty sp = new SkillProperty();
+            m_SkillProperties[id] = sp;
+            sp.id = id;
+            return sp;
+        }
+    }
+
+    /// <summary>
+    /// A destroyTime of 0 or less keeps the effect alive until something else destroys it.
+    /// </summary>
+    protected GameProp CreateEffect(string url, Vector3 point, float destroyTime = -1, UnityAction<GameProp,Collider2D> triggerFun = null) {
+        GameObject objBullet = ObjectProp.Instantiate(url, MonoSingleton<SceneManager>.Instance.effectBox, "");
+        GameProp bullet = objBullet.AddComponent<GameProp>();
+        if (triggerFun != null) {
+            bullet.onTriggerEnter.AddListener(triggerFun);
+        }
+        if (destroyTime > 0) {
+            GameObject.Destroy(bullet.gameObject, destroyTime);
+        }
+        objBullet.transform.localPosition = point;
+        return bullet;
+    }
+
+    public string S(object o) {
+        // A value whose text contains "-" is shown red, otherwise green.
+        if (o.ToString().Contains("-")) {
+            return string.Format("<color=#ff0000>{0}</color>", o);
+        } else {
+            return string.Format("<color=#00cd00>{0}</color>", o);
+        }
+    }
+
+    public string N(object o) {
+        return string.Format("<color=#FF5800>{0}</color>", o);
+    }
+    #region 获取目标
+    /// <summary>
+    /// Body距离列表
+    /// </summary>
+    /// <param name="body"></param>
+    /// <returns></returns>
+    Dictionary<Body, float> bodyDistance;
+    /// <summary>
+    /// Returns the other bodies ordered by distance from the given body, nearest first. The given
+    /// body itself is excluded.
+    /// </summary>
+    protected Dictionary<Body, float> BodyNearList(Body body) {
+        bodyDistance = new Dictionary<Body, float>();
+        foreach (var item in bodyList) {
+            if (item == body) {
+                continue;
+            }
+            float distance = Vector2.Distance(item.transform.position, body.transform.position);
+            bodyDistance.Add(item, distance);
+        }
+
+        var sortInfo = bodyDistance.OrderBy(o => o.Value);
+        return sortInfo.ToDictionary(p => p.Key, o => o.Value);
+    }
+    
+    #endregion
+
+    public bool IsAttackLayer(GameObject obj) {
+        for (int i = 0; i < role.enemy.Count; i++) {
+            if (LayerMask.LayerToName(obj.layer) == role.enemy[i]) {
+                return true;
+            }
+        }
+        return false;
+    }
+    #region 循环
+    /// <summary>
+    /// 循环时间
+    /// </summary>
+    protected float cycleTime;
+    /// <summary>
+    /// 是否正在循环
+    /// </summary>
+    protected bool isCycleLoop = false;
+    /// <summary>
+    /// 循环次数(-1为无限循环)
+    /// </summary>
+    protected int cycleCount = -1;
+    /// <summary>
+    /// 循环当前次数
+    /// </summary>
+    private int cycleCurrentCount = 0;
+    /// <summary>
+    /// 循环当前时间
+    /// </summary>
+    private float cycleCurrentTime;
+
+    private void CycleUpdate() {
+        if (isCycleLoop) {
+            cycleCurrentTime += Time.deltaTime;
+            // After a cycle fires, the timer resets to 0 and any excess time is dropped. With a
+            // cycleCount of -1 the cycle never stops.
+            if (cycleCurrentTime >= cycleTime) {
+                CycleLoop();
+                if (cycleCount != -1) {
+                    cycleCurrentCount++;
+                    if (cycleCurrentCount >= cycleCount) {
+                        isCycleLoop = false;
+                        cycleCurrentCount = 0;
+                    }
+                }
+                cycleCurrentTime = 0;
+            }
+        }
+    }
+
+    protected virtual void CycleLoop() { }
+    #endregion
+
+    private float delayTime = 0;
+    private bool isDelay = false;
+    private float delayCurrentTime = 0;
+    private UnityAction delayAction;
+    private void DelayUpdate() {
+        if (isDelay && delayAction != null) {
+            delayCurrentTime += Time.deltaTime;
+            if (delayCurrentTime >= delayTime) {
+                delayAction.Invoke();
+                delayCurrentTime = 0;
+                isDelay = false;
+                delayTime = 0;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Only one delay is held at a time; a new call replaces any pending action. A delay of zero is
+    /// ignored and the action never runs.
+    /// </summary>
+    protected void Delay(float value, UnityAction action) {
+        if (value == 0) return;
+        isDelay = true;
+        delayAction = action;
+        delayTime = value;
+    }
+
+    #region 伤害处理
+    public HurtData Treatment(Body body, float attack, float criticalChance = 0, float criticalDamage = 0) {
+        // The skill's critical bonuses are added on top of the role's own critical values.
+        return body.Treatment(AttackRate(attack), role.property.criticalChance.value + criticalChance, role.property.criticalDamage.value + criticalDamage, this, role);
+    }
+
+    public HurtData Treatment(Body body, BigInteger attack, float criticalChance = 0, float criticalDamage = 0) {
+        return body.Treatment(attack, role.property.criticalChance.value + criticalChance, role.property.criticalDamage.value + criticalDamage, this, role);
+    }
+
+    /// <summary>
+    /// 伤害角色
+    /// </summary>
+    /// <param name="body">对方角色</param>
+    /// <param name="attack">攻击值</param>
+    /// <param name="criticalChance">暴击率</param>
+    /// <param name="criticalDamage">暴击增伤</param>
+    public HurtData Hurt(Body body, float attack, float criticalChance = 0, float criticalDamage = 0, HurtElement he = null) {
+        return body.Hurt(AttackRate(attack), role.property.criticalChance.value + criticalChance, role.property.criticalDamage.value + criticalDamage, he == null ? hurtElement : he, this, role);
+    }
+
+    public HurtData Hurt(Body body, BigInteger attack, float criticalChance = 0, float criticalDamage = 0, HurtElement he = null) {
+        return body.Hurt(attack, role.property.criticalChance.value + criticalChance, role.property.criticalDamage.value + criticalDamage, he == null ? hurtElement : he, this, role);
+    }
+
+    public List<HurtData> Hurt(List<Body> list, float attack, float criticalChance = 0, float criticalDamage = 0, HurtElement he = null) {
+        List<HurtData> descDataList = new List<HurtData>();
+        for (int i = 0; i < list.Count; i++) {
+            descDataList.Add(Hurt(list[i], attack, criticalChance, criticalDamage, he));
+        }
+        return descDataList;
+    }
+
+    public void Hurt(Vector3 v, float r, int l, float attack, float criticalChance = 0, float criticalDamage = 0, HurtElement he = null) {
+        Hurt(GetOverlapCircleBody(v, r, l), attack, criticalChance, criticalDamage, he);
+    }
+
+    public List<Body> GetOverlapCircleBody(Vector3 v, float r, int l) {
+        List<Body> list = new List<Body>();
+        Collider2D[] coAttack = Physics2D.OverlapCircleAll(v, r, l);
+        foreach (var item in coAttack) {
+            if (item != null && item.GetComponent<Body>() != null) {
+                list.Add(item.GetComponent<Body>());
+            }
+        }
+        return list;
+    }
+
+    public List<Body> GetOverlapCapsuleBody(Vector3 p, Vector2 s, CapsuleDirection2D c, float a, int l) {
+        List<Body> list = new List<Body>();
+        Collider2D[] coAttack = Physics2D.OverlapCapsuleAll(p, s, c, a, l);
+        foreach (var item in coAttack) {
+            if (item != null && item.GetComponent<Body>() != null) {
+                list.Add(item.GetComponent<Body>());
+            }
+        }
+        return list;
+    }
+
+    /// <summary>
+    /// Turns a multiplier into damage from the role's attack, e.g. 1.5 means 150% of attack.
+    /// </summary>
+    public BigInteger AttackRate(float value){
+        return role.property.attack.bigValue.M(value);
+    }
+    #endregion
+
+
+    /// <summary>
+    /// 持续时间
+    /// </summary>
+    /// <param name="time">持续时间</param>
+    /// <param name="action">执行方法  action</param>
+    /// <param name="interval">执行方法间隔，为0则没有间隔</param>
+    protected void Channel(float time, System.Action endAction = null, float interval = 0, System.Action action = null) {
+        channelTime = time;
+        channelTriggerTime = interval;
+        channelAction = action;
+        channelEndAction = endAction;
+        currentChannelTime = 0;
+        isChanneling = true;
+    }
+
+    private bool m_isChanneling;
+    /// <summary>
+    /// While channelling, the role carries the Channel limit. Clearing it removes the limit.
+    /// </summary>
+    private bool isChanneling {
+        get {
+            return m_isChanneling;
+        }
+        set {
+            m_isChanneling = value;
+            if (m_isChanneling) {
+                role.AddLimit(RoleLimit.Channel); 
+            } else {
+                role.RemoveLimit(RoleLimit.Channel, false);
+
+            }
+        }
+    }
+
+    private System.Action channelAction;
+    private System.Action channelEndAction;
+    private float channelTime;
+    private float currentChannelTime;
+    private float currentChannelTriggerTime;
+    private float channelTriggerTime;
+    private void ChannelUpdate() {
+        if (!isChanneling) return;
+        // The trigger timer keeps running on the frame the channel ends, so the action may fire
+        // once more on that frame.
+        currentChannelTime += Time.deltaTime;
+        if (currentChannelTime >= channelTime) {
+            isChanneling = false;
+            if (channelEndAction != null) {
+                channelEndAction();
+            }
+        }
+
+        currentChannelTriggerTime += Time.deltaTime;
+        // An interval of 0 fires the action every frame.
+        if (currentChannelTriggerTime >= channelTriggerTime) {
+            currentChannelTriggerTime = 0;
+            if (channelAction != null) {
+                channelAction();
+            }
+        }
+    }
+
+    #region 自动使用
+    protected bool autoUse;
+    protected float autoUseDelayTime = 0;
+    private float autoUseCurrentDelayTime = 0;
+    protected bool autoUseWake = false;
+    private bool autoUseFirst = true;
+    /// <summary>
+    /// Wake skills fire immediately. Other skills start in cooldown, so their first use waits one
+    /// full cooldown.
+    /// </summary>
+    protected void InitAutoUse() {
+        if (!autoUse) return;
+        autoUseFirst = true;
+        if (autoUseWake) {
+            Use();
+        } else {
+            isCooling = true;
+        }
+    }
+
+    protected void UpdateAutoUse() {
+        if (!autoUse) return;
+        // During the first delay, cooldown-based auto use is held back until the delayed use has
+        // fired.
+        if (autoUseDelayTime > 0 && autoUseFirst) {
+            autoUseCurrentDelayTime += Time.deltaTime;
+            if (autoUseCurrentDelayTime > autoUseDelayTime) {
+                Use();
+                autoUseFirst = false;
+            }
+            return;
+        }
+        // Skills with no positive cooldown are never auto-used here.
+        if (K(K_Cooldown).value > 0 && !isCooling)
+            Use();
+    }
+    #endregion
+
+    #region 技能效果处理
+    /// <summary>
+    /// 技能效果处理器
+    /// </summary>
+    public SkillEffectorManager SE;
+
+    public Skill() {
+        SE = new SkillEffectorManager(this);
+    }
+
+    private void EffectorUpdate() {
+        SE.Update();
+    }
+    #endregion
+    #endregion
+}
+
+public class SkillProperty : PropertyVO {
+    public SkillProperty() : base(0) {
+    }
+
+    public override float basics {
+        get {
+            return baseValue;
+        }
+    }
+
+    public override float value {
+        get {
+            // Value is the base scaled by skill and equipment rates, plus flat buff, equipment and
+            // skill bonuses. Base 10 with skillRate 0.5 and skill 2 gives 17.
+            return basics * (1 + skillRate) * (1 + equipRate) + buff + equip + skill;
+        }
     }
 }
