@@ -60,30 +60,29 @@ public class UIManager : MonoSingleton<UIManager>
     /// </summary>
     public void Init()
     {
-        UIManager uiManager = this;
         List<Mediator> mediatorList = new List<Mediator>();
-        mediatorList.Add((Mediator)this.gameObject.AddComponent<NoviceGuideMediator>());
-        mediatorList.Add((Mediator)this.gameObject.AddComponent<MainMediator>());
-        mediatorList.Add((Mediator)this.gameObject.AddComponent<MissionMediator>());
-        mediatorList.Add((Mediator)this.gameObject.AddComponent<HeroMediator>());
-        mediatorList.Add((Mediator)this.gameObject.AddComponent<CardMediator>());
-        mediatorList.Add((Mediator)this.gameObject.AddComponent<MapMediator>());
-        mediatorList.Add((Mediator)this.gameObject.AddComponent<AdventureMediator>());
-        mediatorList.Add((Mediator)this.gameObject.AddComponent<EyesMediator>());
-        mediatorList.Add((Mediator)this.gameObject.AddComponent<InheritMediator>());
-        mediatorList.Add((Mediator)this.gameObject.AddComponent<PostwarMediator>());
-        mediatorList.Add((Mediator)this.gameObject.AddComponent<PrewarMediator>());
-        mediatorList.Add((Mediator)this.gameObject.AddComponent<SynthesisMediator>());
-        mediatorList.Add((Mediator)this.gameObject.AddComponent<ShopMediator>());
-        mediatorList.Add((Mediator)this.gameObject.AddComponent<StoreMediator>());
-        mediatorList.Add((Mediator)this.gameObject.AddComponent<GuideMediator>());
-        mediatorList.Add((Mediator)this.gameObject.AddComponent<PetBattleMediator>());
+        mediatorList.Add(this.gameObject.AddComponent<NoviceGuideMediator>());
+        mediatorList.Add(this.gameObject.AddComponent<MainMediator>());
+        mediatorList.Add(this.gameObject.AddComponent<MissionMediator>());
+        mediatorList.Add(this.gameObject.AddComponent<HeroMediator>());
+        mediatorList.Add(this.gameObject.AddComponent<CardMediator>());
+        mediatorList.Add(this.gameObject.AddComponent<MapMediator>());
+        mediatorList.Add(this.gameObject.AddComponent<AdventureMediator>());
+        mediatorList.Add(this.gameObject.AddComponent<EyesMediator>());
+        mediatorList.Add(this.gameObject.AddComponent<InheritMediator>());
+        mediatorList.Add(this.gameObject.AddComponent<PostwarMediator>());
+        mediatorList.Add(this.gameObject.AddComponent<PrewarMediator>());
+        mediatorList.Add(this.gameObject.AddComponent<SynthesisMediator>());
+        mediatorList.Add(this.gameObject.AddComponent<ShopMediator>());
+        mediatorList.Add(this.gameObject.AddComponent<StoreMediator>());
+        mediatorList.Add(this.gameObject.AddComponent<GuideMediator>());
+        mediatorList.Add(this.gameObject.AddComponent<PetBattleMediator>());
 
         // The registry keeps every mediator; a separate pending list tracks which are still
         // initialising, and each completed mediator is removed from it.
-        uiManager.mediators = new List<Mediator>(mediatorList);
+        this.mediators = new List<Mediator>(mediatorList);
         foreach (Mediator mediator in this.mediators)
-            mediator.onInitComplete.AddListener((UnityAction<Mediator>)(value =>
+            mediator.onInitComplete.AddListener(value =>
         {
             // Only the pending list shrinks; the registry stays intact for GetMediator.
             mediatorList.Remove(value);
@@ -91,8 +90,7 @@ public class UIManager : MonoSingleton<UIManager>
             // listener is attached and never be counted.
             if (mediatorList.Count == 0)
                 this.onInitComplete.Invoke();
-        }
-        ));
+        });
         // The true argument includes inactive panels, so hidden panels can still be found by name.
         this.panelList = this.gameObject.GetComponentsInChildren<BasePanel>(true);
     }
@@ -107,7 +105,7 @@ public class UIManager : MonoSingleton<UIManager>
             if (mediator.GetType() == t)
                 return mediator;
         }
-        return (Mediator)null;
+        return null;
     }
 
     /// <summary>
@@ -118,10 +116,10 @@ public class UIManager : MonoSingleton<UIManager>
         for (int index = 0; index < this.panelList.Length; ++index)
         {
             BasePanel panel = panelList[index];
-            if (((MemberInfo)panel.GetType()).Name == name)
+            if (panel.GetType().Name == name)
                 return panel;
         }
-        return (BasePanel)null;
+        return null;
     }
 
     public void OpenPanel(string name, object obj = null)
