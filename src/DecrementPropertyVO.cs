@@ -19,12 +19,12 @@ public class DecrementPropertyVO : PropertyVO
     /// </summary>
     public override void Change(string p, float v, bool rate, bool add)
     {
-        FieldInfo field = ((object)this).GetType().GetField(p + (rate ? "Rate" : ""));
-        float num = (float)field.GetValue((object)this);
+        FieldInfo field = GetType().GetField(p + (rate ? "Rate" : ""));
+        float num = (float)field.GetValue(this);
         if (add)
-            field.SetValue((object)this, (object) (float) ((double) num * (1.0 - (double) v)));
+            field.SetValue(this, (float) ((double) num * (1.0 - (double) v)));
         else
-            field.SetValue((object)this, (object) (float) ((double) num / (1.0 - (double) v)));
+            field.SetValue(this, (float) ((double) num / (1.0 - (double) v)));
     }
 
     public override float value

@@ -10,7 +10,7 @@ public static class DropFactory
     {
         // Prefab path depends on grade, e.g. grade 3 loads DropEquip_3, so one prefab must exist
         // for each grade.
-        GameObject gameObject = ObjectProp.Instantiate("Effect/Touch/Drop/DropEquip/DropEquip_" + (object)equip.grade, (Transform)MonoSingleton<SceneManager>.Instance.equipBox, "");
+        GameObject gameObject = ObjectProp.Instantiate("Effect/Touch/Drop/DropEquip/DropEquip_" + equip.grade, MonoSingleton<SceneManager>.Instance.equipBox, "");
         gameObject.transform.position = point;
         gameObject.GetComponent<DropEquip>().obj = equip;
 
@@ -23,7 +23,7 @@ public static class DropFactory
 
     public static void CreatePet(Vector3 point, string pet)
     {
-        GameObject gameObject = ObjectProp.Instantiate("Effect/Touch/Drop/DropPet/DropPet", (Transform)MonoSingleton<SceneManager>.Instance.equipBox, "");
+        GameObject gameObject = ObjectProp.Instantiate("Effect/Touch/Drop/DropPet/DropPet", MonoSingleton<SceneManager>.Instance.equipBox, "");
         gameObject.transform.position = point;
         gameObject.GetComponent<DropPet>().obj = pet;
 
@@ -35,11 +35,11 @@ public static class DropFactory
 
     public static void CreateMP(Vector3 point, float mp)
     {
-        GameObject gameObject = ObjectProp.Instantiate("Effect/Touch/DropMP/DropMP", (Transform)MonoSingleton<SceneManager>.Instance.equipBox, "");
+        GameObject gameObject = ObjectProp.Instantiate("Effect/Touch/DropMP/DropMP", MonoSingleton<SceneManager>.Instance.equipBox, "");
         gameObject.transform.position = point;
         // The float is boxed into obj, and the listener unboxes it as a float, so the drop must
         // pass back a float.
-        gameObject.GetComponent<DropMP>().obj = (object)mp;
+        gameObject.GetComponent<DropMP>().obj = mp;
 
         gameObject.GetComponent<DropMP>().onDrop.AddListener(v => {
             Singleton<PlayerManager>.Instance.AddMP((float)v);

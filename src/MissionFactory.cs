@@ -9,7 +9,7 @@ public class MissionFactory
     {
         // sv selects the prefab, e.g. 3 loads Stage/Scene/Scene/3; mv and type are passed to the
         // scene's init.
-        Scene component = (Object.Instantiate(Resources.Load("Stage/Scene/Scene/" + (object)sv), MonoSingleton<SceneManager>.Instance.transform.Find("Scene").Find("Stage")) as GameObject).GetComponent<Scene>();
+        Scene component = (Object.Instantiate(Resources.Load("Stage/Scene/Scene/" + sv), MonoSingleton<SceneManager>.Instance.transform.Find("Scene").Find("Stage")) as GameObject).GetComponent<Scene>();
         component.InitScene(mv, MonsterManager.GetSceneMonsterData(type), scenetype);
         return component;
     }
@@ -26,7 +26,7 @@ public class MissionFactory
     public static GameObject CreateSecretScene(int mv)
     {
         // Secret scenes are named S plus mv, e.g. S2.
-        GameObject gameObject = Object.Instantiate(Resources.Load("Stage/Scene/SecretScene/S" + (object)mv), MonoSingleton<SceneManager>.Instance.transform.Find("Scene").Find("Stage")) as GameObject;
+        GameObject gameObject = Object.Instantiate(Resources.Load("Stage/Scene/SecretScene/S" + mv), MonoSingleton<SceneManager>.Instance.transform.Find("Scene").Find("Stage")) as GameObject;
         gameObject.GetComponent<Scene>();
         return gameObject;
     }

@@ -11,10 +11,10 @@ public class ProjectileFactory
         if (string.IsNullOrEmpty(url))
             url = BallType.BALL;
         // With no current scene the ball has no parent and is not registered with any scene.
-        Ball componentInChildren = ObjectProp.Instantiate(url, Vector2.zero, Quaternion.identity, !(bool)(Object)MonoSingleton<MissionManager>.Instance.currentScene ? (Transform)null : (Transform)MonoSingleton<MissionManager>.Instance.currentScene.ballBox, "Ball").GetComponentInChildren<Ball>();
+        Ball componentInChildren = ObjectProp.Instantiate(url, Vector2.zero, Quaternion.identity, !MonoSingleton<MissionManager>.Instance.currentScene ? null : MonoSingleton<MissionManager>.Instance.currentScene.ballBox, "Ball").GetComponentInChildren<Ball>();
         componentInChildren.url = url;
         componentInChildren.role = role;
-        if ((bool)(Object)MonoSingleton<MissionManager>.Instance.currentScene)
+        if (MonoSingleton<MissionManager>.Instance.currentScene)
             MonoSingleton<MissionManager>.Instance.currentScene.AddBall(componentInChildren, point);
         return componentInChildren;
     }
@@ -22,7 +22,7 @@ public class ProjectileFactory
     public static BaseBall CreateBullet(string url, Role role, Vector3 point)
     {
         // Unlike CreateBall this needs a current scene; without one it throws.
-        BaseBall componentInChildren = ObjectProp.Instantiate(url, Vector2.zero, Quaternion.identity, (Transform)MonoSingleton<MissionManager>.Instance.currentScene.bulletBox, "Bullet").GetComponentInChildren<BaseBall>();
+        BaseBall componentInChildren = ObjectProp.Instantiate(url, Vector2.zero, Quaternion.identity, MonoSingleton<MissionManager>.Instance.currentScene.bulletBox, "Bullet").GetComponentInChildren<BaseBall>();
         // Places by anchored position in UI space, with z set to 0.
         componentInChildren.rectTransform.anchoredPosition3D = new Vector3(point.x, point.y, 0.0f);
         componentInChildren.url = url;

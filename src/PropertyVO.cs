@@ -118,9 +118,9 @@ public class PropertyVO
     {
         // Reflection by name: p must match a float field, with Rate appended when rate is true,
         // e.g. "buff" with rate gives buffRate.
-        FieldInfo field = ((object)this).GetType().GetField(p + (rate ? "Rate" : ""), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-        float num = (float)field.GetValue((object)this);
+        FieldInfo field = GetType().GetField(p + (rate ? "Rate" : ""), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+        float num = (float)field.GetValue(this);
         // Removing subtracts the same amount, so adds and removes must be paired.
-        field.SetValue((object)this, (object) (float) ((double) v * (add ? 1.0 : -1.0) + (double) num));
+        field.SetValue(this, (float) ((double) v * (add ? 1.0 : -1.0) + (double) num));
     }
 }

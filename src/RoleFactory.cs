@@ -10,7 +10,7 @@ public class RoleFactory
     {
         // The prefab must sit in a folder of the same name, e.g. id m1 loads Common/m1/m1.
         string path = "Stage/Role/Monster/Common/" + id + "/" + id;
-        Monster component = !(bool)(Object)t ? ObjectProp.Instantiate(path, "Monster").GetComponent<Monster>() : ObjectProp.Instantiate(path, t, "Monster").GetComponent<Monster>();
+        Monster component = !t ? ObjectProp.Instantiate(path, "Monster").GetComponent<Monster>() : ObjectProp.Instantiate(path, t, "Monster").GetComponent<Monster>();
         component.SetModel(MonsterManager.CreateMonsterModel(id));
         component.Init();
         return component;
@@ -19,7 +19,7 @@ public class RoleFactory
     public static Monster GetBoss(string id, Transform t = null)
     {
         string path = "Stage/Role/Monster/Boss/" + id + "/" + id;
-        Monster component = !(bool)(Object)t ? ObjectProp.Instantiate(path, "Monster").GetComponent<Monster>() : ObjectProp.Instantiate(path, t, "Monster").GetComponent<Monster>();
+        Monster component = !t ? ObjectProp.Instantiate(path, "Monster").GetComponent<Monster>() : ObjectProp.Instantiate(path, t, "Monster").GetComponent<Monster>();
         component.SetModel(MonsterManager.CreateMonsterModel(id));
         component.Init();
         // Bosses differ from common monsters only in being marked irresistible after Init.
@@ -31,7 +31,7 @@ public class RoleFactory
     {
         PetModel petModel = PetManager.CreatePetModel(id);
         // Every pet shares one base prefab; its look and stats come from the model set below.
-        Pet pet = Object.Instantiate<Pet>(Resources.Load<Pet>("Stage/Role/Pet/BasePet"), (Transform)MonoSingleton<SceneManager>.Instance.petRandomBox);
+        Pet pet = Object.Instantiate<Pet>(Resources.Load<Pet>("Stage/Role/Pet/BasePet"), MonoSingleton<SceneManager>.Instance.petRandomBox);
 
         if (petModel == null)
             Debug.LogError("nullPetModel " + id);
@@ -40,7 +40,7 @@ public class RoleFactory
             Debug.LogError("nullpet " + id);
         // Gives each instance a fresh unique id, while the object name keeps the model id.
         pet.id = NumberUtils.GetGuid();
-        ((Object)pet).name = petModel.id;
+        pet.name = petModel.id;
         pet.SetModel(petModel);
         pet.Init();
         // Level is set after Init, so Init runs with the default level.

@@ -72,7 +72,7 @@ public class TreasureManager : Singleton<TreasureManager>
             if (treasureData.id == id)
                 return treasureData;
         }
-        return (TreasureManager.TreasureData)null;
+        return null;
     }
 
     /// <summary>
@@ -214,11 +214,11 @@ public class TreasureManager : Singleton<TreasureManager>
     /// </summary>
     public string GetPet5()
     {
-        if (((float)Constant.petDropChance_ssr).R())
+        if (Constant.petDropChance_ssr.R())
             return PetManager.pet_ssr[UnityEngine.Random.Range(0, PetManager.pet_ssr.Count)];
-        if (((float)Constant.petDropChance_sr).R())
+        if (Constant.petDropChance_sr.R())
             return PetManager.pet_sr[UnityEngine.Random.Range(0, PetManager.pet_sr.Count)];
-        if (((float)Constant.petDropChance_r).R())
+        if (Constant.petDropChance_r.R())
             return PetManager.pet_r[UnityEngine.Random.Range(0, PetManager.pet_r.Count)];
         return PetManager.pet_n[UnityEngine.Random.Range(0, PetManager.pet_n.Count)];
     }
@@ -228,24 +228,24 @@ public class TreasureManager : Singleton<TreasureManager>
     /// </summary>
     public int GetEquipForMonster()
     {
-        if (((float)Constant.monsterDropChance_Equip5).R())
+        if (Constant.monsterDropChance_Equip5.R())
             return 5;
-        if (((float)Constant.monsterDropChance_Equip4).R())
+        if (Constant.monsterDropChance_Equip4.R())
             return 4;
-        if (((float)Constant.monsterDropChance_Equip3).R())
+        if (Constant.monsterDropChance_Equip3.R())
             return 3;
-        return ((float)Constant.monsterDropChance_Equip2).R() ? 2 : 1;
+        return Constant.monsterDropChance_Equip2.R() ? 2 : 1;
     }
 
     public int GetEquipForBoss()
     {
-        if (((float)Constant.bossDropChance_Equip5).R())
+        if (Constant.bossDropChance_Equip5.R())
             return 5;
-        if (((float)Constant.bossDropChance_Equip4).R())
+        if (Constant.bossDropChance_Equip4.R())
             return 4;
-        if (((float)Constant.bossDropChance_Equip3).R())
+        if (Constant.bossDropChance_Equip3.R())
             return 3;
-        return ((float)Constant.bossDropChance_Equip2).R() ? 2 : 1;
+        return Constant.bossDropChance_Equip2.R() ? 2 : 1;
     }
 
     /// <summary>
