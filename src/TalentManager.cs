@@ -47,67 +47,67 @@ public class TalentManager
         Talent talent = GetTalent(id);
         if (talent == null)
             Debug.Log("没有天赋：  " + id);
-        bool flag = true;
+        bool requirementsMet = true;
         if (talent.requireTalent.Length != 0)
         {
             // Each entry is one requirement group; entries are ANDed, while alternatives inside an
             // entry are ORed.
-            foreach (string str1 in talent.requireTalent)
+            foreach (string requirement in talent.requireTalent)
             {
                 List<TalentRequireData> talentRequireDataList = new List<TalentRequireData>();
                 // An entry like "a:2||b:1" is satisfied if talent a has original level 2 or more,
                 // or talent b has 1 or more.
-                foreach (string str2 in str1.Split(new string[1]
+                foreach (string alternative in requirement.Split(new string[1]
                 {
           "||"
                 }, StringSplitOptions.None))
                 {
                     TalentRequireData talentRequireData = new TalentRequireData();
-                    talentRequireData.id = str2.Split(':')[0];
+                    talentRequireData.id = alternative.Split(':')[0];
                     // Each alternative must have the form id:level with an integer level,
                     // otherwise Split or int.Parse throws.
-                    talentRequireData.level = int.Parse(str2.Split(':')[1]);
+                    talentRequireData.level = int.Parse(alternative.Split(':')[1]);
                     talentRequireDataList.Add(talentRequireData);
                 }
-                int num1 = 0;
+                int failedCount = 0;
                 foreach (TalentRequireData talentRequireData in talentRequireDataList)
                 {
-                    Talent talent1 = GetTalent(talentRequireData.id);
-                    if (talent1 == null)
+                    Talent requiredTalent = GetTalent(talentRequireData.id);
+                    if (requiredTalent == null)
                     {
-                        ++num1;
+                        ++failedCount;
                     }
                     else
                     {
-                        Skill skill = talent1.skill;
+                        Skill skill = requiredTalent.skill;
                         if (skill == null || skill.levelOriginal < talentRequireData.level)
-                            ++num1;
+                            ++failedCount;
                     }
                 }
                 // The group fails only when every alternative failed, e.g. 2 alternatives with
-                // num1 == 2.
-                if (num1 == talentRequireDataList.Count)
-                    flag = false;
+                // failedCount == 2.
+                if (failedCount == talentRequireDataList.Count)
+                    requirementsMet = false;
             }
         }
         string attribute = talent.attribute;
-        int num = 0;
+        int attributeTotal = 0;
         // Sums the current skill level, not levelOriginal, of all talents sharing this talent's
         // attribute, including this talent itself.
-        foreach (Talent talent1 in TalentManager.talentList)
+        foreach (Talent other in TalentManager.talentList)
         {
-            if (talent1 != null && talent1.skill != null && attribute == talent1.attribute)
-                num += talent1.skill.level;
+            if (other != null && other.skill != null && attribute == other.attribute)
+                attributeTotal += other.skill.level;
         }
         // E.g. attributeLevel 5 with attribute total 4 gives Condition.
-        if (talent.attributeLevel > num)
-            flag = false;
-        if (!flag)
+        if (talent.attributeLevel > attributeTotal)
+            requirementsMet = false;
+        if (!requirementsMet)
             return TalentCondition.Condition;
-        Skill skill1 = talent.skill;
+        Skill ownSkill = talent.skill;
         // Maxed only when a skill exists and its original level reached maxLevel; no skill counts
         // as not maxed.
-        if ((skill1 == null ? 0 : (skill1.levelOriginal >= talent.maxLevel ? 1 : 0)) != 0)
+        if ((ownSkill == null ? 0 : (ownSkill.levelOriginal >= talent.maxLevel ? 1 : 0)) != 0)
             return TalentCondition.Maxed;
         // Needs at least one spare talent point to report Can.
         return Singleton<PlayerManager>.Instance.hero.talentCount >= 1 ? TalentCondition.Can : TalentCondition.Count;
