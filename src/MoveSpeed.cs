@@ -9,13 +9,13 @@ public class MoveSpeed : DecrementPropertyVO
             // invariable ignores every modifier.
             if (this.invariable)
                 return this.basics;
-            float num = this.basics * (1f - (this.equipRate * this.buffRate * this.skillRate - 1f));
+            float speed = this.basics * (1f - (this.equipRate * this.buffRate * this.skillRate - 1f));
             // Values from -500 to 0 become the floor 0.4, while values below -500 become 0.
-            if ((double)num <= 0.0 && (double)num > -500.0)
-                num = 0.4f;
-            if ((double)num < -500.0)
-                num = 0.0f;
-            return num;
+            if (speed <= 0f && speed > -500f)
+                speed = 0.4f;
+            if (speed < -500f)
+                speed = 0.0f;
+            return speed;
         }
     }
 }

@@ -97,9 +97,9 @@ public class PropertyVO
                 this.m_baseValue = this.baseValueLevelList[this.baseValueLevelList.Count - 1];
             else
                 this.m_baseValue = this.baseValueLevelList[this.level - 1];
-            if ((double)this.m_baseValue > (double)this.baseValueMax)
+            if (this.m_baseValue > this.baseValueMax)
                 this.m_baseValue = this.baseValueMax;
-            if ((double)this.m_baseValue < (double)this.baseValueMin)
+            if (this.m_baseValue < this.baseValueMin)
                 this.m_baseValue = this.baseValueMin;
             return this.m_baseValue;
         }
