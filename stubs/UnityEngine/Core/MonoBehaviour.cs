@@ -20,18 +20,7 @@ namespace UnityEngine
             return c;
         }
 
-        /// <summary>Stops the coroutines started with that very routine object.</summary>
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine c in Engine.coroutines)
-            {
-                if (c.owner == this && c.stack.Count > 0 && c.root == routine)
-                {
-                    c.stack.Clear();
-                }
-            }
-        }
-
+        /// <summary>Stops the coroutine that StartCoroutine returned.</summary>
         public void StopCoroutine(Coroutine routine)
         {
             routine.stack.Clear();
@@ -72,7 +61,6 @@ namespace UnityEngine
     public class Coroutine : YieldInstruction
     {
         internal readonly MonoBehaviour owner;
-        internal readonly IEnumerator root;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal double resumeAt;
         internal Coroutine waitFor;
@@ -80,7 +68,6 @@ namespace UnityEngine
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             this.owner = owner;
-            root = routine;
             stack.Push(routine);
         }
 
