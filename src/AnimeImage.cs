@@ -208,6 +208,7 @@ public class AnimeImage : MonoBehaviour {
                 if (m_CurrentAnime.type == AnimImageType.HIDDEN)
                 {
                     gameObject.SetActive(false);
+                    this.Pause();
                 }
 
                 if (m_CurrentAnime.type == AnimImageType.STOP)

@@ -68,7 +68,7 @@ public class CardController : BaseController
             {
                 if (card2 != "")
                 {
-                    CardManager.CreateCard(card2, 1).Dress();
+                    CardManager.CreateCard(card2.Split(',')[0], int.Parse(card2.Split(',')[1])).Dress();
                 }
             }
         }

@@ -49,10 +49,8 @@ public class ObjectProp : MonoBehaviour
 
         if(parent == null)
         {
-            // With no parent there is no pool, and the new object is queued for destruction at the
-            // end of the frame.
+            // With no parent there is no pool, so a new object is made each time.
             obj = Instantiate(LoadObject(name), position, rotation, parent) as GameObject;
-            Destroy(obj);
             return obj;
         }
 

@@ -146,16 +146,13 @@ public class SkillManager {
     }
 
     /// <summary>
-    /// An id is a candidate if the account has it unlocked or the player's artifact controller does
-    /// not hold it. The two checks add independently.
+    /// An id is a candidate if the account has it unlocked and the player's artifact controller does
+    /// not hold it.
     /// </summary>
     public static List<string> GetCanUseArtifactList(List<string> value) {
         List<string> outValue = new List<string>();
         foreach (string id in value) {
-            if (Singleton<AccountManager>.Instance.HasUnlockSkill(id)) {
-                outValue.Add(id);
-            }
-            if (Singleton<PlayerManager>.Instance.skillArtifactController.GetSkill(id) == null) {
+            if (Singleton<AccountManager>.Instance.HasUnlockSkill(id) && Singleton<PlayerManager>.Instance.skillArtifactController.GetSkillById(id) == null) {
                 outValue.Add(id);
             }
         }
@@ -676,16 +673,15 @@ public class SkillManager {
                     else
                         id = SkillManager.artifact1List[UnityEngine.Random.Range(0, SkillManager.artifact1List.Count)];
                 }
-                // An id the player already owns becomes "S1000000". Since that is not empty, the
-                // loop ends with it.
+                // An id the player already owns is cleared, which sends the loop round for another
+                // draw.
                 if (Singleton<PlayerManager>.Instance.GetSkill(id) != null) {
-                    id = "S1000000";
+                    id = "";
                     trycount++;
                 }
-                // After more than 20 owned hits the id is cleared and the count reset, which sends
-                // the loop round for another draw.
+                // After more than 20 owned hits the draw ends with "S1000000" and the count reset.
                 if (trycount > 20) {
-                    id = "";
+                    id = "S1000000";
                     trycount = 0;
                 }
             }

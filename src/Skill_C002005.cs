@@ -14,6 +14,7 @@ public class Skill_C002005 : Skill_C002003
         // Crit chance and crit damage are zeroed for this skill, whatever the parent assigned.
         K("criticalChance").baseValue = 0f;
         K("criticalDamage").baseValue = 0f;
+        SE.boom.Init(K("boomRadius").value, K("boomAttack").value, K("criticalChance").value, K("criticalDamage").value);
 
         // fireBlast is re-initialised after the base PropertyHandle so these blast values replace
         // any the parent set; they must be assigned to K before Init reads them.

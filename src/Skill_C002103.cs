@@ -24,5 +24,13 @@ public class Skill_C002103 : Skill_C002002
         K("reduceResistance").baseValue = -0.05f * level - 0.2f;
         // This must come after the base call, which creates fireBlast through Init.
         SE.fireBlast.SetResistance(K("reduceResistance").value);
+        // Each body the blast hits also has its attack lowered for the blast's time.
+        SE.fireBlast.onHitBody = body =>
+        {
+            var b = new Buff(this, K("blastTime").value);
+            b.id = uniqueID + "_" + this.id + "_attackBuff";
+            b.SetAttack(K("attackBuff").value);
+            body.buffController.AddBuff(b);
+        };
     }
 }

@@ -27,7 +27,7 @@ public class Skill_S1100013 : Skill
 
     protected override void OnHurtBody(HurtData data)
     {
-        if (Buff.HasBuffEffect(data.sufferBody.role, typeof(FrostBuffEffect)))
+        if (Buff.HasBuffEffect(data.sufferBody.role, typeof(StunBuffEffect)))
         {
             data.attack = data.attack.Multiply(K("Rate").value);
         }

@@ -151,6 +151,47 @@ public class BattleRuleTests
     }
 
     [Fact]
+    public void AMonsterMadeOutsideARangeOutlivesItsFrameAndAHiddenClipShowsWhenPlayedAgain()
+    {
+        Monster monster = RoleFactory.GetMonster("252");
+        // The editor's clip on the monster: one frame, hidden at its end.
+        var effect = new GameObject("effect");
+        effect.transform.SetParent(monster.transform, false);
+        AnimeImage clip = effect.AddComponent<AnimeImage>();
+        clip.standAnime.url = "Stage/Role/Monster/Common/252";
+        clip.standAnime.type = AnimImageType.HIDDEN;
+        clip.Stand();
+        clip.standAnime.spriteList.Add(new Sprite());
+        clip.Stand();
+        Host.Command("wait 0.1");
+        Assert.True(monster);
+        Assert.False(effect.activeSelf);
+        clip.Stand();
+        Assert.True(effect.activeSelf);
+        UnityEngine.Object.Destroy(monster.gameObject);
+    }
+
+    [Fact]
+    public void LegacyBlastsLowerAttackAndTheirExplosionCritsOnlyWhereTheSkillSays()
+    {
+        Skill blast = pm.player.skillCardController.AddSkill("C002103");
+        Skill noCrit = pm.player.skillCardController.AddSkill("C002005");
+        GameObject g = Placeholder.Make("monster");
+        Role role = g.AddComponent<Role>();
+        g.AddComponent<Body>().main = true;
+        role.SetModel(MonsterManager.CreateMonsterModel("252"));
+        role.Init();
+        float attack = role.property.attack.value;
+        blast.SE.fireBlast.Use(role.mainBody);
+        Assert.Equal(attack * 0.8f, role.property.attack.value, 3);
+        Assert.Contains("对半径", noCrit.SE.boom.tip);
+        Assert.DoesNotContain("暴击", noCrit.SE.boom.tip);
+        pm.player.skillCardController.RemoveSkill(blast);
+        pm.player.skillCardController.RemoveSkill(noCrit);
+        UnityEngine.Object.Destroy(g);
+    }
+
+    [Fact]
     public void ExpCarriesOverALevelAndAPetStopsShortOfTheHerosNextLevel()
     {
         Player hero = pm.player;

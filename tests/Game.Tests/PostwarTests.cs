@@ -114,7 +114,7 @@ public class PostwarTests
     }
 }
 
-/// <summary>The rules of the card draft and the formulas: draw odds by device level, formula matching, levels by fed exp.</summary>
+/// <summary>The rules of the card draft and the formulas: draw odds by device level, formula matching, levels by fed exp, artifact draws.</summary>
 [Collection("Game in this process")]
 public class PostwarRulesTests
 {
@@ -151,5 +151,26 @@ public class PostwarRulesTests
         Skill grade2 = SkillManager.GetSkill("C510002");
         grade2.AddExp(fed.provideExp);
         Assert.Equal((2, 4), (grade2.level, (int)grade2.exp));
+    }
+
+    [Fact]
+    public void ArtifactDrawsLeaveOutHeldAndLockedOnesAndDrawAgainPastHeldOnes()
+    {
+        PlayerManager pm = Singleton<PlayerManager>.Instance;
+        string locked = SkillManager.artifact2List.First(id => !Singleton<AccountManager>.Instance.HasUnlockSkill(id));
+        var held = SkillManager.artifact1List.Select(id => pm.skillArtifactController.AddSkill(id)).ToList();
+        try
+        {
+            Assert.Empty(SkillManager.GetCanUseArtifactList(SkillManager.artifact1List));
+            Assert.Empty(SkillManager.GetCanUseArtifactList(new System.Collections.Generic.List<string> { locked }));
+            // Grade 1 is all held, so each reward is drawn again until it is of grade 2.
+            var rewards = SkillManager.GetSkillReward(SkillManager.GetArtifactReward(1, 10));
+            Assert.Equal(10, rewards.Count);
+            Assert.All(rewards, r => Assert.Contains(r.id, SkillManager.artifact2List));
+        }
+        finally
+        {
+            held.ForEach(s => pm.skillArtifactController.RemoveSkill(s));
+        }
     }
 }
